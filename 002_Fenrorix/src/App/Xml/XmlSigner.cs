@@ -1,0 +1,160 @@
+namespace App.Xml {
+    using System.Xml;
+    using System.Windows.Forms;
+    using System.Diagnostics.CodeAnalysis;
+
+    internal partial class XmlSigner : IXmlTransform
+    {
+        private XmlElement rootElement = null;
+
+        public XmlSigner()
+        {
+        }
+
+        /// <summary>
+        /// Builds a new document whose root carries the header values read from the source. Any
+        /// exception inside the try yields null, and so does a failed header read or a failed page
+        /// check.
+        /// </summary>
+        public XmlDocument Transform(XmlDocument source)
+        {
+            XmlDocument result = DefaultHolder075.Call();
+            rootElement = SingletonHolder832.Invoke(result, PropertyNameTable.Get(23943));
+            System.Xml.XmlNode appended = SingletonHolder001.Invoke(result, rootElement);
+            System.Xml.XmlElement sourceRoot = SingletonHolder48.Invoke(source);
+            try
+            {
+                // Finds the section under the source root. The header element is looked for
+                // directly under the section first.
+                System.Xml.XmlElement section = SingletonHolder0862.Call(sourceRoot, PropertyNameTable.Get(24309), IntConstants.Get(7564) != 0);
+                System.Xml.XmlElement headerSource = SingletonHolder0862.Call(section, PropertyNameTable.Get(12854), IntConstants.Get(7568) != 0);
+                if (headerSource == null)
+                {
+                    // If it isn't there, the lookup falls back to one nested level and searches
+                    // for the header element inside that child.
+                    headerSource = SingletonHolder0862.Call(SingletonHolder0862.Call(section, PropertyNameTable.Get(10588), IntConstants.Get(7572) != 0), PropertyNameTable.Get(12854), IntConstants.Get(7576) != 0);
+                }
+                // ReadHeader fills the attributes on rootElement, so it must run after rootElement
+                // is created and appended.
+                if (!ReadHeader(headerSource))
+                {
+                    return null;
+                }
+
+                // The initial state comes from a constant. When it is nonzero, both page checks
+                // are skipped.
+                bool found = (byte)IntConstants.Get(7580) != 0;
+                if (!found)
+                {
+                    try
+                    {
+                        // Each page lookup has its own empty catch, so a missing element or a
+                        // short array here falls through to the next attempt rather than failing
+                        // the whole transform.
+                        System.Xml.XmlElement[] pages = SingletonHolder1024.Call(section, PropertyNameTable.Get(10588), IntConstants.Get(7584), IntConstants.Get(7588));
+                        found = CheckPageElement(pages[IntConstants.Get(7592)]);
+                    }
+                    catch
+                    {
+                    }
+                }
+
+                if (!found)
+                {
+                    try
+                    {
+                        // This second attempt looks for pages one nested level below the section,
+                        // mirroring the header fallback.
+                        System.Xml.XmlElement[] nestedPages = SingletonHolder1024.Call(SingletonHolder0862.Call(section, PropertyNameTable.Get(10588), IntConstants.Get(7596) != 0), PropertyNameTable.Get(10588), IntConstants.Get(7600), IntConstants.Get(7604));
+                        found = CheckPageElement(nestedPages[IntConstants.Get(7608)]);
+                    }
+                    catch
+                    {
+                    }
+                }
+
+                // If neither page check succeeded, the result document is discarded even though
+                // the header was already written.
+                if (!found)
+                {
+                    return null;
+                }
+                return result;
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Scans every cell of every row for labelled text. The trimmed remainder after a fixed
+        /// offset becomes the value. When a label repeats, the last match wins.
+        /// </summary>
+        private bool ReadHeader(XmlElement element)
+        {
+            System.Xml.XmlElement[] rows = SingletonHolder1024.Call(element, PropertyNameTable.Get(12876), IntConstants.Get(7612), IntConstants.Get(7616));
+            string value1 = null;
+            string value2 = null;
+            string value3 = null;
+            string value4 = null;
+            string value5 = null;
+            string value6 = null;
+            string value7 = null;
+            for (int rowIndex = IntConstants.Get(7620); rowIndex < rows.Length; rowIndex += IntConstants.Get(7668))
+            {
+                System.Xml.XmlElement[] cells = SingletonHolder1024.Call(rows[rowIndex], PropertyNameTable.Get(12881), IntConstants.Get(7624), IntConstants.Get(7628));
+                for (int cellIndex = IntConstants.Get(7632); cellIndex < cells.Length; cellIndex += IntConstants.Get(7664))
+                {
+                    string text = SingletonHolder0812.Invoke(Holder013.Invoke(cells[cellIndex]));
+                    if (Holder106.Invoke(text, PropertyNameTable.Get(10595)))
+                    {
+                        value1 = SingletonHolder0812.Invoke(SingletonHolder17.Invoke(text, IntConstants.Get(7636)));
+                    }
+                    else if (Holder106.Invoke(text, PropertyNameTable.Get(24453)))
+                    {
+                        value2 = SingletonHolder0812.Invoke(SingletonHolder17.Invoke(text, IntConstants.Get(7640)));
+                    }
+                    else if (Holder106.Invoke(text, PropertyNameTable.Get(24480)))
+                    {
+                        value3 = SingletonHolder0812.Invoke(SingletonHolder17.Invoke(text, IntConstants.Get(7644)));
+                    }
+                    else if (Holder106.Invoke(text, PropertyNameTable.Get(24503)))
+                    {
+                        value4 = SingletonHolder0812.Invoke(SingletonHolder17.Invoke(text, IntConstants.Get(7648)));
+                    }
+                    else if (Holder106.Invoke(text, PropertyNameTable.Get(24528)))
+                    {
+                        value5 = SingletonHolder0812.Invoke(SingletonHolder17.Invoke(text, IntConstants.Get(7652)));
+                    }
+                    else if (Holder106.Invoke(text, PropertyNameTable.Get(24555)))
+                    {
+                        value6 = SingletonHolder0812.Invoke(SingletonHolder17.Invoke(text, IntConstants.Get(7656)));
+                    }
+                    else if (Holder106.Invoke(text, PropertyNameTable.Get(24584)))
+                    {
+                        value7 = SingletonHolder0812.Invoke(SingletonHolder17.Invoke(text, IntConstants.Get(7660)));
+                    }
+                }
+            }
+
+            // Without the first value, no attributes are added, and the return value comes from a
+            // constant.
+            if (value1 == null)
+            {
+                return IntConstants.Get(7672) != 0;
+            }
+
+            System.Xml.XmlAttribute attribute1 = InstanceHolder050.Call(rootElement, PropertyNameTable.Get(5574), value1);
+            // Missing optional values are written as empty attributes, so all seven attributes are
+            // present whenever the first value was found.
+            System.Xml.XmlAttribute attribute2 = InstanceHolder050.Call(rootElement, PropertyNameTable.Get(5599), value2 ?? "");
+            InstanceHolder050.Call(rootElement, PropertyNameTable.Get(5622), value3 ?? "");
+            System.Xml.XmlAttribute attribute4 = InstanceHolder050.Call(rootElement, PropertyNameTable.Get(5641), value4 ?? "");
+            InstanceHolder050.Call(rootElement, PropertyNameTable.Get(5662), value5 ?? "");
+            System.Xml.XmlAttribute attribute6 = InstanceHolder050.Call(rootElement, PropertyNameTable.Get(5685), value6 ?? "");
+            InstanceHolder050.Call(rootElement, PropertyNameTable.Get(5710), value7 ?? "");
+            return IntConstants.Get(7676) != 0;
+        }
+    }
+}

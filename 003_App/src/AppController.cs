@@ -1,0 +1,142 @@
+using System;
+using System.Xml;
+using System.Collections.Generic;
+using Fenrorix;
+
+namespace App
+{
+    partial class AppController: IDisposable
+    {
+        private EdibSource source;
+        private string outputPdfFile;
+        private string workingName = null;
+        private System.Xml.XmlDocument transformedXml;
+        private SSDocumentIndex documentIndex;
+        private SSBuildPdfLog buildPdfLog;
+
+        /// <summary>
+        /// Created with the job, so BuildVariables never returns null and callers may add to it
+        /// directly.
+        /// </summary>
+        private Dictionary<string, string> buildVariables = new Dictionary<string, string>();
+
+        public AppController ()
+        {
+        }
+
+        //---------------------------------------------------------------------
+        public EdibSource Source
+        {
+            get { return source; }
+            set { source = value; }
+        }
+
+        //---------------------------------------------------------------------
+        public string OutputPdfFile
+        {
+            get { return outputPdfFile; }
+            set { outputPdfFile = value; }
+        }
+
+        //---------------------------------------------------------------------
+        public string WorkingName
+        {
+            get
+            {
+                // The working name is fetched once, on first read, and the same value is returned
+                // afterwards for the life of this job.
+                if (workingName == null)
+                    workingName = VortexHolder.Invoke();
+                return workingName;
+            }
+        }
+
+        //---------------------------------------------------------------------
+        public XmlDocument TransformedXml
+        {
+            get { return transformedXml; }
+            set { transformedXml = value; }
+        }
+
+        //---------------------------------------------------------------------
+        public SSDocumentIndex DocumentIndex
+        {
+            get { return documentIndex; }
+            set { documentIndex = value; }
+        }
+
+        //---------------------------------------------------------------------
+        public SSBuildPdfLog BuildPdfLog
+        {
+            get { return buildPdfLog; }
+            set { buildPdfLog = value; }
+        }
+
+        //---------------------------------------------------------------------
+        public void Dispose ()
+        {
+            // Clean up as much memory as possible
+            ClearTransformedXml ();
+            // The index is reset during disposal as well, so a later document with the same image
+            // ids still receives its own copy of each image.
+            ResetIndex ();
+            ZoneResolver.Invoke(InstanceHolder127.Invoke(this));
+        }
+
+        //---------------------------------------------------------------------
+        public Dictionary<string,string> BuildVariables
+        {
+            get
+            {
+                return buildVariables;
+            }
+        }
+
+        //---------------------------------------------------------------------
+        public void SaveBuildVariables()
+        {
+            // Add all of the build variables to the settings file
+            RegistrySettings s = SingletonHolder027.Invoke();
+            try
+            {
+                // Every key in buildVariables is written to the settings object with its current
+                // value; an empty dictionary writes nothing.
+                Dictionary<string, string>.KeyCollection.Enumerator keys = Holder070.Call(Holder128.Call(buildVariables));
+                try
+                {
+                    while (SingletonHolder1192.Invoke(ref keys))
+                    {
+                        string v = SingletonHolder52.Invoke(ref keys);
+                        FlintHolder.Call(s, v, ProtectedInstanceHolder67.Call(buildVariables, v));
+                    }
+                }
+                finally
+                {
+                    // The key enumerator is disposed even if writing one variable fails part way
+                    // through the loop.
+                    keys.Dispose();
+                }
+            }
+            finally
+            {
+                // The settings object is released even when writing a variable throws, so a failed
+                // save does not keep it open.
+                if (s != null) InstanceHolder070.Call(s);
+            }
+        }
+
+        //---------------------------------------------------------------------
+        public void ResetIndex()
+        {
+            // This needs to be cleared so that another document containing the same id images know
+            // to put a copy of the image in this document
+            if (SharedHolder043.Invoke(this) != null)
+            {
+                // The index is only cleared and dropped when one exists, so calling ResetIndex
+                // twice or before any build is harmless.
+                CommandQueue.Call(SharedHolder043.Invoke(this));
+                SingletonHolder11.Invoke(this, null);
+            }
+        }
+    }
+}

@@ -1,0 +1,192 @@
+using System;
+
+namespace App
+{
+    /// <summary>
+    /// Main class for the HomeScreen form.
+    /// </summary>
+    public partial class MainForm
+    {
+        private System.Windows.Forms.LinkLabel aboutLinkLabel;
+        private System.Windows.Forms.Label waitLabel;
+        private System.Windows.Forms.Label statusLabel;
+        private System.Windows.Forms.LinkLabel setupLinkLabel;
+        private System.Windows.Forms.Button signInButton;
+        private System.Windows.Forms.TextBox passwordTextBox;
+        private System.Windows.Forms.Label detailLabel;
+        private System.Windows.Forms.TextBox userNameTextBox;
+        private System.Windows.Forms.Label messageLabel;
+        private System.Windows.Forms.PictureBox logoPictureBox;
+        private System.Windows.Forms.LinkLabel launchLinkLabel;
+        private System.Windows.Forms.Label infoLabel;
+        private System.Windows.Forms.LinkLabel documentLinkLabel;
+        private System.Windows.Forms.Label versionLabel;
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.aboutLinkLabel = new System.Windows.Forms.LinkLabel();
+            this.waitLabel = new System.Windows.Forms.Label();
+            this.statusLabel = new System.Windows.Forms.Label();
+            this.setupLinkLabel = new System.Windows.Forms.LinkLabel();
+            this.signInButton = new System.Windows.Forms.Button();
+            this.passwordTextBox = new System.Windows.Forms.TextBox();
+            this.detailLabel = new System.Windows.Forms.Label();
+            this.userNameTextBox = new System.Windows.Forms.TextBox();
+            this.messageLabel = new System.Windows.Forms.Label();
+            this.logoPictureBox = new System.Windows.Forms.PictureBox();
+            this.launchLinkLabel = new System.Windows.Forms.LinkLabel();
+            this.infoLabel = new System.Windows.Forms.Label();
+            this.documentLinkLabel = new System.Windows.Forms.LinkLabel();
+            this.versionLabel = new System.Windows.Forms.Label();
+            ((System.ComponentModel.ISupportInitialize)(this.logoPictureBox)).BeginInit();
+            this.SuspendLayout();
+            this.aboutLinkLabel.Anchor = (System.Windows.Forms.AnchorStyles)IntConstants.GetConstant(12680);
+            this.aboutLinkLabel.AutoSize = IntConstants.GetConstant(12684) != 0;
+            this.aboutLinkLabel.Font = new System.Drawing.Font(StringResources.GetString(18463), IntConstants.GetFloat(12688), (System.Drawing.FontStyle)IntConstants.GetConstant(12692), (System.Drawing.GraphicsUnit)IntConstants.GetConstant(12696), (byte)IntConstants.GetConstant(12700));
+            this.aboutLinkLabel.Location = new System.Drawing.Point(IntConstants.GetConstant(12704), IntConstants.GetConstant(12708));
+            this.aboutLinkLabel.Name = StringResources.GetString(40093);
+            this.aboutLinkLabel.Size = new System.Drawing.Size(IntConstants.GetConstant(12712), IntConstants.GetConstant(12716));
+            this.aboutLinkLabel.TabIndex = IntConstants.GetConstant(12720);
+            this.aboutLinkLabel.TabStop = IntConstants.GetConstant(12724) != 0;
+            this.aboutLinkLabel.Text = StringResources.GetString(40112);
+            this.aboutLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.aboutLinkLabel_LinkClicked);
+            this.waitLabel.Anchor = (System.Windows.Forms.AnchorStyles)IntConstants.GetConstant(12728);
+            this.waitLabel.AutoSize = IntConstants.GetConstant(12732) != 0;
+            this.waitLabel.Font = new System.Drawing.Font(StringResources.GetString(18463), IntConstants.GetFloat(12736), (System.Drawing.FontStyle)IntConstants.GetConstant(12740), (System.Drawing.GraphicsUnit)IntConstants.GetConstant(12744), (byte)IntConstants.GetConstant(12748));
+            this.waitLabel.Location = new System.Drawing.Point(IntConstants.GetConstant(12752), IntConstants.GetConstant(12756));
+            this.waitLabel.Name = StringResources.GetString(4037);
+            this.waitLabel.Size = new System.Drawing.Size(IntConstants.GetConstant(12760), IntConstants.GetConstant(12764));
+            this.waitLabel.TabIndex = IntConstants.GetConstant(12768);
+            this.waitLabel.Text = StringResources.GetString(40123);
+            this.waitLabel.Visible = IntConstants.GetConstant(12772) != 0;
+            this.statusLabel.Anchor = (System.Windows.Forms.AnchorStyles)IntConstants.GetConstant(12776);
+            this.statusLabel.Font = new System.Drawing.Font(StringResources.GetString(18463), IntConstants.GetFloat(12780), (System.Drawing.FontStyle)IntConstants.GetConstant(12784), (System.Drawing.GraphicsUnit)IntConstants.GetConstant(12788), (byte)IntConstants.GetConstant(12792));
+            this.statusLabel.ForeColor = BannerSlot.Call();
+            this.statusLabel.Location = new System.Drawing.Point(IntConstants.GetConstant(12796), IntConstants.GetConstant(12800));
+            this.statusLabel.Name = StringResources.GetString(9687);
+            this.statusLabel.Size = new System.Drawing.Size(IntConstants.GetConstant(12804), IntConstants.GetConstant(12808));
+            this.statusLabel.TabIndex = IntConstants.GetConstant(12812);
+            this.statusLabel.Text = StringResources.GetString(39295);
+            this.setupLinkLabel.Anchor = (System.Windows.Forms.AnchorStyles)IntConstants.GetConstant(12816);
+            this.setupLinkLabel.AutoSize = IntConstants.GetConstant(12820) != 0;
+            this.setupLinkLabel.Font = new System.Drawing.Font(StringResources.GetString(18463), IntConstants.GetFloat(12824), (System.Drawing.FontStyle)IntConstants.GetConstant(12828), (System.Drawing.GraphicsUnit)IntConstants.GetConstant(12832), (byte)IntConstants.GetConstant(12836));
+            this.setupLinkLabel.Location = new System.Drawing.Point(IntConstants.GetConstant(12840), IntConstants.GetConstant(12844));
+            this.setupLinkLabel.Name = StringResources.GetString(40144);
+            this.setupLinkLabel.Size = new System.Drawing.Size(IntConstants.GetConstant(12848), IntConstants.GetConstant(12852));
+            this.setupLinkLabel.TabIndex = IntConstants.GetConstant(12856);
+            this.setupLinkLabel.TabStop = IntConstants.GetConstant(12860) != 0;
+            this.setupLinkLabel.Text = StringResources.GetString(40169);
+            this.setupLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.setupLinkLabel_LinkClicked);
+            this.signInButton.Anchor = (System.Windows.Forms.AnchorStyles)IntConstants.GetConstant(12864);
+            this.signInButton.Location = new System.Drawing.Point(IntConstants.GetConstant(12868), IntConstants.GetConstant(12872));
+            this.signInButton.Name = StringResources.GetString(37851);
+            this.signInButton.Size = new System.Drawing.Size(IntConstants.GetConstant(12876), IntConstants.GetConstant(12880));
+            this.signInButton.TabIndex = IntConstants.GetConstant(12884);
+            this.signInButton.Text = StringResources.GetString(38971);
+            this.signInButton.UseVisualStyleBackColor = IntConstants.GetConstant(12888) != 0;
+            this.signInButton.Click += new System.EventHandler(this.signInButton_Click);
+            this.passwordTextBox.Anchor = (System.Windows.Forms.AnchorStyles)IntConstants.GetConstant(12892);
+            this.passwordTextBox.Location = new System.Drawing.Point(IntConstants.GetConstant(12896), IntConstants.GetConstant(12900));
+            this.passwordTextBox.Name = StringResources.GetString(10911);
+            this.passwordTextBox.PasswordChar = (char)IntConstants.GetConstant(12904);
+            this.passwordTextBox.Size = new System.Drawing.Size(IntConstants.GetConstant(12908), IntConstants.GetConstant(12912));
+            this.passwordTextBox.TabIndex = IntConstants.GetConstant(12916);
+            this.passwordTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.passwordTextBox_KeyPress);
+            this.detailLabel.Anchor = (System.Windows.Forms.AnchorStyles)IntConstants.GetConstant(12920);
+            this.detailLabel.AutoSize = IntConstants.GetConstant(12924) != 0;
+            this.detailLabel.Font = new System.Drawing.Font(StringResources.GetString(18463), IntConstants.GetFloat(12928), (System.Drawing.FontStyle)IntConstants.GetConstant(12932), (System.Drawing.GraphicsUnit)IntConstants.GetConstant(12936), (byte)IntConstants.GetConstant(12940));
+            this.detailLabel.Location = new System.Drawing.Point(IntConstants.GetConstant(12944), IntConstants.GetConstant(12948));
+            this.detailLabel.Name = StringResources.GetString(2448);
+            this.detailLabel.Size = new System.Drawing.Size(IntConstants.GetConstant(12952), IntConstants.GetConstant(12956));
+            this.detailLabel.TabIndex = IntConstants.GetConstant(12960);
+            this.detailLabel.Text = StringResources.GetString(40228);
+            this.userNameTextBox.Anchor = (System.Windows.Forms.AnchorStyles)IntConstants.GetConstant(12964);
+            this.userNameTextBox.Location = new System.Drawing.Point(IntConstants.GetConstant(12968), IntConstants.GetConstant(12972));
+            this.userNameTextBox.Name = StringResources.GetString(40247);
+            this.userNameTextBox.Size = new System.Drawing.Size(IntConstants.GetConstant(12976), IntConstants.GetConstant(12980));
+            this.userNameTextBox.TabIndex = IntConstants.GetConstant(12984);
+            this.messageLabel.Anchor = (System.Windows.Forms.AnchorStyles)IntConstants.GetConstant(12988);
+            this.messageLabel.AutoSize = IntConstants.GetConstant(12992) != 0;
+            this.messageLabel.Font = new System.Drawing.Font(StringResources.GetString(18463), IntConstants.GetFloat(12996), (System.Drawing.FontStyle)IntConstants.GetConstant(13000), (System.Drawing.GraphicsUnit)IntConstants.GetConstant(13004), (byte)IntConstants.GetConstant(13008));
+            this.messageLabel.Location = new System.Drawing.Point(IntConstants.GetConstant(13012), IntConstants.GetConstant(13016));
+            this.messageLabel.Name = StringResources.GetString(2162);
+            this.messageLabel.Size = new System.Drawing.Size(IntConstants.GetConstant(13020), IntConstants.GetConstant(13024));
+            this.messageLabel.TabIndex = IntConstants.GetConstant(13028);
+            this.messageLabel.Text = StringResources.GetString(40272);
+            this.logoPictureBox.BackgroundImageLayout = (System.Windows.Forms.ImageLayout)IntConstants.GetConstant(13032);
+            this.logoPictureBox.Image = Holder008.Call();
+            this.logoPictureBox.Location = new System.Drawing.Point(IntConstants.GetConstant(13036), IntConstants.GetConstant(13040));
+            this.logoPictureBox.Name = StringResources.GetString(40285);
+            this.logoPictureBox.Size = new System.Drawing.Size(IntConstants.GetConstant(13044), IntConstants.GetConstant(13048));
+            this.logoPictureBox.SizeMode = (System.Windows.Forms.PictureBoxSizeMode)IntConstants.GetConstant(13052);
+            this.logoPictureBox.TabIndex = IntConstants.GetConstant(13056);
+            this.logoPictureBox.TabStop = IntConstants.GetConstant(13060) != 0;
+            this.launchLinkLabel.Anchor = (System.Windows.Forms.AnchorStyles)IntConstants.GetConstant(13064);
+            this.launchLinkLabel.AutoSize = IntConstants.GetConstant(13068) != 0;
+            this.launchLinkLabel.Font = new System.Drawing.Font(StringResources.GetString(18463), IntConstants.GetFloat(13072), (System.Drawing.FontStyle)IntConstants.GetConstant(13076), (System.Drawing.GraphicsUnit)IntConstants.GetConstant(13080), (byte)IntConstants.GetConstant(13084));
+            this.launchLinkLabel.Location = new System.Drawing.Point(IntConstants.GetConstant(13088), IntConstants.GetConstant(13092));
+            this.launchLinkLabel.Name = StringResources.GetString(40308);
+            this.launchLinkLabel.Size = new System.Drawing.Size(IntConstants.GetConstant(13096), IntConstants.GetConstant(13100));
+            this.launchLinkLabel.TabIndex = IntConstants.GetConstant(13104);
+            this.launchLinkLabel.TabStop = IntConstants.GetConstant(13108) != 0;
+            this.launchLinkLabel.Text = StringResources.GetString(40345);
+            this.launchLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.launchLinkLabel_LinkClicked);
+            this.infoLabel.Anchor = (System.Windows.Forms.AnchorStyles)IntConstants.GetConstant(13112);
+            this.infoLabel.Font = new System.Drawing.Font(StringResources.GetString(18463), IntConstants.GetFloat(13116), (System.Drawing.FontStyle)IntConstants.GetConstant(13120), (System.Drawing.GraphicsUnit)IntConstants.GetConstant(13124), (byte)IntConstants.GetConstant(13128));
+            this.infoLabel.Location = new System.Drawing.Point(IntConstants.GetConstant(13132), IntConstants.GetConstant(13136));
+            this.infoLabel.Name = StringResources.GetString(10078);
+            this.infoLabel.Size = new System.Drawing.Size(IntConstants.GetConstant(13140), IntConstants.GetConstant(13144));
+            this.infoLabel.TabIndex = IntConstants.GetConstant(13148);
+            this.infoLabel.Text = StringResources.GetString(40378);
+            this.documentLinkLabel.Anchor = (System.Windows.Forms.AnchorStyles)IntConstants.GetConstant(13152);
+            this.documentLinkLabel.AutoSize = IntConstants.GetConstant(13156) != 0;
+            this.documentLinkLabel.Font = new System.Drawing.Font(StringResources.GetString(18463), IntConstants.GetFloat(13160), (System.Drawing.FontStyle)IntConstants.GetConstant(13164), (System.Drawing.GraphicsUnit)IntConstants.GetConstant(13168), (byte)IntConstants.GetConstant(13172));
+            this.documentLinkLabel.Location = new System.Drawing.Point(IntConstants.GetConstant(13176), IntConstants.GetConstant(13180));
+            this.documentLinkLabel.Name = StringResources.GetString(40606);
+            this.documentLinkLabel.Size = new System.Drawing.Size(IntConstants.GetConstant(13184), IntConstants.GetConstant(13188));
+            this.documentLinkLabel.TabIndex = IntConstants.GetConstant(13192);
+            this.documentLinkLabel.TabStop = IntConstants.GetConstant(13196) != 0;
+            this.documentLinkLabel.Text = StringResources.GetString(40623);
+            this.documentLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.documentLinkLabel_LinkClicked);
+            this.versionLabel.Anchor = (System.Windows.Forms.AnchorStyles)IntConstants.GetConstant(13200);
+            this.versionLabel.AutoSize = IntConstants.GetConstant(13204) != 0;
+            this.versionLabel.Location = new System.Drawing.Point(IntConstants.GetConstant(13208), IntConstants.GetConstant(13212));
+            this.versionLabel.Name = StringResources.GetString(40632);
+            this.versionLabel.Size = new System.Drawing.Size(IntConstants.GetConstant(13216), IntConstants.GetConstant(13220));
+            this.versionLabel.TabIndex = IntConstants.GetConstant(13224);
+            this.versionLabel.Text = StringResources.GetString(40657);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(IntConstants.GetFloat(13228), IntConstants.GetFloat(13232));
+            this.AutoScaleMode = (System.Windows.Forms.AutoScaleMode)IntConstants.GetConstant(13236);
+            this.ClientSize = new System.Drawing.Size(IntConstants.GetConstant(13240), IntConstants.GetConstant(13244));
+            this.Controls.Add(this.versionLabel);
+            this.Controls.Add(this.documentLinkLabel);
+            this.Controls.Add(this.infoLabel);
+            this.Controls.Add(this.launchLinkLabel);
+            this.Controls.Add(this.logoPictureBox);
+            this.Controls.Add(this.aboutLinkLabel);
+            this.Controls.Add(this.waitLabel);
+            this.Controls.Add(this.statusLabel);
+            this.Controls.Add(this.setupLinkLabel);
+            this.Controls.Add(this.signInButton);
+            this.Controls.Add(this.passwordTextBox);
+            this.Controls.Add(this.detailLabel);
+            this.Controls.Add(this.userNameTextBox);
+            this.Controls.Add(this.messageLabel);
+            this.FormBorderStyle = (System.Windows.Forms.FormBorderStyle)IntConstants.GetConstant(13248);
+            this.MaximizeBox = IntConstants.GetConstant(13252) != 0;
+            this.Name = StringResources.GetString(40674);
+            this.Text = StringResources.GetString(40693);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.MainForm_FormClosed);
+            this.Load += new System.EventHandler(this.MainForm_Load);
+            this.Shown += new System.EventHandler(this.MainForm_Shown);
+            ((System.ComponentModel.ISupportInitialize)(this.logoPictureBox)).EndInit();
+            this.ResumeLayout(IntConstants.GetConstant(13256) != 0);
+            this.PerformLayout();
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Runtime.CompilerServices;
+
+namespace App
+{
+	/// <summary>
+	/// Has no members; only the type itself is used.
+	/// </summary>
+	internal class Marker
+	{
+	}
+}

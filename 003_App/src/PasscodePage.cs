@@ -1,0 +1,222 @@
+using System.Windows.Forms;
+
+namespace App
+{
+    /// <summary>
+    /// Represents a page within an Activation Wizard.
+    /// </summary>
+    public class PasscodePage : Wizard.UI.InternalWizardPage
+    {
+        /// <summary>
+        /// Creates a new instance of the PasscodePage class.
+        /// </summary>
+        public PasscodePage()
+        {
+            // Both flags take their starting values from the constant table before any control
+            // exists, so the handlers never see them unset.
+            passcodeValidated = 0 != ConstantTable.GetConstant( 17560 );
+            isCancelled = 0 != ConstantTable.GetConstant( 17564 );
+            InitializeComponent();
+        }
+
+        //! Fields
+
+        private bool passcodeValidated;
+
+        private bool isCancelled;
+
+        private System.ComponentModel.IContainer components = null;
+
+        private System.Windows.Forms.Label messageLabel;
+
+        private System.Windows.Forms.TextBox passcodeBox;
+
+        private System.Windows.Forms.PictureBox caBox;
+
+        //! Events.
+
+        private void PasscodePage_SetActive( object sender, System.ComponentModel.CancelEventArgs e )
+        {
+            UpdateButtons();
+        }
+
+        public override void OnWizardNext( Wizard.UI.WizardPageEventArgs e )
+        {
+            // Moving forward depends only on ValidatePasscode's result. Otherwise a flag from the
+            // constant table is written into the event args, and that flag decides whether the
+            // wizard stays on this page.
+            if (ValidatePasscode())
+            {
+                SingletonHolder106.Invoke( this, e );
+            }
+            else
+            {
+                SingletonHolder008.Apply( e, 0 != ConstantTable.GetConstant( 17416 ) );
+            }
+        }
+
+        public bool ValidatePasscode()
+        {
+            try
+            {
+                // Any exception from the check, including one from reading the text box, ends in
+                // the error handler instead of propagating to the wizard.
+                if (Program.MainForm.CheckTempPasscode( InstanceHolder1042.Apply( passcodeBox ) ))
+                {
+                    InstanceHolder143.Invoke( this, new Fenrorix.Ui.InvokeDelegate( OnPasscodeAccepted ) );
+                }
+                else
+                {
+                    InstanceHolder143.Invoke( this, new Fenrorix.Ui.InvokeDelegate( OnPasscodeRejected ) );
+                }
+            }
+            catch
+            {
+                InstanceHolder143.Invoke( this, new Fenrorix.Ui.InvokeDelegate( OnPasscodeError ) );
+            }
+            // The return value comes from this call, not from CheckTempPasscode's result, so it
+            // reflects whatever state the handlers left behind.
+            return InstanceHolder130.Invoke( this );
+        }
+
+        /// <summary>
+        /// Sets the wizard buttons for this page.
+        /// </summary>
+        private void UpdateButtons()
+        {
+            bool e = 0 != ConstantTable.GetConstant( 17420 );
+
+            if (e) SingletonHolder116.Invoke( this, (Wizard.UI.WizardButtons)ConstantTable.GetConstant( 17424 ) );
+        }
+
+        /// <summary>
+        /// Releases the unmanaged resources used by the component and optionally releases the managed resources.
+        /// </summary>
+        /// <param name="disposing">true to release both managed and unmanaged resources; false to release only unmanaged resources.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing ? (components != null) : (0 != ConstantTable.GetConstant( 17428 )))
+            {
+                InstanceHolder070.Apply( components );
+            }
+            // The base dispose always runs, whether or not components were released.
+            InstanceHolder006.Invoke( this, disposing );
+        }
+        /// <summary>
+        /// Required method for Designer support - do not modify the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            messageLabel = SingletonHolder145.Invoke();
+            passcodeBox = InstanceHolder202.Invoke();
+            caBox = SingletonHolder045.Invoke();
+            SingletonHolder1422.Apply( caBox );
+            StaticHolder069.Invoke( this );
+            SharedHolder110.Apply( Banner, new System.Drawing.Size( ConstantTable.GetConstant( 17432 ), ConstantTable.GetConstant( 17436 ) ) );
+            SingletonHolder108.Apply( messageLabel, 0 != ConstantTable.GetConstant( 17440 ) );
+            InstanceHolder0522.Apply( messageLabel, new System.Drawing.Point( ConstantTable.GetConstant( 17444 ), ConstantTable.GetConstant( 17448 ) ) );
+            Holder096.Apply( messageLabel, ResourceStrings.GetString(2162) );
+            SharedHolder110.Apply( messageLabel, new System.Drawing.Size( ConstantTable.GetConstant( 17452 ), ConstantTable.GetConstant( 17456 ) ) );
+            InstanceHolder1142.Apply( messageLabel, ConstantTable.GetConstant( 17460 ) );
+            SingletonHolder26.Apply( messageLabel, ResourceStrings.GetString(52407) );
+            // 
+            // pasccodeBox
+            // 
+            InstanceHolder0522.Apply(passcodeBox, new System.Drawing.Point(ConstantTable.GetConstant(17464), ConstantTable.GetConstant(17468)));
+            Holder096.Apply(passcodeBox, ResourceStrings.GetString(52442));
+            SharedHolder110.Apply(passcodeBox, new System.Drawing.Size(ConstantTable.GetConstant(17472), ConstantTable.GetConstant(17476)));
+            InstanceHolder1142.Apply(passcodeBox, ConstantTable.GetConstant(17480));
+            // 
+            // caBox
+            // 
+            InstanceHolder35.Apply(caBox, DefaultHolder098.Invoke());
+            OpalHolder.Apply(caBox, DefaultHolder098.Invoke());
+            TaxSchedule.Apply(caBox, null);
+            InstanceHolder0522.Apply(caBox, new System.Drawing.Point(ConstantTable.GetConstant(17484), ConstantTable.GetConstant(17488)));
+            Holder096.Apply(caBox, ResourceStrings.GetString(40285));
+            SharedHolder110.Apply(caBox, new System.Drawing.Size(ConstantTable.GetConstant(17492), ConstantTable.GetConstant(17496)));
+            StaticHolder043.Apply(caBox, (System.Windows.Forms.PictureBoxSizeMode)ConstantTable.GetConstant(17500));
+            Holder046.Apply(caBox, ConstantTable.GetConstant(17504));
+            ProtectedInstanceHolder19.Apply(caBox, 0 != ConstantTable.GetConstant(17508));
+            // 
+            // PasscodePage
+            // 
+            InstanceHolder049.Apply(SingletonHolder60.Invoke(this), passcodeBox);
+            InstanceHolder049.Apply(SingletonHolder60.Invoke(this), messageLabel);
+            InstanceHolder049.Apply(SingletonHolder60.Invoke(this), caBox);
+            Holder096.Invoke( this, ResourceStrings.GetString(52463) );
+            SharedHolder110.Invoke(this, new System.Drawing.Size(ConstantTable.GetConstant( 17512 ), ConstantTable.GetConstant( 17516 )));
+            RegionMap.Invoke(this, new System.ComponentModel.CancelEventHandler(PasscodePage_SetActive));
+            InstanceHolder124.Apply(SingletonHolder60.Invoke(this), caBox, ConstantTable.GetConstant(17520));
+            InstanceHolder124.Apply(SingletonHolder60.Invoke(this), messageLabel, ConstantTable.GetConstant(17524));
+            InstanceHolder124.Apply(SingletonHolder60.Invoke(this), passcodeBox, ConstantTable.GetConstant(17528));
+            InstanceHolder124.Apply(SingletonHolder60.Invoke(this), Banner, ConstantTable.GetConstant(17532));
+            ProtectedInstanceHolder75.Apply( caBox );
+
+            MetricGauge.Invoke( this, 0 != ConstantTable.GetConstant( 17536 ) );
+            NexusHolder.Invoke( this );
+        }
+
+        public bool TempPasscodeSuccessful { get; private set; }
+
+        private void OnPasscodeAccepted()
+        {
+            bool x = 0 != ConstantTable.GetConstant( 17540 );
+            try
+            {
+                // The flag is passed by ref so the call can report whether it took hold. The
+                // finally block undoes it only in that case, including after the cancelled early
+                // return.
+                TabStrip.Invoke( this, ref x );
+
+                // A cancelled page returns here, so the validated flag is left unchanged and the
+                // following call is skipped.
+                if (isCancelled) return;
+
+                passcodeValidated = 0 != ConstantTable.GetConstant( 17544 );
+            }
+            finally
+            {
+                if (x) InstanceHolder010.Invoke( this );
+            }
+            // This runs only when the page was not cancelled, after the finally block has already
+            // run.
+            AddressBook.Invoke( this, 0 != ConstantTable.GetConstant( 17548 ) );
+        }
+
+        private void OnPasscodeRejected()
+        {
+            bool x = 0 != ConstantTable.GetConstant( 17552 );
+            try
+            {
+                TabStrip.Invoke( this, ref x );
+                
+                if (isCancelled) return;
+            }
+            finally
+            {
+                if (x) InstanceHolder010.Invoke( this );
+            }
+            // The rejection message is shown only after the finally block, and only when the page
+            // was not cancelled.
+            DialogResult ab = DefaultHolder097.Invoke( this, ResourceStrings.GetString(45409) );
+        }
+
+        private void OnPasscodeError()
+        {
+            bool x = 0 != ConstantTable.GetConstant( 17556 );
+            try
+            {
+                TabStrip.Invoke( this, ref x );
+                
+                if (isCancelled) return;
+            }
+            finally
+            {
+                if (x) InstanceHolder010.Invoke( this );
+            }
+            DialogResult ab = DefaultHolder097.Invoke( this, ResourceStrings.GetString(45224) );
+
+        }
+    }
+}

@@ -1,0 +1,58 @@
+using System;
+using System.Text;
+using System.Windows.Forms;
+using Fenrorix.Util;
+using Fenrorix;
+
+namespace App
+{
+    internal class StatusBarPresenter
+    {
+        private ToolStrip toolStrip;
+        private ToolStripStatusLabel valueLabel;
+        private ToolStripStatusLabel countLabel;
+
+        public StatusBarPresenter(ToolStrip toolStrip)
+        {
+            // Labels are looked up by constant keys. The cast throws if either item is not a
+            // ToolStripStatusLabel.
+            valueLabel = ((ToolStripStatusLabel)InstanceHolder009.Invoke(SingletonHolder19.Invoke(toolStrip), ConstantTable.GetConstant(14500)));
+            countLabel = ((ToolStripStatusLabel)InstanceHolder009.Invoke(SingletonHolder19.Invoke(toolStrip), ConstantTable.GetConstant(14504)));
+
+            var state = InstanceHolder30.Invoke(Program.Services);
+            // Fill the labels now, because the handler only fires on later changes.
+            UpdateStatusStrip(state);
+
+            InstanceHolder14.Invoke(Program.Services, new EventHandler<EventArgs<FenrorixState>>(OnStateChanged));
+
+            // Detach when the strip goes away, so the service stops calling into this presenter.
+            Holder073.Invoke(toolStrip, delegate
+            {
+                InstanceHolder073.Invoke(Program.Services, new EventHandler<EventArgs<FenrorixState>>(OnStateChanged));
+            });
+        }
+
+        private void UpdateStatusStrip(FenrorixState state)
+        {
+            InstanceHolder092.Invoke(valueLabel, FormatValue(state));
+
+            int count = InstanceHolder083.Invoke(state);
+            // Counts at or below one constant show fixed text instead of the number. The suffix is
+            // dropped only when the count equals another constant.
+            InstanceHolder092.Invoke(countLabel, FaqBoard.Call(ResourceStrings.GetString(46727), ((count <= ConstantTable.GetConstant(14492)) ? ResourceStrings.GetString(7644) : SingletonHolder1442.Call(ref count)),
+                ((count != ConstantTable.GetConstant(14496)) ? ResourceStrings.GetString(46792) : "")));
+        }
+
+        private static string FormatValue(FenrorixState state)
+        {
+            if (TaskBoard.Invoke(state))
+                return (StaticHolder038.Call(InstanceHolder120.Invoke(state), ResourceStrings.GetString(46795)));
+            else return ResourceStrings.GetString(46818);
+        }
+
+        private void OnStateChanged(object sender, EventArgs<FenrorixState> e)
+        {
+            UpdateStatusStrip(SingletonHolder58.Invoke(e));
+        }
+    }
+}

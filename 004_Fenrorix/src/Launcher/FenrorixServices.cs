@@ -1,0 +1,8 @@
+using System.ServiceProcess;
+
+namespace Fenrorix.Launcher
+{
+    class FenrorixServices
+    {
+    }
+}
