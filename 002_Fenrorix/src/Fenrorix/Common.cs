@@ -12,6 +12,7 @@ namespace Fenrorix
     {
         public static Fenrorix.IO.Logger Logger;
         public static Version FenrorixVersion = new Version("2.0.0.0");
+        public static Fenrorix.IO.File ProgramRootDirectory { get { return FenrorixCommonSettings.RunDirectory; } }
 
         #region Demo SSN Mapping
 
@@ -25,7 +26,7 @@ namespace Fenrorix
            
             Fenrorix.IO.File file = new Fenrorix.IO.File("SsnMap.csv");
 
-            if (file.Exists())
+            if (file.Exists)
             {
                 // A map stays null when its file is absent, and the mapping methods then return
                 // their input unchanged.
@@ -55,7 +56,7 @@ namespace Fenrorix
 
             file = new Fenrorix.IO.File("NameMap.csv");
 
-            if (file.Exists())
+            if (file.Exists)
             {
                 nameRealToDemoMap = new Dictionary<string, string>();
 

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Security.Cryptography;
 using Fenrorix.SocialSecurity;
-using Fenrorix.Utilities;
 using File = Fenrorix.IO.File;
 
 #endregion
@@ -219,7 +218,7 @@ namespace Fenrorix
 
         public static bool IsBetaInstallation
         {
-            get { return Common.FenrorixVersion.StartsWith("85354f711c1a79d26a58a3dda9aa7a3e"); }
+            get { return Common.FenrorixVersion.ToString().StartsWith("85354f711c1a79d26a58a3dda9aa7a3e"); }
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace Fenrorix
             Stream s = null;
             try
             {
-                s = source.OpenBinaryStream(LocalizationService.CurrentLocaleProperties.XmlIndexFileName);
+                s = source.OpenStream(LocalizationService.CurrentLocaleProperties.XmlIndexFileName);
                 Document doc = Document.FromStream(s);
                 doc.ShowWarnings = (int)TidyShowWarnings.TIDY_WARNINGS == 1;
                 doc.Quiet = (int)TidyQuiet.TIDY_QUIET == 1;
@@ -48,12 +48,12 @@ namespace Fenrorix
             {
                 // The source is closed only when loading fails. On success it stays open for the
                 // caller.
-                source.Close();
+                source.Dispose();
                 throw new InvalidOperationException(string.Format("Unable to Load {0} for Source {1}", LocalizationService.CurrentLocaleProperties.XmlIndexFileName, source));
             }
             catch
             {
-                source.Close();
+                source.Dispose();
                 throw new InvalidOperationException("Source created for string " + source.ToString());
             }
             finally
