@@ -12,7 +12,7 @@ namespace Fenrorix.FenrorixBusinessServices {
                 this.endPlainOperationA = new System.ServiceModel.ClientBase<IMainModuleService>.EndOperationDelegate(this.EndRegisterNewEREAccountOperation);
             }
             if ((this.plainOperationACompletedCallback == null)) {
-                this.plainOperationACompletedCallback = new System.Threading.SendOrPostCallback(this.RaiseRegisterNewEREAccountCompleted);
+                this.plainOperationACompletedCallback = new System.Threading.SendOrPostCallback(this.OnRegisterNewEREAccountCompleted);
             }
             // InvokeAsync runs the begin delegate with the packed argument array, then the end
             // delegate, then posts the completed callback through the synchronization context
