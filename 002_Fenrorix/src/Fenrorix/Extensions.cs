@@ -6,7 +6,7 @@ namespace Fenrorix
     /// <summary>
     /// Extension methods that the library's files call.
     /// </summary>
-    public static class Extensions
+    public static partial class Extensions
     {
         /// <summary>
         /// The first child element (or, when recursive, descendant) with the given local name.

@@ -59,7 +59,7 @@ namespace Fenrorix
             finally
             {
                 // The stream is disposed on every path, whether loading succeeded or not.
-                Util.DisposeAndNullify(ref s);
+                Fenrorix.Util.Util.DisposeAndNullify(ref s);
             }
         }
 

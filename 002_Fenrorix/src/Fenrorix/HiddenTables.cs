@@ -12,3 +12,44 @@ namespace Fenrorix
         }
     }
 }
+
+public static class PropertyNameTable
+{
+    public static string GetString(int index)
+    {
+        throw new NotSupportedException("PropertyNameTable is not available: index " + index);
+    }
+
+    public static string Get(int index)
+    {
+        throw new NotSupportedException("PropertyNameTable is not available: index " + index);
+    }
+}
+
+public static class IntConstants
+{
+    public static int Get(int index)
+    {
+        throw new NotSupportedException("IntConstants table is not available: index " + index);
+    }
+
+    public static int GetInt(int index)
+    {
+        throw new NotSupportedException("IntConstants table is not available: index " + index);
+    }
+
+    public static int GetInt32(int index)
+    {
+        throw new NotSupportedException("IntConstants table is not available: index " + index);
+    }
+
+    public static float GetFloat(int index)
+    {
+        throw new NotSupportedException("IntConstants table is not available: index " + index);
+    }
+
+    public static double GetDouble(int index)
+    {
+        throw new NotSupportedException("IntConstants table is not available: index " + index);
+    }
+}

@@ -8,7 +8,7 @@ namespace Fenrorix
     /// A registry key with typed reads and writes. Values are stored as strings; a null value
     /// deletes the entry, and a missing entry reads as the default.
     /// </summary>
-    public class RegistrySettings : IDisposable
+    public partial class RegistrySettings : IDisposable
     {
         private const string ProductKey = @"Software\Fenrorix, LLC\Fenrorix Converter";
 

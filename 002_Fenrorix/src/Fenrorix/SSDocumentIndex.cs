@@ -6,7 +6,7 @@ namespace Fenrorix
     /// <summary>
     /// The index of one case-file package: its header values and its document sections.
     /// </summary>
-    public class SSDocumentIndex
+    public partial class SSDocumentIndex
     {
         public SSDocumentIndex(string id)
         {
@@ -41,7 +41,7 @@ namespace Fenrorix
     /// One document of a section. Its items are the values of the section's header fields, in
     /// the order of the field names at the odd header positions.
     /// </summary>
-    public class SSDocumentEntry
+    public partial class SSDocumentEntry
     {
         public SSDocumentEntry(SSDocumentSection section, string uri, string[] items, string displayName, EdibSource source, bool loadPageCount)
         {
@@ -94,7 +94,7 @@ namespace Fenrorix
         }
     }
 
-    public class PropertyCollection<T>
+    public partial class PropertyCollection<T>
     {
         private readonly T[] items;
 

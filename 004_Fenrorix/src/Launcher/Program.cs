@@ -211,8 +211,8 @@ namespace Fenrorix.Launcher
         private static void DecryptUpdatePackage(string updateKey, File encryptedFile)
         {
             string[] split = updateKey.Split(':');
-            byte[] key = DotNetUtil.hexStringToBytes(split[0]);
-            byte[] iv = DotNetUtil.hexStringToBytes(split[1]);
+            byte[] key = FenrorixUtil.StringToByteArray(split[0]);
+            byte[] iv = FenrorixUtil.StringToByteArray(split[1]);
 
             using (RijndaelManaged cryto = new RijndaelManaged())
             {

@@ -6,7 +6,7 @@ namespace Fenrorix.Event
     /// <summary>
     /// A unit of work that completes once, with or without an error.
     /// </summary>
-    public interface ITask
+    public partial interface ITask
     {
         void AddCompleteListener(Action listener);
         bool Complete { get; }
@@ -16,7 +16,7 @@ namespace Fenrorix.Event
     /// <summary>
     /// Work done on another thread: Done marks it complete and calls the listeners, once.
     /// </summary>
-    public class Task : ITask
+    public partial class Task : ITask
     {
         private readonly object sync = new object();
         private readonly List<Action> listeners = new List<Action>();
@@ -66,7 +66,7 @@ namespace Fenrorix.Event
         }
     }
 
-    public class Task<T> : Task
+    public partial class Task<T> : Task
     {
         public Task(string name, bool cancelable, object owner)
             : base(name, cancelable)

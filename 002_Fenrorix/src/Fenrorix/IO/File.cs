@@ -7,7 +7,7 @@ namespace Fenrorix.IO
     /// A path object: names a file or folder that may or may not exist. Environment variables
     /// such as %WINDIR% are expanded, and backslashes become the platform's separator.
     /// </summary>
-    public class File : IDisposable
+    public partial class File : IDisposable
     {
         public static readonly File Null = new File();
 

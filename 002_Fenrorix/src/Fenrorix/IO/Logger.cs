@@ -6,7 +6,7 @@ namespace Fenrorix.IO
     /// <summary>
     /// The program's log (Common.Logger): appends time-stamped lines to a text file.
     /// </summary>
-    public class Logger
+    public partial class Logger
     {
         private readonly object sync = new object();
         private readonly string path;

@@ -7,7 +7,7 @@ namespace Fenrorix.SocialSecurity
     /// A social security number. Nine digits are kept as area, group and serial parts and
     /// written as AAA-GG-SSSS; any other text is kept as given.
     /// </summary>
-    public struct Ssn : IEquatable<Ssn>
+    public partial struct Ssn : IEquatable<Ssn>
     {
         private readonly string text;
 

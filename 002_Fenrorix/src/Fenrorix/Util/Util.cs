@@ -5,7 +5,7 @@ namespace Fenrorix.Util
 {
     public delegate void Callback<T>(T value);
 
-    public static class Util
+    public static partial class Util
     {
         /// <summary>
         /// Starts a named background thread running body.

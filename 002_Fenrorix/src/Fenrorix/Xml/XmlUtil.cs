@@ -3,7 +3,7 @@ using System.Xml;
 
 namespace Fenrorix.Xml
 {
-    public static class XmlUtil
+    public static partial class XmlUtil
     {
         /// <summary>
         /// The child elements of parent with the given local name.
