@@ -4,7 +4,7 @@ using System;
 
 namespace Fenrorix
 {
-    public static class Locale
+    internal static class Locale
     {
         public static string Format(int index)
         {
@@ -13,7 +13,7 @@ namespace Fenrorix
     }
 }
 
-public static class PropertyNameTable
+internal static class PropertyNameTable
 {
     public static string GetString(int index)
     {
@@ -26,7 +26,7 @@ public static class PropertyNameTable
     }
 }
 
-public static class IntConstants
+internal static class IntConstants
 {
     public static int Get(int index)
     {
