@@ -7,7 +7,7 @@ namespace App
   /// <summary>
   /// Every query returns false whatever its argument, so all features read as off.
   /// </summary>
-  internal class FeatureFlags
+  internal partial class FeatureFlags
   {
     public FeatureFlags()
     {

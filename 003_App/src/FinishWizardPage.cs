@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using Wizard.UI;
+using static App.GlobalStaticMembers;
 
 namespace App
 {

@@ -51,7 +51,7 @@ namespace App
       // 
       // LogoPicture1
       // 
-      this.LogoPicture1.Image = Converter.Properties.Resources.Banner;
+      this.LogoPicture1.Image = Fenrorix.Converter.Properties.Resources.Banner;
       this.LogoPicture1.Location = new System.Drawing.Point(363, 1);
       this.LogoPicture1.Name = "LogoPicture1";
       this.LogoPicture1.Size = new System.Drawing.Size(185, 63);

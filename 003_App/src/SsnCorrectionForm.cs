@@ -1,6 +1,6 @@
 using System;
 using Fenrorix;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.Core;
 using System.Xml.Serialization;
@@ -15,7 +15,7 @@ namespace App
     {
 
         // Instance vars
-        private Fenrorix.SocialSecurity.SocialSecurityNumber originalSsn;
+        private Fenrorix.SocialSecurity.Ssn originalSsn;
         private int recordCount;
 
         private System.Windows.Forms.Label messageLabel;
@@ -39,7 +39,7 @@ namespace App
         /// <summary>
         /// This stays null unless the correct option was accepted.
         /// </summary>
-        public Fenrorix.SocialSecurity.SocialSecurityNumber? CorrectedSsn { get; private set; }
+        public Fenrorix.SocialSecurity.Ssn? CorrectedSsn { get; private set; }
 
         public bool Cancel { get; private set; }
 
@@ -49,7 +49,7 @@ namespace App
         /// The arguments are stored before InitializeComponent, and the Load handler later reads
         /// both of them.
         /// </summary>
-        public SsnCorrectionForm(Fenrorix.SocialSecurity.SocialSecurityNumber originalSsn, int recordCount)
+        public SsnCorrectionForm(Fenrorix.SocialSecurity.Ssn originalSsn, int recordCount)
         {
             this.originalSsn = originalSsn;
             this.recordCount = recordCount;
@@ -60,10 +60,10 @@ namespace App
         {
             if (this.correctRadioButton.Checked)
             {
-                Fenrorix.SocialSecurity.SocialSecurityNumber ssn;
+                Fenrorix.SocialSecurity.Ssn ssn;
                 try
                 {
-                    ssn = new Fenrorix.SocialSecurity.SocialSecurityNumber(this.ssnTextBox.Text);
+                    ssn = new Fenrorix.SocialSecurity.Ssn(this.ssnTextBox.Text);
                     // If the retyped value equals the original, the user must confirm. Answering
                     // No returns with nothing set.
                     if (ssn.Equals(this.originalSsn))
@@ -72,7 +72,7 @@ namespace App
                             MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                             return;
                     }
-                    this.CorrectedSsn = new Fenrorix.SocialSecurity.SocialSecurityNumber?(ssn);
+                    this.CorrectedSsn = new Fenrorix.SocialSecurity.Ssn?(ssn);
                 }
                 catch
                 {
@@ -128,6 +128,13 @@ namespace App
                 this.cancelRadioButton.Text = String.Format("Correct ({0} Applicable Records)", this.recordCount, this.recordCount == 1 ? "Record" : "Records");
                 this.skipRadioButton.Text = String.Format("Skip Records ({0})", this.recordCount);
             }
+        }
+
+        private void SsnCorrectionForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+        {
+            // Closing the window without OK counts as Cancel, so one choice is always set.
+            if (this.DialogResult != DialogResult.OK)
+                this.Cancel = true;
         }
 
         private void correctRadioButton_CheckedChanged(object sender, System.EventArgs e)

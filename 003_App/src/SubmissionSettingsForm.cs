@@ -9,7 +9,7 @@ namespace App
     {
         private void AutomationSettings_Load(object sender, EventArgs e)
         {
-            AdvancedSsnSubmissionSettings settings = Utilities.GetAdvancedSsnSubmissionSettings();
+            AdvancedSsnSubmissionSettings settings = FenrorixSettings.AdvancedSsnSubmissionSettings;
 
             // A non-null external autoconvert directory locks the filename box to fixed text and
             // skips the PDF name preview.
@@ -17,7 +17,7 @@ namespace App
 
             textBoxPdfFilename.Text = (pdfFilenameForSsnCommandLine) ? @"PDF signed by signature pad." : settings.PdfSavePattern;
 
-            checkBoxLimitSsnSubmissionErrors.Checked = (settings.AllowedSubmissionErrorCount >= FenrorixConverter.Int16Max);
+            checkBoxLimitSsnSubmissionErrors.Checked = (settings.AllowedSubmissionErrorCount >= short.MaxValue);
             // NumericUpDown throws if Value is set above Maximum, so stored counts above 999 are
             // clamped to 999 for display.
             numericUpDownSsnSubmissionMax.Value = Math.Min(settings.AllowedSubmissionErrorCount, 999);
@@ -61,6 +61,11 @@ namespace App
             DialogResult = DialogResult.OK;
         }
 
+        private void buttonCancel_Click(object sender, EventArgs e)
+        {
+            DialogResult = DialogResult.Cancel;
+        }
+
         private void textBoxPdfFilename_TextChanged(object sender, EventArgs e)
         {
             if (pdfFilenameForSsnCommandLine)
@@ -74,7 +79,7 @@ namespace App
 
         private string BuildPdfFilenameExample()
         {
-            return string.Format(StringResources.GetString(1949), new SocialSecurityNumber(StringResources.GetString(1972)), StringResources.GetString(1995), textBoxPdfFilename.Text) + StringResources.GetString(2014);
+            return string.Format(StringResources.GetString(1949), new Ssn(StringResources.GetString(1972)), StringResources.GetString(1995), textBoxPdfFilename.Text) + StringResources.GetString(2014);
         }
 
         private void labelAutoSetPdfFilename_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

@@ -1,0 +1,66 @@
+// Members the wizard pages call that no file of the sources defines, in their plainest form.
+using System.Windows.Forms;
+using Wizard.UI;
+
+namespace App
+{
+    /// <summary>Page settings shared by the activation wizard's pages; 1 switches a setting on.</summary>
+    internal static class GlobalStaticMembers
+    {
+        public static int ShowLogoOnEnterTempPasscodePage;
+        public static int WizardPageShowLogoLogoPageButtonSetting;
+        public static int StaffExpressFrontPage;
+
+        /// <summary>Enables the given buttons on the sheet that hosts the page.</summary>
+        public static void EnableControlsForWizardPage(WizardPage page, WizardButtons buttons)
+        {
+            page.Wizard.SetWizardButtons(buttons);
+        }
+    }
+
+    /// <summary>An install mode, named by the serial number the user typed.</summary>
+    internal class InstallMode
+    {
+        public InstallMode(string serialNumber)
+        {
+            SerialNumber = serialNumber.Trim();
+        }
+
+        public string SerialNumber { get; private set; }
+    }
+
+    internal partial class FeatureFlags
+    {
+        // Like the other queries of this class, no passcode, command or phone number is accepted.
+        public bool CheckTempPasscode(string passcode)
+        {
+            return false;
+        }
+
+        public bool ResolveCommand(string passcode)
+        {
+            return false;
+        }
+
+        public bool UpdatePhoneNumber(InstallMode mode)
+        {
+            return false;
+        }
+    }
+
+    public partial class SidebarWizardPage
+    {
+        public string LastPanelMessage { get; set; }
+
+        public bool HideLastPanelButtons { get; set; }
+
+        public string ManualPath { get; set; }
+
+        public string Version { get; set; }
+
+        private void SetWizardButtons(WizardPage page, WizardButtons buttons)
+        {
+            page.Wizard.SetWizardButtons(buttons);
+        }
+    }
+}
