@@ -44,7 +44,7 @@ namespace App
             {
                 InstanceHolder070.Call(components);
             }
-            StaticHolder115.Invoke(this, disposing);
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

@@ -47,7 +47,7 @@ namespace App
             // wizard stays on this page.
             if (ValidatePasscode())
             {
-                SingletonHolder106.Invoke( this, e );
+                base.OnWizardNext( e );
             }
             else
             {
@@ -100,7 +100,7 @@ namespace App
                 InstanceHolder070.Apply( components );
             }
             // The base dispose always runs, whether or not components were released.
-            InstanceHolder006.Invoke( this, disposing );
+            base.Dispose( disposing );
         }
         /// <summary>
         /// Required method for Designer support - do not modify the contents of this method with the code editor.
@@ -181,7 +181,7 @@ namespace App
             }
             // This runs only when the page was not cancelled, after the finally block has already
             // run.
-            AddressBook.Invoke( this, 0 != ConstantTable.GetConstant( 17548 ) );
+            TempPasscodeSuccessful = 0 != ConstantTable.GetConstant( 17548 );
         }
 
         private void OnPasscodeRejected()

@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Fenrorix.Ui;
 using Wizard.UI;
+using static App.GlobalStaticMembers;
 using Fenrorix.Converter.LanguageResources;
 
 namespace App

@@ -85,7 +85,31 @@ namespace HtmlRenderer
     }
 
     /// <summary>A scrolling panel that shows HTML as text with its links.</summary>
-    public class HtmlPanel : HtmlLabel
+    public class HtmlPanel : Panel
     {
+        private readonly HtmlLabel label = new HtmlLabel();
+
+        public HtmlPanel()
+        {
+            label.AutoSize = true;
+            label.Location = new System.Drawing.Point(0, 0);
+            label.LinkClicked += (sender, e) => LinkClicked?.Invoke(this, e);
+            Controls.Add(label);
+            Resize += (sender, e) => label.MaximumSize = new System.Drawing.Size(ClientSize.Width, 0);
+        }
+
+        public string BaseStylesheet { get; set; }
+
+        public bool AvoidGeometryAntialias { get; set; }
+
+        public bool AvoidImagesLateLoading { get; set; }
+
+        public event EventHandler<HtmlLinkClickedEventArgs> LinkClicked;
+
+        public override string Text
+        {
+            get { return label.Text; }
+            set { label.Text = value; }
+        }
     }
 }
