@@ -3,7 +3,7 @@ namespace App {
 /// Plain holder of twelve public string settings; none are set by the constructor, so each starts
 /// null.
 /// </summary>
-public class AppSettings {
+public partial class AppSettings {
  public AppSettings() {  }
  public string Setting01; public string Setting02;
  public string Setting03; public string Setting04;

@@ -248,14 +248,14 @@ namespace App
             // The exact comparison means any text, even a single space, counts as filled.
             if (this.projectTitleBox.Text == "")
             {
-                this.errorTracker.SetErrorOnControl(this.projectTitleBox, StringResources.GetString(54061));
+                this.errorTracker.SetError(this.projectTitleBox, StringResources.GetString(54061));
                 return false;
             }
             else
             {
                 // An empty message removes this box's error from the tracker, so Count can drop
                 // back to zero.
-                this.errorTracker.SetErrorOnControl(this.projectTitleBox, string.Empty);
+                this.errorTracker.SetError(this.projectTitleBox, string.Empty);
                 return true;
             }
         }
@@ -264,12 +264,12 @@ namespace App
         {
             if (this.authorBox.Text == "")
             {
-                this.errorTracker.SetErrorOnControl(this.authorBox, StringResources.GetString(54116));
+                this.errorTracker.SetError(this.authorBox, StringResources.GetString(54116));
                 return false;
             }
             else
             {
-                this.errorTracker.SetErrorOnControl(this.authorBox, string.Empty);
+                this.errorTracker.SetError(this.authorBox, string.Empty);
                 return true;
             }
         }
@@ -278,12 +278,12 @@ namespace App
         {
             if (this.footerBox.Text == "")
             {
-                this.errorTracker.SetErrorOnControl(this.footerBox, StringResources.GetString(54159));
+                this.errorTracker.SetError(this.footerBox, StringResources.GetString(54159));
                 return false;
             }
             else
             {
-                this.errorTracker.SetErrorOnControl(this.footerBox, string.Empty);
+                this.errorTracker.SetError(this.footerBox, string.Empty);
                 return true;
             }
         }

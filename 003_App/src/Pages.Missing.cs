@@ -64,3 +64,16 @@ namespace App
         }
     }
 }
+
+namespace App
+{
+    public partial class AppSettings
+    {
+        // Document details filled in by CustomerDetailsPage.
+        public string Author;
+        public string Body;
+        public string Header;
+        public string Notes;
+        public string Footer;
+    }
+}
