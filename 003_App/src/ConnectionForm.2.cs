@@ -5,7 +5,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Fenrorix;
-using Fenrorix.Common;
+using static Fenrorix.Common;
 using Fenrorix.SocialSecurity;
 using Fenrorix.Ui;
 using Fenrorix.Util;
@@ -14,7 +14,7 @@ namespace App
 {
     public partial class ConnectionForm : Form
     {
-        private void SubmitSsnList(List<SocialSecurityNumber> ssns)
+        private void SubmitSsnList(List<Ssn> ssns)
         {
             SubmissionWorker worker = new SubmissionWorker();
             worker.Form = this;
@@ -27,7 +27,7 @@ namespace App
             if (worker.SsnList.Count > Program.Services.Settings.MaxSsnsPerSubmission)
             {
                 LoginForm2 prompt = new LoginForm2(ConstantTable.GetConstant(10860) != 0);
-                Logger.Log(ResourceStrings.GetString(30768));
+                Logger.WriteLine(ResourceStrings.GetString(30768));
                 if ((int)prompt.ShowDialog(this) == ConstantTable.GetConstant(10864))
                 {
                     cancelFlag.Value = ConstantTable.GetConstant(10868) != 0;
@@ -41,10 +41,10 @@ namespace App
                 {
                     if ((int)prompt.SelectedOption == ConstantTable.GetConstant(10872))
                     {
-                        Logger.Log(ResourceStrings.GetString(30853));
+                        Logger.WriteLine(ResourceStrings.GetString(30853));
                         if (worker.SsnList.Count > Program.Services.Settings.MaxSsnsPerSubmission)
                         {
-                            Logger.Log(ResourceStrings.GetString(30983));
+                            Logger.WriteLine(ResourceStrings.GetString(30983));
                             DialogResult answer = MessageBox.Show(this,
                                 ResourceStrings.GetString(31098),
                                 ResourceStrings.GetString(1597),
@@ -56,21 +56,21 @@ namespace App
                     }
                     else if ((int)prompt.SelectedOption == ConstantTable.GetConstant(10888))
                     {
-                        Logger.Log(ResourceStrings.GetString(31424));
+                        Logger.WriteLine(ResourceStrings.GetString(31424));
                         ReconnectDialog reconnect = new ReconnectDialog();
                         if ((int)reconnect.ShowDialog(this) == ConstantTable.GetConstant(10892))
                             return;
                     }
                     else if ((int)prompt.SelectedOption == ConstantTable.GetConstant(10896))
                     {
-                        Logger.Log(ResourceStrings.GetString(31558));
+                        Logger.WriteLine(ResourceStrings.GetString(31558));
                         // This option overrides the AutoRetry default chosen when the worker was
                         // created.
                         worker.AutoRetry = ConstantTable.GetConstant(10900) != 0;
                     }
                     else if ((int)prompt.SelectedOption == ConstantTable.GetConstant(10904))
                     {
-                        Logger.Log(ResourceStrings.GetString(31675));
+                        Logger.WriteLine(ResourceStrings.GetString(31675));
                         return;
                     }
                 }
@@ -85,26 +85,26 @@ namespace App
             worker.IsBusy = cancelFlag;
             ScheduleUiRefresh();
             worker.CancelRequested = continueFlag;
-            worker.PendingSsns = new LinkedList<SocialSecurityNumber>();
+            worker.PendingSsns = new LinkedList<Ssn>();
             // The form keeps references to the worker's queue and current-SSN holder so that
             // BuildReport and the UI can read progress while the background thread fills them.
             pendingSsns = worker.PendingSsns;
-            worker.CurrentSsn = new Ref<SocialSecurityNumber?>();
+            worker.CurrentSsn = new Ref<Ssn?>();
             lastSsn = worker.CurrentSsn;
             worker.Paused = rememberCheckBox.Checked;
             worker.LastFailed = ConstantTable.GetConstant(10908) != 0;
             // SubmitBatch runs on a background thread, so everything the worker needs must be
             // assigned above this line. Later assignments to the worker may race with the running
             // batch.
-            BackgroundThread.Start(ResourceStrings.GetString(31782), new ThreadStart(worker.SubmitBatch));
+            Fenrorix.Util.Util.StartThread(ResourceStrings.GetString(31782), new ThreadStart(worker.SubmitBatch));
         }
 
-        private void WriteSsnReport(List<SocialSecurityNumber> goodSsns)
+        private void WriteSsnReport(List<Ssn> goodSsns)
         {
-            if (ConfigReader.SsnSubmissionReportTextFile == null)
+            if (FenrorixSettings.AdvancedSsnSubmissionSettings.SsnSubmissionReportTextFile == null)
                 return;
 
-            Fenrorix.IO.File original = new Fenrorix.IO.File(ConfigReader.SsnSubmissionReportTextFile);
+            Fenrorix.IO.File original = new Fenrorix.IO.File(FenrorixSettings.AdvancedSsnSubmissionSettings.SsnSubmissionReportTextFile);
             bool existed = original.Exists;
             bool deleted = ConstantTable.GetConstant(10912) != 0;
             // If the delete fails, the exception is swallowed and the deleted flag keeps its
@@ -122,7 +122,7 @@ namespace App
             }
 
             if ((existed ? ConstantTable.GetConstant(10928) : ((deleted ? 1 : 0) == ConstantTable.GetConstant(10924) ? 1 : 0)) != 0)
-                Logger.Log(ResourceStrings.GetString(31867));
+                Logger.WriteLine(ResourceStrings.GetString(31867));
             else
             {
                 string path = ConverterFunctions.Instance.FindFilePath(null);
@@ -153,13 +153,13 @@ namespace App
 
                 // CreateText overwrites a file of the same name. The loop above is what prevents
                 // an existing report from being replaced.
-                StreamWriter writer = System.IO.File.CreateText(reportFile.Path);
+                StreamWriter writer = System.IO.File.CreateText(reportFile.FullName);
                 try
                 {
                     // The first line is a header formatted with the number of SSNs, followed by
                     // one SSN per line.
                     writer.WriteLine(ResourceStrings.GetString(32075), (object)goodSsns.Count);
-                    foreach (SocialSecurityNumber ssn in goodSsns)
+                    foreach (Ssn ssn in goodSsns)
                         writer.WriteLine(ssn.ToString());
                 }
                 finally
@@ -178,7 +178,7 @@ namespace App
                                  ResourceStrings.GetString(32207));
         }
 
-        private void BuildReport(SocialSecurityNumber? currentSsn, LinkedList<SocialSecurityNumber> queuedSsns)
+        private void BuildReport(Ssn? currentSsn, LinkedList<Ssn> queuedSsns)
         {
             LogContext context = new LogContext();
             context.Form = this;
@@ -189,7 +189,7 @@ namespace App
                 context.Log.AppendLine(currentSsn.Value.ToString());
             if (queuedSsns != null)
             {
-                foreach (SocialSecurityNumber ssn in queuedSsns)
+                foreach (Ssn ssn in queuedSsns)
                     context.Log.AppendLine(ssn.ToString());
             }
             // Invoke is synchronous, so this thread waits until the UI thread has appended the
@@ -214,22 +214,22 @@ namespace App
                 Monitor.PulseAll(this);
             }
             ScheduleUiRefresh();
-            EreLoginState state = connection.State;
+            EreLoginState state = connection.LoginState;
             if (loginPending)
             {
-                Logger.Log(ResourceStrings.GetString(32222));
+                Logger.WriteLine(ResourceStrings.GetString(32222));
                 loginPending = ConstantTable.GetConstant(10972) != 0;
                 logOffRequested = ConstantTable.GetConstant(10976) != 0;
                 // The connection is disposed on a background thread, which keeps a slow logoff
                 // from blocking the UI thread.
-                BackgroundThread.Start(ResourceStrings.GetString(32273), new ThreadStart(DisposeConnection));
+                Fenrorix.Util.Util.StartThread(ResourceStrings.GetString(32273), new ThreadStart(DisposeConnection));
             }
             else
             {
                 // While cancelFlag is set, the login form is left as it is.
                 if (cancelFlag.Value)
                     return;
-                Logger.Log(ResourceStrings.GetString(32294));
+                Logger.WriteLine(ResourceStrings.GetString(32294));
                 LoginSession.HideLoginForm(this);
             }
         }
@@ -248,7 +248,7 @@ namespace App
         {
             // Login runs off the UI thread; errors are handled inside RefreshWithErrorHandling
             // rather than here.
-            BackgroundThread.Start(ResourceStrings.GetString(32335), new ThreadStart(RefreshWithErrorHandling));
+            Fenrorix.Util.Util.StartThread(ResourceStrings.GetString(32335), new ThreadStart(RefreshWithErrorHandling));
         }
 
         private void OnStartLoginClicked(object sender, LinkLabelLinkClickedEventArgs e)

@@ -53,7 +53,7 @@ namespace App
                 Form.entryList.Sort();
                 // The pending flag compares the connection's state, taken as an int, with a value
                 // from the constant table.
-                Form.loginPending = (int)Connection.State == ConstantTable.GetConstant( 25132 );
+                Form.loginPending = (int)Connection.LoginState == ConstantTable.GetConstant( 25132 );
                 Form.logOffRequested = ConstantTable.GetConstant( 25136 ) != 0;
                 // Runs last, so the refresh sees the rebuilt list and both flags already set.
                 Form.ScheduleUiRefresh();
@@ -105,7 +105,7 @@ namespace App
                 {
                     // Path.GetFileName returns null for a null path; the fallback keeps the column
                     // text an empty string.
-                    found.SubItems[ ConstantTable.GetConstant( 25140 ) ].Text = Path.GetFileName( message.FilePath ) ?? "";
+                    found.SubItems[ ConstantTable.GetConstant( 25140 ) ].Text = Path.GetFileName( message.FilePath?.FullName ) ?? "";
                     found.SubItems[ ConstantTable.GetConstant( 25144 ) ].Text = message.IsActive ? ResourceStrings.GetString( 6287 ) : ResourceStrings.GetString( 77157 );
 
                     Tier tier = message.Kind;
@@ -210,7 +210,7 @@ namespace App
             }
             catch ( Exception ex )
             {
-                Fenrorix.Common.Logger.LogException( ex, ConstantTable.GetConstant( 11720 ) != 0 );
+                Fenrorix.Common.Logger.WriteLine( ex, ConstantTable.GetConstant( 11720 ) != 0 );
             }
         }
 
@@ -235,7 +235,7 @@ namespace App
         /// </summary>
         private void ScheduleRefresh()
         {
-            UiService.Invoke( new InvokeDelegate( RefreshCore ) );
+            Invoke( new InvokeDelegate( RefreshCore ) );
         }
 
         private void RefreshCore()
@@ -252,11 +252,11 @@ namespace App
         {
             if ( LoginSession.HasSavedToken )
             {
-                MessageFrmService.ShowInfoMessage( this, ResourceStrings.GetString( 35013 ) );
+                MessageBox.Show( this, ResourceStrings.GetString( 35013 ) );
             }
             else
             {
-                MessageFrmService.ShowInfoMessage( this, ResourceStrings.GetString( 35335 ) );
+                MessageBox.Show( this, ResourceStrings.GetString( 35335 ) );
             }
         }
 
@@ -264,11 +264,11 @@ namespace App
         {
             if ( LoginSession.HasSavedToken )
             {
-                MessageFrmService.ShowInfoMessage( this, ResourceStrings.GetString( 35559 ) );
+                MessageBox.Show( this, ResourceStrings.GetString( 35559 ) );
             }
             else
             {
-                MessageFrmService.ShowInfoMessage( this, ResourceStrings.GetString( 35915 ) );
+                MessageBox.Show( this, ResourceStrings.GetString( 35915 ) );
             }
         }
 
@@ -312,16 +312,16 @@ namespace App
             }
             catch ( Exception ex )
             {
-                Fenrorix.Common.Logger.LogException( ex, ConstantTable.GetConstant( 11892 ) != 0 );
+                Fenrorix.Common.Logger.WriteLine( ex, ConstantTable.GetConstant( 11892 ) != 0 );
                 // The message box is raised through the UI service rather than straight from this
                 // catch block.
-                UiService.Invoke( new InvokeDelegate( ShowErrorMessage ) );
+                Invoke( new InvokeDelegate( ShowErrorMessage ) );
             }
         }
 
         private void ShowErrorMessage()
         {
-            MessageFrmService.ShowErrorMessage( this, ResourceStrings.GetString( 36934 ), ResourceStrings.GetString( 1597 ), (MessageBoxButtons)ConstantTable.GetConstant( 11896 ), (MessageBoxIcon)ConstantTable.GetConstant( 11900 ) );
+            MessageBox.Show( this, ResourceStrings.GetString( 36934 ), ResourceStrings.GetString( 1597 ), (MessageBoxButtons)ConstantTable.GetConstant( 11896 ), (MessageBoxIcon)ConstantTable.GetConstant( 11900 ) );
         }
 
         #endregion

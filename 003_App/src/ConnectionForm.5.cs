@@ -31,31 +31,31 @@ namespace App
 
                         switch (loginResult)
                         {
-                            case EreLoginResult.InvalidCertificate:
-                                errorMessage = Resources.InvalidCertificateError;
+                            case EreLoginResult.MustChangePassword:
+                                errorMessage = Resources.MustChangePasswordError;
                                 Owner.loggedIn = ConstantTable.GetConstant(25196) != 0;
                                 break;
-                            case EreLoginResult.UserDisabled:
+                            case EreLoginResult.AccountLocked:
                                 errorMessage = Resources.UserDisabledError;
                                 Owner.pendingAction = Completion;
                                 Owner.loggedIn = ConstantTable.GetConstant(25200) != 0;
                                 break;
-                            case EreLoginResult.UserNotFound:
+                            case EreLoginResult.InvalidPassword:
                                 errorMessage = Resources.UserNotFoundError;
                                 Owner.pendingAction = Completion;
                                 Owner.loggedIn = ConstantTable.GetConstant(25204) != 0;
                                 break;
-                            case EreLoginResult.CouldNotReachServer:
+                            case EreLoginResult.Error:
                                 Owner.loggedIn = ConstantTable.GetConstant(25208) != 0;
                                 break;
-                            case EreLoginResult.Success:
+                            case EreLoginResult.Successful:
                                 Owner.loggedIn = ConstantTable.GetConstant(25212) != 0;
                                 return;
                         }
                     }
                     catch (Exception ex)
                     {
-                        Fenrorix.Common.Logger.Error(ex, ConstantTable.GetConstant(25216) != 0);
+                        Fenrorix.Common.Logger.WriteLine(ex, ConstantTable.GetConstant(25216) != 0);
                     }
 
                     // Only the certificate, disabled-user and user-not-found results set a
@@ -95,10 +95,10 @@ namespace App
 
         private sealed class SubmissionWorker
         {
-            public LinkedList<SocialSecurityNumber> PendingSsns;
-            public List<SocialSecurityNumber> SsnList;
+            public LinkedList<Ssn> PendingSsns;
+            public List<Ssn> SsnList;
             public bool Paused;
-            public Ref<SocialSecurityNumber?> CurrentSsn;
+            public Ref<Ssn?> CurrentSsn;
             public EreConnection Connection;
             public Ref<bool> CancelRequested;
             public bool AutoRetry;
@@ -117,10 +117,10 @@ namespace App
                 context.Index = ConstantTable.GetConstant(25240);
                 // Works on a copy, so the correction dialog can push a fixed number to the front
                 // or clear the rest without touching SsnList.
-                PendingSsns = new LinkedList<SocialSecurityNumber>(SsnList);
+                PendingSsns = new LinkedList<Ssn>(SsnList);
                 context.WasPaused = Paused;
                 context.Confirmed = ConstantTable.GetConstant(25244) != 0;
-                CurrentSsn.SetValue(default(SocialSecurityNumber?));
+                CurrentSsn.SetValue(default(Ssn?));
                 context.ErrorCount = ConstantTable.GetConstant(25248);
                 try
                 {
@@ -128,8 +128,8 @@ namespace App
                     {
                         SsnListContext listContext = new SsnListContext();
                         listContext.Context = context;
-                        Connection.Open();
-                        listContext.Ssns = new List<SocialSecurityNumber>();
+                        Connection.AddReference();
+                        listContext.Ssns = new List<Ssn>();
                         while (PendingSsns.Count > ConstantTable.GetConstant(25260))
                         {
                             ResubmitContext item = new ResubmitContext();
@@ -146,10 +146,10 @@ namespace App
 
                             item.SubmittedSsn = PendingSsns.First.Value;
                             PendingSsns.RemoveFirst();
-                            CurrentSsn.SetValue(new SocialSecurityNumber?(item.SubmittedSsn));
+                            CurrentSsn.SetValue(new Ssn?(item.SubmittedSsn));
                             // Updates the progress text before the remote call, so the shown
                             // number is the one in flight.
-                            Form.InvokeEx(new InvokeDelegate(item.ReportSuccess));
+                            Form.Invoke(new InvokeDelegate(item.ReportSuccess));
 
                             List<ToastMessage> requests = Form.helpLauncher.Submit(
                                 item.SubmittedSsn,
@@ -172,7 +172,7 @@ namespace App
                             {
                                 if (CancelRequested.GetValue())
                                     break;
-                                Form.InvokeEx(new InvokeDelegate(item.HandleError));
+                                Form.Invoke(new InvokeDelegate(item.HandleError));
                             }
                             LastFailed = ConstantTable.GetConstant(25256) != 0;
                             item.Context.Context.WasPaused = Paused;
@@ -183,24 +183,24 @@ namespace App
                     }
                     catch (EreTimedOutException ex)
                     {
-                        Fenrorix.Common.Logger.Error(ex, ConstantTable.GetConstant(25264) != 0);
+                        Fenrorix.Common.Logger.WriteLine(ex, ConstantTable.GetConstant(25264) != 0);
                         IsBusy.SetValue(ConstantTable.GetConstant(25268) != 0);
                         Form.ScheduleUiRefresh();
                         if (CancelRequested.GetValue())
                             return;
                         Form.BuildReport(CurrentSsn.GetValue(), PendingSsns);
-                        Form.InvokeEx(new InvokeDelegate(Form.ShowStartPrompt));
+                        Form.Invoke(new InvokeDelegate(Form.ShowStartPrompt));
                         return;
                     }
                     catch (Exception ex)
                     {
-                        Fenrorix.Common.Logger.Error(ex, ConstantTable.GetConstant(25272) != 0);
+                        Fenrorix.Common.Logger.WriteLine(ex, ConstantTable.GetConstant(25272) != 0);
                         IsBusy.SetValue(ConstantTable.GetConstant(25276) != 0);
                         Form.ScheduleUiRefresh();
                         if (CancelRequested.GetValue())
                             return;
                         Form.BuildReport(CurrentSsn.GetValue(), PendingSsns);
-                        Form.InvokeEx(new InvokeDelegate(Form.ShowStopPrompt));
+                        Form.Invoke(new InvokeDelegate(Form.ShowStopPrompt));
                         return;
                     }
                 }
@@ -208,7 +208,7 @@ namespace App
                 {
                     // The connection is closed on every path, including the early returns from the
                     // catch blocks.
-                    Connection.Close();
+                    Connection.RemoveReference();
                 }
                 IsBusy.SetValue(ConstantTable.GetConstant(25280) != 0);
                 CancelRequested.SetValue(ConstantTable.GetConstant(25284) != 0);
@@ -218,20 +218,20 @@ namespace App
                 PendingSsns = null;
                 // Only a completed batch reaches this point; the failure paths return earlier and
                 // never apply the context.
-                Form.InvokeEx(new InvokeDelegate(context.Apply));
+                Form.Invoke(new InvokeDelegate(context.Apply));
             }
         }
 
         private sealed class ResubmitContext
         {
-            public SocialSecurityNumber SubmittedSsn;
+            public Ssn SubmittedSsn;
             public SsnListContext Context;
 
             internal void ReportSuccess()
             {
                 Context.Context.Session.Form.htmlNotice.Text = string.Format(
                     ResourceStrings.Get(78344),
-                    SocialSecurityNumber.Normalize(SubmittedSsn).ToString(),
+                    Ssn.Normalize(SubmittedSsn).ToString(),
                     (object)(Context.Context.Index + ConstantTable.GetConstant(25288)),
                     (object)Context.Context.Session.SsnList.Count);
             }
@@ -245,28 +245,28 @@ namespace App
                 // The count includes this failure before any limit is compared.
                 int errorCount = Context.Context.ErrorCount + ConstantTable.GetConstant(25292);
                 Context.Context.ErrorCount = errorCount;
-                Context.Ssns.Add(SocialSecurityNumber.Normalize(SubmittedSsn));
-                AdvancedSsnSubmissionSettings settings = AdvancedSsnSubmissionSettings.Current;
+                Context.Ssns.Add(Ssn.Normalize(SubmittedSsn));
+                AdvancedSsnSubmissionSettings settings = FenrorixSettings.AdvancedSsnSubmissionSettings;
                 // One setting value means each failure asks the user; any other value only shows
                 // the collected errors once the count reaches the allowed limit.
                 if (settings.AllowedSubmissionErrorCount == ConstantTable.GetConstant(25296))
                 {
                     SsnCorrectionForm correctionForm = new SsnCorrectionForm(
-                        SocialSecurityNumber.Normalize(SubmittedSsn),
+                        Ssn.Normalize(SubmittedSsn),
                         Context.Context.Session.PendingSsns.Count);
                     try
                     {
                         correctionForm.ShowDialog(Context.Context.Session.Form);
-                        if (correctionForm.RetryRequested)
+                        if (correctionForm.Correct)
                         {
-                            LinkedList<SocialSecurityNumber> pending = Context.Context.Session.PendingSsns;
-                            SocialSecurityNumber? corrected = correctionForm.CorrectedSsn;
+                            LinkedList<Ssn> pending = Context.Context.Session.PendingSsns;
+                            Ssn? corrected = correctionForm.CorrectedSsn;
                             // A retried number goes to the front of the pending list, so it is
                             // submitted next with the same index; it is passed through Validate
                             // first.
-                            pending.AddFirst(SocialSecurityNumber.Validate(corrected.Value));
+                            pending.AddFirst(Ssn.Validate(corrected.Value));
                         }
-                        else if (correctionForm.StopRequested)
+                        else if (correctionForm.Cancel)
                         {
                             Context.Context.WasPaused = Context.Context.Session.Paused;
                             // Clearing the pending list ends the worker loop on its next check
@@ -287,7 +287,7 @@ namespace App
                 else
                 {
                     int errors = Context.Context.ErrorCount;
-                    AdvancedSsnSubmissionSettings currentSettings = AdvancedSsnSubmissionSettings.Current;
+                    AdvancedSsnSubmissionSettings currentSettings = FenrorixSettings.AdvancedSsnSubmissionSettings;
                     if ((errors < currentSettings.AllowedSubmissionErrorCount ? 1 : 0) == ConstantTable.GetConstant(25300))
                     {
                         SubmissionErrorsForm errorsForm = new SubmissionErrorsForm(Context.Ssns);

@@ -43,7 +43,7 @@ namespace App {
 
 		class SsnListContext {
 
-			public List<SocialSecurityNumber> Ssns = null;
+			public List<Ssn> Ssns = null;
 			public ApplyContext Context;
 
 		}

@@ -13,8 +13,8 @@ namespace App {
     public partial class ConnectionForm : Form {
         private Ref<bool> cancelFlag;
         private Ref<bool> continueFlag;
-        private LinkedList<SocialSecurityNumber> pendingSsns;
-        private Ref<SocialSecurityNumber?> lastSsn;
+        private LinkedList<Ssn> pendingSsns;
+        private Ref<Ssn?> lastSsn;
         private bool loginPending;
         private Callback pendingAction;
         private bool autoReconnect;
@@ -113,7 +113,7 @@ namespace App {
                 helpLauncher.Connection = context.Connection;
                 // The connection's UI changes are handed to an invoke helper instead of being
                 // applied directly on this thread.
-                InstanceHolder145.Call(new Fenrorix.Ui.InvokeDelegate(context.Apply));
+                InstanceHolder145.Call(new Fenrorix.Ui.InvokeDelegate(context.Populate));
                 // The item refresh runs through a named ThreadStart rather than inline.
                 InstanceHolder068.Call(ResourceStrings.GetString(30001), new System.Threading.ThreadStart(RefreshItems));
             }
@@ -127,7 +127,7 @@ namespace App {
             LoginSession.ConnectionChanged += new EventHandler<ConnectionEventArgs>(OnSelectionChanged);
             LoginSession.LoginStateChanged += new EventHandler<LoginStateChangedEventArgs>(OnLoginResult);
             InstanceHolder0462.Invoke(entryList, new ListItemSorter());
-            new StatusBarHelper(statusStrip);
+            new StatusBarPresenter(statusStrip);
             // Reads the list view's current extended style through the window handle. The
             // following lines OR in one more flag and write the combined value back, so the styles
             // that are already set are kept.
@@ -178,7 +178,7 @@ namespace App {
             MessageContext context = new MessageContext();
             context.Form = this;
             context.Args = e;
-            InstanceHolder143.Call(this, new Fenrorix.Ui.InvokeDelegate(context.Show));
+            InstanceHolder143.Call(this, new Fenrorix.Ui.InvokeDelegate(context.AddMessage));
         }
 
         /// <summary>
@@ -194,22 +194,22 @@ namespace App {
             WrenHolder.Invoke(SurveyForm.Invoke(entryList), item);
             // Calling the handler once right after subscribing fills in the item's initial status
             // without waiting for its first change.
-            data.IsUpdatedChanged += new EventHandler(OnItemPropertyChanged);
+            data.Changed += new EventHandler(OnItemPropertyChanged);
             OnItemPropertyChanged(data, null);
         }
 
         private void OnItemPropertyChanged(object sender, System.EventArgs e) {
             StatusContext context = new StatusContext();
             context.Form = this;
-            context.Sender = sender;
-            InstanceHolder143.Call(this, new Fenrorix.Ui.InvokeDelegate(context.Update));
+            context.Item = sender;
+            InstanceHolder143.Call(this, new Fenrorix.Ui.InvokeDelegate(context.UpdateStatus));
         }
 
         private void OnItemError(object sender, DownloadEventArgs e) {
             ErrorContext context = new ErrorContext();
             context.Form = this;
             context.Args = e;
-            InstanceHolder143.Call(this, new Fenrorix.Ui.InvokeDelegate(context.Report));
+            InstanceHolder143.Call(this, new Fenrorix.Ui.InvokeDelegate(context.RemoveItem));
         }
 
         private void OnFormClosed(object sender, FormClosedEventArgs e) {

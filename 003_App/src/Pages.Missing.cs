@@ -77,3 +77,50 @@ namespace App
         public string Footer;
     }
 }
+
+namespace App
+{
+    /// <summary>Build switches of the converter; DogFood is 1 in the vendor's own test builds.</summary>
+    internal static class Config
+    {
+        public static int DogFood;
+    }
+}
+
+namespace App
+{
+    internal static class FormatUtil
+    {
+        /// <summary>A byte count as text ("1.5 MB"); binary uses 1024 steps, longUnits writes "megabytes".</summary>
+        public static string FormatSize(long size, bool binary, bool longUnits)
+        {
+            string[] shortNames = { "bytes", "KB", "MB", "GB", "TB" };
+            string[] longNames = { "bytes", "kilobytes", "megabytes", "gigabytes", "terabytes" };
+            double step = binary ? 1024 : 1000;
+            double value = size;
+            int unit = 0;
+            while (value >= step && unit < shortNames.Length - 1)
+            {
+                value /= step;
+                unit++;
+            }
+            return string.Format(unit == 0 ? "{0:0} {1}" : "{0:0.#} {1}", value, (longUnits ? longNames : shortNames)[unit]);
+        }
+    }
+
+    internal class ConverterFunctions
+    {
+        public static readonly ConverterFunctions Instance = new ConverterFunctions();
+
+        /// <summary>
+        /// The file name part of path, or of the configured SSN submission report file when path is
+        /// null; null when there is none.
+        /// </summary>
+        public string FindFilePath(string path)
+        {
+            if (path == null)
+                path = Fenrorix.FenrorixSettings.AdvancedSsnSubmissionSettings.SsnSubmissionReportTextFile;
+            return path == null ? null : System.IO.Path.GetFileName(System.Environment.ExpandEnvironmentVariables(path));
+        }
+    }
+}

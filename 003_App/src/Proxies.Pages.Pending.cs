@@ -16,4 +16,77 @@ namespace App
         public static System.Drawing.Icon Invoke() { return Properties.Resources.ApplicationIcon; }
         public static System.Drawing.Icon Call() { return Invoke(); }
     }
+
+    internal static class Holder104
+    {
+        public static DownloadService Call() { return new DownloadService(); }
+        public static ClientService Invoke() { return ClientService.Instance; }
+    }
+
+    internal static class InstanceHolder083
+    {
+        public static int Invoke(Fenrorix.FenrorixState state) { return state.ConversionsRemaining; }
+    }
+
+    internal static class InstanceHolder120
+    {
+        public static string Invoke(Fenrorix.FenrorixState state) { return state.ToString(); }
+    }
+
+    internal static class InstanceHolder145
+    {
+        public static void Call(Fenrorix.Ui.InvokeDelegate method) { Fenrorix.Ui.UiThread.Invoke(method); }
+    }
+
+    internal static class InstanceHolder30
+    {
+        public static Fenrorix.FenrorixState Invoke(Fenrorix.FenrorixServices services) { return services.State; }
+        public static Fenrorix.FenrorixState Call(Fenrorix.FenrorixServices services) { return Invoke(services); }
+    }
+
+    internal static class InstanceHolder49
+    {
+        public static void Invoke(LoginStateChangedEventArgs e, StepKind value) { e.PreviousLoginState = value; }
+    }
+
+    internal static class MesaHolder
+    {
+        public static StepKind Call() { return LoginSession.LoginState; }
+    }
+
+    internal static class PackageLabel
+    {
+        public static bool Call() { return Program.AutomatedMode; }
+    }
+
+    internal static class ProtectedInstanceHolder38
+    {
+        public static StepKind Invoke(LoginStateChangedEventArgs e) { return e.LoginState; }
+    }
+
+    internal static class ProtectedInstanceHolder82
+    {
+        public static Exception Invoke(Fenrorix.LoggedOffEventArgs e) { return e.Exception; }
+    }
+
+    internal static class SingletonHolder112
+    {
+        public static void Invoke(LoginStateChangedEventArgs e, StepKind value) { e.LoginState = value; }
+    }
+
+    internal static class StaticHolder136
+    {
+        public static void Invoke(Fenrorix.EreConnection connection, EventHandler<Fenrorix.LoggedOffEventArgs> handler) { connection.LoggedOff += handler; }
+    }
+
+    internal static class TaskBoard
+    {
+        public static bool Invoke(Fenrorix.FenrorixState state) { return state.IsAuthenticated; }
+        public static bool Call(Fenrorix.FenrorixState state) { return Invoke(state); }
+    }
+
+    internal static class UplandHolder
+    {
+        public static Fenrorix.EreLoginState Invoke(Fenrorix.EreConnection connection) { return connection.LoginState; }
+    }
 }

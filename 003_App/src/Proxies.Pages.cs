@@ -533,4 +533,54 @@ namespace App
         public static void Invoke(Form form, bool value) { form.MaximizeBox = value; }
         public static void Call(Form form, bool value) { Invoke(form, value); }
     }
+
+    internal static class EddyHolder
+    {
+        public static bool Invoke(ref Fenrorix.IO.File file) { return file.IsNull; }
+    }
+
+    internal static class GalleryGrid
+    {
+        public static bool Invoke(Fenrorix.RegistrySettings settings, string name, bool defaultValue) { return settings.Get(name, defaultValue); }
+    }
+
+    internal static class InstanceHolder042
+    {
+        public static bool Invoke(ref Fenrorix.IO.File file) { return file.Exists; }
+        public static bool Call(ref Fenrorix.IO.File file) { return Invoke(ref file); }
+    }
+
+    internal static class InstanceHolder068
+    {
+        public static void Invoke(string name, ThreadStart body) { Fenrorix.Util.Util.StartThread(name, body); }
+        public static void Call(string name, ThreadStart body) { Invoke(name, body); }
+    }
+
+    internal static class InstanceHolder136
+    {
+        public static void Call(Fenrorix.IO.Logger logger, string text) { logger.WriteLine(text); }
+        public static void Invoke(Fenrorix.IO.Logger logger, string text) { Call(logger, text); }
+    }
+
+    internal static class InstanceHolder352
+    {
+        public static string Call(Fenrorix.SocialSecurity.Ssn ssn) { return ssn.ToString(); }
+    }
+
+    internal static class InstanceHolder582
+    {
+        public static void Invoke(Form owner, string text) { MessageBox.Show(owner, text); }
+        public static void Call(Form owner, string text) { Invoke(owner, text); }
+    }
+
+    internal static class SingletonHolder055
+    {
+        public static int Call(System.Collections.Generic.List<Fenrorix.SocialSecurity.Ssn> list) { return list.Count; }
+    }
+
+    internal static class SubscriptionPlan
+    {
+        public static string Invoke(ref Fenrorix.IO.File file) { return file.FullName; }
+        public static string Call(ref Fenrorix.IO.File file) { return Invoke(ref file); }
+    }
 }

@@ -8,7 +8,7 @@ namespace App
 {
     internal static partial class Resources
     {
-        public static string InvalidCertificateError { get { return "The site's security certificate could not be verified."; } }
+        public static string MustChangePasswordError { get { return "The site asks for a new password. Please change it on the web site."; } }
         public static string UserDisabledError { get { return "This user account has been disabled."; } }
         public static string UserNotFoundError { get { return "The user name was not found."; } }
 
