@@ -112,7 +112,7 @@ namespace App
         /// in use or a line saying no proxy applies, then the HTTP status or a line saying none was
         /// received.
         /// </summary>
-        private string describeWebException(Fenrorix.FenrorixWebException exception)
+        internal static string describeWebException(Fenrorix.FenrorixWebException exception)
         {
             StringBuilder result = new StringBuilder();
             HttpWebRequest request = exception.Request;

@@ -124,3 +124,11 @@ namespace App
         }
     }
 }
+
+namespace App
+{
+    /// <summary>The case file's summary has no schema the converter knows.</summary>
+    internal class SchemaNotFoundException : System.Exception
+    {
+    }
+}

@@ -89,4 +89,24 @@ namespace App
     {
         public static Fenrorix.EreLoginState Invoke(Fenrorix.EreConnection connection) { return connection.LoginState; }
     }
+
+    internal static class CaptchaGate
+    {
+        public static void Invoke(SsnLookupForm form) { form.Close(); }
+    }
+
+    internal static class EmailOutbox
+    {
+        public static Exception Invoke() { return new Fenrorix.InvalidSSIndexException(); }
+    }
+
+    internal static class InstanceHolder462
+    {
+        public static string Invoke() { return Fenrorix.FenrorixServices.ProxyUser; }
+    }
+
+    internal static class SingletonHolder1352
+    {
+        public static System.Xml.XmlDocument Invoke(System.Xml.XmlDocument document) { return Program.Services.ParseIndexSummary(document); }
+    }
 }

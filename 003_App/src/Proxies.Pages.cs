@@ -583,4 +583,53 @@ namespace App
         public static string Invoke(ref Fenrorix.IO.File file) { return file.FullName; }
         public static string Call(ref Fenrorix.IO.File file) { return Invoke(ref file); }
     }
+
+    internal static class CinderHolder
+    {
+        public static Fenrorix.EdibSource Invoke(string sourceZip) { return new Fenrorix.ZipEdibSource(sourceZip); }
+    }
+
+    internal static class Holder062
+    {
+        public static XmlDocument Call(Fenrorix.Event.Task<XmlDocument> task) { return task.Result; }
+    }
+
+    internal static class InstanceHolder061
+    {
+        public static Exception Call(Fenrorix.Event.Task<XmlDocument> task) { return task.Exception; }
+    }
+
+    internal static class InstanceHolder26
+    {
+        public static bool Invoke() { return Fenrorix.FenrorixSettings.AutoUpdate; }
+    }
+
+    internal static class PriceQuote
+    {
+        public static string Invoke(Fenrorix.RegistrySettings settings, string name) { return settings.Get(name); }
+    }
+
+    internal static class RidgeHolder
+    {
+        public static void Invoke(IWin32Window owner, Version version, string message, string title, Exception error, string details)
+        {
+            using (var dialog = new Fenrorix.Ui.ErrorDialog(version, message, title, error, details))
+                dialog.ShowDialog(owner);
+        }
+    }
+
+    internal static class SingletonHolder1012
+    {
+        public static Fenrorix.Util.Ref<bool> Invoke(bool value) { return new Fenrorix.Util.Ref<bool>(value); }
+    }
+
+    internal static class StaticHolder018
+    {
+        public static XmlDocument Invoke(Fenrorix.EdibSource source) { return Fenrorix.FenrorixUtil.LoadIndexXml(source); }
+    }
+
+    internal static class StaticHolder083
+    {
+        public static bool Call(Fenrorix.Event.Task<XmlDocument> task) { return task.Failed; }
+    }
 }

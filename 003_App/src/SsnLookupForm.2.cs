@@ -4,8 +4,7 @@ namespace App
     using System;
     using System.Windows.Forms;
     using Fenrorix;
-    using Fenrorix.Utilities;
-    using Fenrorix.Common;
+    using static Fenrorix.Common;
     using Fenrorix.SocialSecurity;
     using System.Xml;
     using ICSharpCode.SharpZipLib.Zip;
@@ -20,8 +19,8 @@ namespace App
             XmlDocument document = null;
             try
             {
-                source = new FileSource(dialog.FileName);
-                document = new EdifactDocument(source);
+                source = new ZipEdibSource(dialog.FileName);
+                document = FenrorixUtil.LoadIndexXml(source);
             }
             catch (ZipException)
             {
@@ -42,10 +41,10 @@ namespace App
             {
                 // A null schema or a root outside "Response" throws SchemaNotFoundException, which
                 // only the outer caller can catch; only InvalidSSIndexException is handled here.
-                XmlDocument schema = SchemaManager.Schema(document);
+                XmlDocument schema = Program.Services.ParseIndexSummary(document);
                 if (schema == null) throw new SchemaNotFoundException();
                 root = schema.DocumentElement;
-                if (!SchemaManager.IsInSchema(root.Name, "Response")) throw new SchemaNotFoundException();
+                if (!string.Equals(root.Name, "Response")) throw new SchemaNotFoundException();
             }
             catch (InvalidSSIndexException)
             {
@@ -55,7 +54,7 @@ namespace App
             // Both XPath lookups assume the nodes exist; a Response lacking either node makes
             // SelectSingleNode return null and the InnerText access throw.
             identifier = root.SelectSingleNode("Message/Body/GovIL/Provider/Content/Identifier").InnerText;
-            currentSsn = new SocialSecurityNumber(root.SelectSingleNode("Message/Body/GovIL/Provider/Content/SecondIdentifier").InnerText);
+            currentSsn = new Ssn(root.SelectSingleNode("Message/Body/GovIL/Provider/Content/SecondIdentifier").InnerText);
             // isBusy is raised while controls are updated so that setting
             // driveComboBox.SelectedIndex does not re-enter OnSourceSelectionChanged and reload
             // from a drive.
@@ -107,11 +106,11 @@ namespace App
             if (dialog.ShowDialog() == DialogResult.Cancel) return;
             // The folder is read as a schema directory; the true argument is passed the same way
             // as for drive volumes.
-            EdibSource source = new SchemaDirectory(dialog.SelectedPath, true);
+            EdibSource source = new DirectoryEdibSource(dialog.SelectedPath, true);
             XmlDocument document = null;
             try
             {
-                document = new EdifactDocument(source);
+                document = FenrorixUtil.LoadIndexXml(source);
             }
             catch (FenrorixException)
             {
@@ -125,10 +124,10 @@ namespace App
             string identifier;
             try
             {
-                XmlDocument schema = Program.Services.GetSchema(document);
+                XmlDocument schema = Program.Services.ParseIndexSummary(document);
                 if (schema == null) throw new SchemaNotFoundException();
                 root = schema.DocumentElement;
-                if (!SchemaManager.IsInSchema(root.Name, "Response")) throw new SchemaNotFoundException();
+                if (!string.Equals(root.Name, "Response")) throw new SchemaNotFoundException();
             }
             catch (InvalidSSIndexException)
             {
@@ -136,7 +135,7 @@ namespace App
                 return;
             }
             identifier = root.SelectSingleNode("Message/Body/GovIL/Provider/Content/Identifier").InnerText;
-            currentSsn = new SocialSecurityNumber(root.SelectSingleNode("Message/Body/GovIL/Provider/Content/SecondIdentifier").InnerText);
+            currentSsn = new Ssn(root.SelectSingleNode("Message/Body/GovIL/Provider/Content/SecondIdentifier").InnerText);
             isBusy = true;
             try
             {
@@ -191,11 +190,11 @@ namespace App
                 return;
             }
             // Every other index is taken as a DriveEntry and read from its volume.
-            EdibSource source = new SchemaDirectory(((DriveEntry)driveComboBox.SelectedItem).VolumeIdentifier, true);
+            EdibSource source = new DirectoryEdibSource(((DriveEntry)driveComboBox.SelectedItem).VolumeIdentifier, true);
             XmlDocument document = null;
             try
             {
-                document = new EdifactDocument(source);
+                document = FenrorixUtil.LoadIndexXml(source);
             }
             catch (FenrorixException)
             {
@@ -209,10 +208,10 @@ namespace App
             string identifier;
             try
             {
-                XmlDocument schema = SchemaManager.Schema(document);
+                XmlDocument schema = Program.Services.ParseIndexSummary(document);
                 if (schema == null) throw new SchemaNotFoundException();
                 root = schema.DocumentElement;
-                if (!SchemaManager.IsInSchema(root.Name, "Response")) throw new SchemaNotFoundException();
+                if (!string.Equals(root.Name, "Response")) throw new SchemaNotFoundException();
             }
             catch (InvalidSSIndexException)
             {
@@ -221,7 +220,7 @@ namespace App
                 return;
             }
             identifier = root.SelectSingleNode("Message/Body/GovIL/Provider/Content/Identifier").InnerText;
-            currentSsn = new SocialSecurityNumber(root.SelectSingleNode("Message/Body/GovIL/Provider/Content/SecondIdentifier").InnerText);
+            currentSsn = new Ssn(root.SelectSingleNode("Message/Body/GovIL/Provider/Content/SecondIdentifier").InnerText);
             isBusy = true;
             try
             {

@@ -88,7 +88,7 @@ namespace App
                             // DescribeWebError needs the original FenrorixWebException, so it must
                             // run before the next line replaces error. Swapping the two would
                             // build details from the wrong object.
-                            details = Owner.DescribeWebError((FenrorixWebException)error);
+                            details = MainForm3.describeWebException((FenrorixWebException)error);
                             error = SingletonHolder1042.Call(error);
                         }
                     }

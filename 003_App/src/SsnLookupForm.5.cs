@@ -69,23 +69,23 @@ namespace App
                         }
                         finally
                         {
-                            Program.Services.Refresh();
+                            Program.Services.UpdateConversionUsageNow();
                         }
                     }
                     else if (DocumentTask.Error is FenrorixServicesUserException)
                     {
-                        InvokeHelper.Invoke(Owner, new InvokeDelegate(ShowServiceError));
+                        Owner.Invoke(new InvokeDelegate(ShowServiceError));
                         return;
                     }
                     else if (DocumentTask.Error is FenrorixTransformException)
                     {
-                        InvokeHelper.Invoke(Owner, new InvokeDelegate(Owner.ShowWarning));
+                        Owner.Invoke(new InvokeDelegate(Owner.ShowWarning));
                         Owner.ResetAfterFailedLoad();
                         return;
                     }
                     else
                     {
-                        InvokeHelper.Invoke(Owner, new InvokeDelegate(Owner.ShowNotice));
+                        Owner.Invoke(new InvokeDelegate(Owner.ShowNotice));
                         return;
                     }
                 }
@@ -115,7 +115,7 @@ namespace App
                 {
                     try
                     {
-                        Owner.documentIndex = ConvertingParser.GetFromEdib(DocumentTask.Result, Source, ConstantTable.GetConstant(25104) != 0, null);
+                        Owner.documentIndex = FenrorixUtil.ConstructIndex(DocumentTask.Result, Source, ConstantTable.GetConstant(25104) != 0, null);
                         // A null index means the result parsed but gave nothing usable, so the
                         // form resets. A thrown exception, by contrast, only shows its message.
                         if (Owner.documentIndex == null)
@@ -130,7 +130,7 @@ namespace App
                     catch (Exception ex)
                     {
                         // The message box is marshalled through InvokeHelper to the form's thread.
-                        InvokeHelper.Invoke(Owner, new InvokeDelegate(() =>
+                        Owner.Invoke(new InvokeDelegate(() =>
                             MessageBox.Show(Owner, ex.Message, ResourceStrings.GetString(333),
                                 (MessageBoxButtons)ConstantTable.GetConstant(25116),
                                 (MessageBoxIcon)ConstantTable.GetConstant(25120))));
@@ -139,7 +139,7 @@ namespace App
 
                     // The controller and index form are built through InvokeHelper on the form's
                     // thread, because they create and show controls.
-                    InvokeHelper.Invoke(Owner, new InvokeDelegate(() =>
+                    Owner.Invoke(new InvokeDelegate(() =>
                         {
                             AppController controller = new AppController();
                             controller.Source = Source;

@@ -22,12 +22,12 @@ namespace App
 
 		SSDocumentIndex documentIndex;
 		string pendingValue;
-		Reference<bool> busyFlag;
+		Ref<bool> busyFlag;
 
 		bool isBusy;
 		bool canReopen;
 
-		SocialSecurityNumber currentSsn;
+		Ssn currentSsn;
 
 		IContainer components;
 
@@ -77,7 +77,7 @@ namespace App
 			DefaultHolder111.Invoke(this, DeliveryWindow.Invoke());
 			detailStatus.Text = "";
 			statusText.Text = ResourceStrings.Get(25731);
-			new StatusBarHelper(linkStatusStrip);
+			new StatusBarPresenter(linkStatusStrip);
 			
 			// The document is requested only when this check passes. Otherwise the user is shown a
 			// message and routed elsewhere.
@@ -201,7 +201,7 @@ namespace App
 					// controls are still updated afterwards.
 					try {
 						string path = root.Attributes[ResourceStrings.Get(25990)].Value;
-						currentSsn = new SocialSecurityNumber(root.Attributes[ResourceStrings.Get(927)].Value);
+						currentSsn = new Ssn(root.Attributes[ResourceStrings.Get(927)].Value);
 						ShowPath(path);
 					} catch {
 						ClearInputs();
