@@ -249,6 +249,22 @@ namespace Fenrorix.Ui
 					manager.StartTimer();
 				}
 			}
+
+
+			public void FreeWindow(IToastWindow window)
+			{
+				lock (manager)
+				{
+					node.complete = true;
+					manager.nodes.Remove(node);
+					manager.StartTimer();
+				}
+
+				// The window is disposed on the UI thread, after the lock is released.
+				IDisposable disposable = window as IDisposable;
+				if (disposable != null)
+					UiUtil.InvokeLater(delegate() { disposable.Dispose(); });
+			}
 		}
 
 

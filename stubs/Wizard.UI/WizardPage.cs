@@ -44,6 +44,12 @@ namespace Wizard.UI
             Wizard.SetWizardButtons(buttons);
         }
 
+        /// <summary>Enables the given sheet buttons and disables the others (as SetWizardButtons).</summary>
+        protected void EnableControlButtons(WizardButtons buttons)
+        {
+            Wizard.SetWizardButtons(buttons);
+        }
+
         public virtual void OnSetActive(CancelEventArgs e)
         {
             SetActive?.Invoke(this, e);

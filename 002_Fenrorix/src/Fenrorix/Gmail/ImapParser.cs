@@ -103,7 +103,7 @@ namespace Fenrorix.Gmail
 				// A lone "\r" or "\r" not followed by "\n" throws with its position; a bare "\n"
 				// is also accepted as a line end.
 				if (start + 2 > _chars.Length || _chars [start + 1] != '\n') {
-					throw new ApplicationException (start.ToString ());
+					throw new ImapParseException (start);
 				}
 				value = "\r\n";
 				end = start + 2;
@@ -143,7 +143,7 @@ namespace Fenrorix.Gmail
 		ImapToken ReadQuote(int start, out string value, out int end)
 		{
 			if (_chars [start] != '"') {
-				throw new ApplicationException ();
+				throw new ImapParseException ();
 			}
 			end = start + 1;
 			StringBuilder sb = new StringBuilder ();
@@ -153,13 +153,13 @@ namespace Fenrorix.Gmail
 				if (_chars [end] == '\\') {
 					end += 1;
 					if (end >= _chars.Length) {
-						throw new ApplicationException ();
+						throw new ImapParseException ();
 					}
 				}
 				sb.Append (_chars [end]);
 				end += 1;
 				if (end >= _chars.Length) {
-					throw new ApplicationException ();
+					throw new ImapParseException ();
 				}
 			}
 			end += 1;
@@ -173,11 +173,11 @@ namespace Fenrorix.Gmail
 		ImapToken ReadLiteral(int start, out string value, out int end)
 		{
 			if (_chars [start] != '{') {
-				throw new ApplicationException ();
+				throw new ImapParseException ();
 			}
 			end = start + 1;
 			if (!char.IsDigit (_chars [end])) {
-				throw new ApplicationException ();
+				throw new ImapParseException ();
 			}
 			int digitsStart = end;
 			end = end + 1;
@@ -187,7 +187,7 @@ namespace Fenrorix.Gmail
 			// A literal header must be digits, then "}" and CRLF; anything else, or input ending
 			// early, throws.
 			if (end + 3 > _chars.Length || _chars [end] != '}' || _chars [end + 1] != '\r' || _chars [end + 2] != '\n') {
-				throw new ApplicationException ();
+				throw new ImapParseException ();
 			}
 			int length = 0;
 			// Length is built from decimal digits with no overflow check, so "{12}" gives 12 and
@@ -199,7 +199,7 @@ namespace Fenrorix.Gmail
 			// The whole literal must be present in this one string; a length past the end throws
 			// rather than reading a partial value.
 			if (end + length > _chars.Length) {
-				throw new ApplicationException ();
+				throw new ImapParseException ();
 			}
 			value = new string (this._chars, end, length);
 			end = end + length;
@@ -226,7 +226,7 @@ namespace Fenrorix.Gmail
 
 		Exception BadSyntax()
 		{
-			throw new ApplicationException (_start.ToString ());
+			throw new ImapParseException (_start);
 		}
 	}
 }

@@ -9,22 +9,22 @@ namespace Fenrorix.Gmail
 		/// <summary>
 		/// Left Parenthesis
 		/// </summary>
-		LP, 
+		OpenL, 
 
 		/// <summary>
 		/// Right Parenthesis
 		/// </summary>
-		RP, 
+		CloseL, 
 
 		/// <summary>
 		/// Left Sqaure Bracket
 		/// </summary>
-		LSB, 
+		OpenB, 
 
 		/// <summary>
 		/// Right Square Bracket
 		/// </summary>
-		RSB, 
+		CloseB, 
 
 		/// <summary>
 		/// Left Angle Bracket
@@ -54,12 +54,12 @@ namespace Fenrorix.Gmail
 		/// <summary>
 		/// Carrier Return Token
 		/// </summary>
-		CRLF, 
+		EOL, 
 
 		/// <summary>
 		/// Simple String Token
 		/// </summary>
-		Value, 
+		Atom, 
 
 		/// <summary>
 		/// Quoted String

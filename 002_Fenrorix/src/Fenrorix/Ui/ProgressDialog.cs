@@ -46,6 +46,7 @@ namespace Fenrorix.Ui
 
 			if ( !allowCancel )
 				m_cancel.Visible = false;
+			m_cancel.Click += delegate { m_operation.Cancel ( ); };
 
 			// NaN progress means the operation cannot report a fraction, so the bar animates as a
 			// marquee instead of showing 0 to 100.
@@ -124,7 +125,7 @@ namespace Fenrorix.Ui
 						// set the progress bar percent
 						if ( !float.IsNaN ( progress ) )
 						{
-							m_progress.Value = ( int ) progress * 100;
+							m_progress.Value = ( int ) ( progress * 100 );
 						}
 					}
 				}

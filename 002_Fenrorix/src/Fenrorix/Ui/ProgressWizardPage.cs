@@ -44,7 +44,7 @@ namespace Fenrorix.Ui
                 m_Progress.Maximum = (int)ProgressWizardPageOperation.MaximumProgress;
                 m_Progress.Value = (int)ProgressWizardPageOperation.MinimumProgress;
             }
-            m_op.CompletionEvent += m_eventHandler;
+            m_op.ProgressChanged += m_eventHandler;
             // Runs the callback once with a null sender, so none of the completion branches apply;
             // it only refreshes the bar if a previous run left the page progressing.
             CompleteCallback(null, null);
@@ -65,7 +65,7 @@ namespace Fenrorix.Ui
             // that null from being used.
             if (m_bNeedToUnregisterFromOp)
             {
-                m_op.CompletionEvent -= m_eventHandler;
+                m_op.ProgressChanged -= m_eventHandler;
                 m_bNeedToUnregisterFromOp = false;
             }
         }
@@ -94,10 +94,10 @@ namespace Fenrorix.Ui
 
         public override void OnQueryCancel(System.ComponentModel.CancelEventArgs e)
         {
-            // Cancellation is requested first. IsCancelable then decides whether the wizard may
+            // Cancellation is requested first. Cancelled then decides whether the wizard may
             // close now.
             m_op.Cancel();
-            if (m_op.IsCancelable)
+            if (m_op.Cancelled)
             {
                 base.OnQueryCancel(e);
                 return;
@@ -114,7 +114,7 @@ namespace Fenrorix.Ui
             InvokeDelegate setTheProgressBar = delegate {
                 // A null sender means the call came from Initialize rather than from the
                 // operation, so the result checks are skipped.
-                if (m_op.Success && sender != null)
+                if (m_op.Complete && sender != null)
                 {
                     // Successful operation
                     m_bIsProgressing = false;
@@ -122,17 +122,17 @@ namespace Fenrorix.Ui
                     EnableControlButtons(WizardButtons.Back | WizardButtons.Next);
                     return;
                 }
-                if (m_op.IsCancelable && sender != null)
+                if (m_op.Cancelled && sender != null)
                 {
                     m_bIsProgressing = false;
                     return;
                 }
-                if (m_op.Result != null && sender != null)
+                if (m_op.Error != null && sender != null)
                 {
                     // Failed because we returned an error
                     m_bIsProgressing = false;
                     DialogResult result = System.Windows.Forms.
-                        MessageBox.Show(this, m_op.Result.ToString());
+                        MessageBox.Show(this, m_op.Error.Message);
                     EnableControlButtons(WizardButtons.Back | WizardButtons.Finish);
                     return;
                 }
@@ -142,7 +142,7 @@ namespace Fenrorix.Ui
                     float progress = m_op.Progress;
                     if (ProgressWizardPageOperation.IsProgressUnknown(progress) == false)
                     {
-                        m_Progress.Value = (int)progress * 1000;
+                        m_Progress.Value = (int)(progress * 1000);
                     }
                 }
             }; this.Invoke(setTheProgressBar);
@@ -157,12 +157,12 @@ namespace Fenrorix.Ui
                 // If we are still processing, we must cancel the operation as if
                 // the user clicked CANCEL
                 m_op.Cancel();
-                if (m_op.IsCancelable)
+                if (m_op.Cancelled)
                 {
                     // normal behavior
                     base.OnWizardBack(e);
                 }
-                else if (m_op.Success)
+                else if (m_op.Complete)
                 {
                     // Disallow the back button
                     e.Cancel = true;

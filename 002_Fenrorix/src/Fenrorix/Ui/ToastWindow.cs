@@ -220,7 +220,7 @@ namespace Fenrorix.Ui
         /// Opens the PDF file.
         /// </summary>
         void viewPdfLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
-            Process.Start(_pdfFile.FullName());
+            Process.Start(_pdfFile.FullName);
         }
         void SaveAsLinkLabelLinkClicked(object sender
                                         , LinkLabelLinkClickedEventArgs e) {
@@ -241,9 +241,9 @@ namespace Fenrorix.Ui
                     try {
                         // Choosing the file's own path skips the copy. The comparison ignores
                         // case, as Windows paths do.
-                        if (!saveFileDialog.FileName.Equals(_pdfFile.FullName() 
+                        if (!saveFileDialog.FileName.Equals(_pdfFile.FullName 
                                 , StringComparison.InvariantCultureIgnoreCase)) {
-                            System.IO.File.Copy(_pdfFile.FullName(), saveFileDialog.FileName
+                            System.IO.File.Copy(_pdfFile.FullName, saveFileDialog.FileName
                                             , true);
                         }
                         // The current file is destroyed only after a successful copy, and the
