@@ -60,7 +60,9 @@ namespace TidyManaged
         public bool ErrorsOnly { set => Set("show-warnings", !value); }
         public bool TidyXhtmlOut { set => Set("output-xhtml", value); }
         public bool TidyXmlOut { set => Set("output-xml", value); }
-        public bool XmlDeclaration { set => Set("add-xml-decl", value); }
+        /// <summary>An XML declaration is written only for XML output, and the caller (LoadIndexXml)
+        /// loads the result as XML: the page is read as XML too, which libtidy then writes as XML.</summary>
+        public bool XmlDeclaration { set { Set("add-xml-decl", value); Set("input-xml", value); } }
         public bool UpperCaseAttrs { set => Set("uppercase-attributes", value); }
         /// <summary>Pass characters above 127 through unchanged instead of reading them as UTF-8.</summary>
         public bool Raw { set => options["char-encoding"] = value ? "raw" : "utf8"; }
@@ -77,6 +79,9 @@ namespace TidyManaged
             if (doc != IntPtr.Zero)
                 tidyRelease(doc);
             doc = tidyCreate();
+            // libtidy documents that XML input keeps the case of its attribute names.
+            if (options.TryGetValue("input-xml", out var xml) && xml == "yes")
+                options["uppercase-attributes"] = "preserve";
             foreach (var option in options)
                 if (!tidyOptParseValue(doc, option.Key, option.Value))
                     throw new ArgumentException("libtidy rejected option " + option.Key + "=" + option.Value);

@@ -16,6 +16,8 @@ namespace Fenrorix.Ui
 		{
 			m_active = true;
 			InitializeDialog ( );
+			// The window must exist before InitializeComponent's first refresh is queued onto it.
+			CreateHandle ( );
 			InitializeComponent ( operation, title, summary, allowCancel );
 		}
 
