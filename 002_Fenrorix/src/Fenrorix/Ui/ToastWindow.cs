@@ -294,9 +294,9 @@ namespace Fenrorix.Ui
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this._messageLabel.BackColor = System.Drawing.Color.Transparent;
-            this._messageLabel.Location = new System.Drawing.Point(12, 9);
+            this._messageLabel.Location = new System.Drawing.Point(48, 9);
             this._messageLabel.Name = "_messageLabel";
-            this._messageLabel.Size = new System.Drawing.Size(386, 31);
+            this._messageLabel.Size = new System.Drawing.Size(350, 31);
             this._messageLabel.TabIndex = 0;
             this._messageLabel.Text = "If you want, you can open or save this proposal.";
             this._messageLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -330,7 +330,7 @@ namespace Fenrorix.Ui
             _saveAsLinkLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             _saveAsLinkLabel.AutoSize = true;
             _saveAsLinkLabel.BackColor = System.Drawing.Color.Transparent;
-            _saveAsLinkLabel.Location = new System.Drawing.Point(48, 71);
+            _saveAsLinkLabel.Location = new System.Drawing.Point(95, 71);
             _saveAsLinkLabel.Name = "_saveAsLinkLabel";
             _saveAsLinkLabel.Size = new System.Drawing.Size(55, 15);
             _saveAsLinkLabel.TabIndex = 3;
@@ -347,7 +347,7 @@ namespace Fenrorix.Ui
             _closeLinkLabel.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             _closeLinkLabel.Image = ((System.Drawing.Image)(resources.GetObject("_closeLinkLabel.Image")));
             _closeLinkLabel.LinkColor = System.Drawing.Color.Blue;
-            _closeLinkLabel.Location = new System.Drawing.Point(48, 71);
+            _closeLinkLabel.Location = new System.Drawing.Point(352, 71);
             _closeLinkLabel.Name = "_closeLinkLabel";
             _closeLinkLabel.Size = new System.Drawing.Size(36, 15);
             _closeLinkLabel.TabIndex = 4;
