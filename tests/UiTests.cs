@@ -70,6 +70,7 @@ public class UiTests
 
     // Mono reads HOME once, at process start (a change made in the process is not seen), so this
     // test uses the user's registry as it is, under a key of its own, and removes what it added.
+    // HKEY_CLASSES_ROOT is Mono's machine store (/etc/mono/registry unless MONO_REGISTRY_PATH).
     [Fact]
     public void Settings_LoadAndSaveThroughTheRegistry_OverrideFileWins()
     {
