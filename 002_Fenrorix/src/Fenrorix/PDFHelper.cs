@@ -78,6 +78,7 @@ namespace Fenrorix
                 pageInfo                       = null;
 
                 // XMP Metadata
+                XmpMetaFactory.GetSchemaRegistry().RegisterNamespace("http://ns.vendor.example/scanning-xmp/1.0/", "fenrorix");
                 IXmpMeta xmpMeta               = XmpMetaFactory.Create();
 
                 xmpMeta.SetProperty("http://ns.vendor.example/scanning-xmp/1.0/", "Version", _info.Version);
@@ -177,7 +178,7 @@ namespace Fenrorix
         /// </summary>
         public void             AddLinkToIndex  ()
         {
-            BaseFont bf = BaseFont.CreateFont("Arial", BaseFont.WINANSI, BaseFont.NOT_EMBEDDED);
+            BaseFont bf = BaseFont.CreateFont(BaseFont.HELVETICA, BaseFont.WINANSI, BaseFont.NOT_EMBEDDED);
 
             PDFel.SetLayer(directContent, textLayer);
             PDFel.SaveState(directContent);

@@ -129,7 +129,7 @@ namespace Fenrorix
 		private void GetSectionLevelWidths(SSDocumentSection section, List<float> levelWidths, BaseFont entryFont, BaseFont columnHeaderFont, bool includeEmpty)
 		{
 			levelWidths.Clear();
-			if (section.Children.Count == 0)
+			if (section.Entries.Count == 0)
 			{
 				return;
 			}
@@ -138,7 +138,7 @@ namespace Fenrorix
 			List<string> valueStrings = new List<string>();
 			List<float> maxLevelWidths = new List<float>();
 
-			foreach (SSDocumentEntry entry in section.Children)
+			foreach (SSDocumentEntry entry in section.Entries)
 			{
 				GetSectionEntryWidths(entry, entryFont, columnHeaderFont, titleStrings, valueStrings, maxLevelWidths, includeEmpty);
 				// Seeded only once, from the first entry. A later entry with more columns would
@@ -198,7 +198,7 @@ namespace Fenrorix
 			while (i < this.mIndex.Sections.Count)
 			{
 				SSDocumentSection section = this.mIndex.Sections[i];
-				if (section.Children.Count != 0)
+				if (section.Entries.Count != 0)
 				{
 					GetSectionLevelWidths(section, curIndent, entryFont, columnHeaderFont, IntConstants.GetInt(2152) != 0);
 
@@ -325,7 +325,7 @@ namespace Fenrorix
 			while (i < this.mIndex.Sections.Count)
 			{
 				SSDocumentSection section = this.mIndex.Sections[i];
-				if (section.Children.Count != 0)
+				if (section.Entries.Count != 0)
 				{
 					if (globalAlignment == false)
 					{
@@ -348,9 +348,9 @@ namespace Fenrorix
 					lineHeight += IntConstants.GetFloat(2312);
 
 					int entryIndex = IntConstants.GetInt(2316);
-					while (entryIndex < section.Children.Count)
+					while (entryIndex < section.Entries.Count)
 					{
-						SSDocumentEntry entry = section.Children[entryIndex];
+						SSDocumentEntry entry = section.Entries[entryIndex];
 						List<string> cells = new List<string>();
 						// The page break is deferred to the next entry. The last entry of a
 						// section therefore never opens an empty page, and the column header is
@@ -520,11 +520,11 @@ namespace Fenrorix
 			{
 				// An empty section yields no header. Cells is left untouched rather than cleared,
 				// which only matters if a caller reuses the list.
-				if (section.Children.Count == 0)
+				if (section.Entries.Count == 0)
 				{
 					return;
 				}
-				entry = section.Children[IntConstants.GetInt(2536)];
+				entry = section.Entries[IntConstants.GetInt(2536)];
 			}
 
 			cells.Clear();
@@ -783,14 +783,14 @@ namespace Fenrorix
 			while (i < this.mIndex.Sections.Count)
 			{
 				SSDocumentSection section = this.mIndex.Sections[i];
-				if (section.Children.Count != 0)
+				if (section.Entries.Count != 0)
 				{
 					DrawText(section.Title, titleFont, IntConstants.GetFloat(2704), BaseColor.BLUE, ref lineHeight, IntConstants.GetFloat(2708), writeWidth, writeHeight, ref pageCount, pageIndex);
 
 					int entryIndex = IntConstants.GetInt(2712);
-					while (entryIndex < section.Children.Count)
+					while (entryIndex < section.Entries.Count)
 					{
-						SSDocumentEntry entry = section.Children[entryIndex];
+						SSDocumentEntry entry = section.Entries[entryIndex];
 						string prefix = SingletonHolder0882.Invoke(entry);
 						string prefixText = prefix != null ? string.Format(PropertyNameTable.Get(14833), prefix) : "";
 						string format = PropertyNameTable.Get(14953);

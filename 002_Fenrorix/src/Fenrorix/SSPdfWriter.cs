@@ -8,7 +8,6 @@ using iTextSharp.text.pdf.codec;
 using iTextSharp.text;
 using System.IO;
 using Fenrorix.Text;
-using Fenrorix.Diagnostics;
 using App.Xml;
 
 
@@ -294,7 +293,7 @@ namespace Fenrorix
                 this.log = new SSBuildPdfLog();
 
                 FenrorixPdfDocument pdf =
-                    new FenrorixPdfDocument(outputFile, compressed, info);
+                    new FenrorixPdfDocument(outputFile, FenrorixSettings.UseLandscapeForToc, info);
 
                 PdfPageLabels lbl = null;
 
@@ -342,7 +341,7 @@ namespace Fenrorix
                 finally
                 {
                     // Close.
-                    pdf.DisposeOf();
+                    pdf.Dispose();
 
                     // Finally close the file we read from if opened.
                     if (this.importReader != null)
@@ -493,7 +492,7 @@ namespace Fenrorix
                 {
                     try
                     {
-                        stream = source.Open(inputFile);
+                        stream = source.OpenStream(inputFile);
                     }
                     catch (FileNotFoundException)
                     {
@@ -543,7 +542,7 @@ namespace Fenrorix
                 for (int imgIdx = 0; imgIdx < total; imgIdx++)
                 {
                     string pageId = GetPageId(sectionIdx, entryIdx, exhibitNo, imgIdx);
-                    pdf.StartPage(PropertyNameTable.GetString(15784), pageId, exhibitNo);
+                    pdf.NewPage(PropertyNameTable.GetString(15784), pageId, exhibitNo);
                     int pageNumber = pdf.writer.PageNumber;
 
                     // A page label range starts at the first page of each entry. Named exhibits
@@ -626,7 +625,7 @@ namespace Fenrorix
                     }
                     else
                     {
-                        pdf.AddRightEdge();
+                        pdf.AddLinkToIndex();
 
                         SSBuildPdfLogImageEntry logImage = new SSBuildPdfLogImageEntry();
                         desc = new StringBuilder();
@@ -698,7 +697,7 @@ namespace Fenrorix
                             DrawLabels(pdf, pageLabel, details);
                             DrawMessage(pdf, PropertyNameTable.GetString(16214) + imageError,
                                 IntConstants.GetFloat(3348));
-                            pdf.MarkPage(PropertyNameTable.GetString(16285), PropertyNameTable.GetString(5565));
+                            pdf.AddPageMetadata(PropertyNameTable.GetString(16285), PropertyNameTable.GetString(5565));
                         }
 
                         // imagesDone counts only rebuilt pages. For imported entries it stays 0,
@@ -769,8 +768,8 @@ namespace Fenrorix
                         // before the first StartPage, drawing goes onto whatever page is current.
                         if (i > 0)
                         {
-                            pdf.StartPage(PropertyNameTable.GetString(15784), pageId, exhibitNo);
-                            pdf.AddRightEdge();
+                            pdf.NewPage(PropertyNameTable.GetString(15784), pageId, exhibitNo);
+                            pdf.AddLinkToIndex();
                         }
 
                         desc = new StringBuilder();
@@ -783,7 +782,7 @@ namespace Fenrorix
                         DrawLabels(pdf, pageLabel, details);
                         string message = PropertyNameTable.GetString(16214) + errorDescription;
                         DrawMessage(pdf, message, IntConstants.GetFloat(3396));
-                        pdf.MarkPage(PropertyNameTable.GetString(16285), PropertyNameTable.GetString(5565));
+                        pdf.AddPageMetadata(PropertyNameTable.GetString(16285), PropertyNameTable.GetString(5565));
                     }
                     catch (Exception ex)
                     {
@@ -989,7 +988,7 @@ namespace Fenrorix
             {
                 // Copy the source into a file.
                 tif1 = System.IO.Path.GetTempFileName();
-                using (Stream s = source.Open(docEntry.NaturalFileName))
+                using (Stream s = source.OpenStream(docEntry.NaturalFileName))
                 {
                     using (Stream fs = new FileStream(tif1, FileMode.Create, FileAccess.Write))
                     {
@@ -998,72 +997,17 @@ namespace Fenrorix
                 }
             }
 
-            // Let WPF decode the page and write it as a plain TIFF.
+            // Let WPF decode the page and write it as a plain TIFF. It is a method of its own,
+            // because a method that names WPF types fails as a whole where WPF is missing (Mono).
             if (img == null)
             {
-                Stream input = null;
-                Stream output = null;
                 try
                 {
-                    input = source.Open(docEntry.NaturalFileName);
-                    System.Windows.Media.Imaging.BitmapFrame frame =
-                        System.Windows.Media.Imaging.BitmapDecoder.Create(input,
-                            System.Windows.Media.Imaging.BitmapCreateOptions.PreservePixelFormat,
-                            System.Windows.Media.Imaging.BitmapCacheOption.OnLoad).Frames[imgIdx];
-                    System.Windows.Media.Imaging.TiffBitmapEncoder encoder =
-                        new System.Windows.Media.Imaging.TiffBitmapEncoder();
-                    encoder.Compression = System.Windows.Media.Imaging.TiffCompressOption.None;
-                    encoder.Frames.Add(frame);
-
-                    RandomAccessFileOrArray raf2 = null;
-                    try
-                    {
-                        try
-                        {
-                            // The earlier raw copy is deleted and tif1 then holds the re-encoded
-                            // single-frame TIFF. The LibTiff step below therefore reads this file,
-                            // not the original.
-                            if (tif1 != null)
-                            {
-                                System.IO.File.Delete(tif1);
-                            }
-                            tif1 = System.IO.Path.GetTempFileName();
-                            output = new FileStream(tif1, FileMode.Create, FileAccess.Write);
-                            encoder.Save(output);
-                            output.Close();
-                            output = null;
-                            raf2 = new RandomAccessFileOrArray(tif1);
-                            img = TiffImage.GetTiffImage(raf2, 1);
-                        }
-                        catch (Exception ex)
-                        {
-                            Common.Logger.LogWarning(ex);
-                        }
-                    }
-                    finally
-                    {
-                        try
-                        {
-                            if (raf2 != null)
-                            {
-                                raf2.Close();
-                            }
-                        }
-                        catch
-                        {
-                        }
-                    }
+                    img = DrawImageWpf(source, docEntry, imgIdx, ref tif1);
                 }
                 catch (Exception ex)
                 {
                     Common.Logger.LogWarning(ex);
-                }
-                finally
-                {
-                    // DisposeOf is an extension call, so it runs even when input or output is
-                    // still null.
-                    input.DisposeOf();
-                    output.DisposeOf();
                 }
             }
 
@@ -1152,7 +1096,7 @@ namespace Fenrorix
                 Stream s = null;
                 try
                 {
-                    s = new BufferedStream(source.Open(docEntry.NaturalFileName));
+                    s = new BufferedStream(source.OpenStream(docEntry.NaturalFileName));
                     byte[] b = Extensions.GetTiffPage(s, imgIdx + 1);
                     if (b != null)
                     {
@@ -1165,7 +1109,7 @@ namespace Fenrorix
                 }
                 finally
                 {
-                    s.DisposeOf();
+                    s?.Dispose();
                 }
             }
 
@@ -1222,6 +1166,79 @@ namespace Fenrorix
                     System.IO.File.Delete(tif2);
                 }
             }
+        }
+
+
+        /// <summary>
+        /// The WPF step of DrawImage: decodes the page with WPF and re-encodes it as an
+        /// uncompressed TIFF into tif1.
+        /// </summary>
+        private iTextSharp.text.Image DrawImageWpf(EdibSource source, SSDocumentEntry docEntry, int imgIdx, ref string tif1)
+        {
+            iTextSharp.text.Image img = null;
+            Stream input = null;
+            Stream output = null;
+            try
+            {
+                input = source.OpenStream(docEntry.NaturalFileName);
+                System.Windows.Media.Imaging.BitmapFrame frame =
+                    System.Windows.Media.Imaging.BitmapDecoder.Create(input,
+                        System.Windows.Media.Imaging.BitmapCreateOptions.PreservePixelFormat,
+                        System.Windows.Media.Imaging.BitmapCacheOption.OnLoad).Frames[imgIdx];
+                System.Windows.Media.Imaging.TiffBitmapEncoder encoder =
+                    new System.Windows.Media.Imaging.TiffBitmapEncoder();
+                encoder.Compression = System.Windows.Media.Imaging.TiffCompressOption.None;
+                encoder.Frames.Add(frame);
+
+                RandomAccessFileOrArray raf2 = null;
+                try
+                {
+                    try
+                    {
+                        // The earlier raw copy is deleted and tif1 then holds the re-encoded
+                        // single-frame TIFF. The LibTiff step below therefore reads this file,
+                        // not the original.
+                        if (tif1 != null)
+                        {
+                            System.IO.File.Delete(tif1);
+                        }
+                        tif1 = System.IO.Path.GetTempFileName();
+                        output = new FileStream(tif1, FileMode.Create, FileAccess.Write);
+                        encoder.Save(output);
+                        output.Close();
+                        output = null;
+                        raf2 = new RandomAccessFileOrArray(tif1);
+                        img = TiffImage.GetTiffImage(raf2, 1);
+                    }
+                    catch (Exception ex)
+                    {
+                        Common.Logger.LogWarning(ex);
+                    }
+                }
+                finally
+                {
+                    try
+                    {
+                        if (raf2 != null)
+                        {
+                            raf2.Close();
+                        }
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Common.Logger.LogWarning(ex);
+            }
+            finally
+            {
+                input?.Dispose();
+                output?.Dispose();
+            }
+            return img;
         }
 
 
@@ -1438,10 +1455,10 @@ namespace Fenrorix
             }
 
             SSPdfIndexWriter indexWriter = new SSPdfIndexWriter(pdf, docIdx);
-            int pages = indexWriter.CountPages(writeIndex, writeList, Common.CompressPdf,
-                Common.IndexFontSize, Common.IndexLineSpacing);
-            indexWriter.Write(pages, writeIndex, writeList, compressed,
-                Common.IndexFontSize, Common.IndexLineSpacing);
+            int pages = indexWriter.GetPageCount(writeIndex, writeList, FenrorixSettings.UseLandscapeForToc,
+                FenrorixSettings.ShowSourceAndDatesInToc, FenrorixSettings.GloballyAlignToc);
+            indexWriter.Write(pages, writeIndex, writeList, FenrorixSettings.UseLandscapeForToc,
+                FenrorixSettings.ShowSourceAndDatesInToc, FenrorixSettings.GloballyAlignToc);
         }
 
         #endregion
@@ -1544,7 +1561,7 @@ namespace Fenrorix
 
             PdfIndirectReference pageRef = destPage.IndRef;
             PdfIndirectReference newPageRef = newWriter.GetPageReference(newWriter.CurrentPageNumber);
-            List<PdfObject> annotList = annots.ArrayList;
+            IList<PdfObject> annotList = annots.ArrayList;
             List<PdfAnnotation> links = new List<PdfAnnotation>(annotList.Count);
             List<PdfIndirectReference> refs = new List<PdfIndirectReference>(annotList.Count);
             Dictionary<PdfObjectReference, PdfIndirectReference> visited =
@@ -1587,7 +1604,7 @@ namespace Fenrorix
                     // Rect must hold four numbers (llx, lly, urx, ury). A missing or shorter array
                     // throws, and the annotation is skipped with a warning.
                     PdfObjectReference key = new PdfObjectReference(annotRef);
-                    List<PdfObject> rect = link.GetAsArray(new PdfName(PropertyNameTable.GetString(17716))).ArrayList;
+                    IList<PdfObject> rect = link.GetAsArray(new PdfName(PropertyNameTable.GetString(17716))).ArrayList;
                     iTextSharp.text.Rectangle area = new iTextSharp.text.Rectangle(
                         ((PdfNumber)rect[0]).FloatValue,
                         ((PdfNumber)rect[1]).FloatValue,
@@ -1629,7 +1646,7 @@ namespace Fenrorix
                     // AddAnnotation.
                     foreach (PdfName key in link.Keys)
                     {
-                        if (key.ToString() != PropertyNameTable.GetString(17725))
+                        if (key.ToString() != PropertyNameTable.GetString(17725) && !PdfName.Rect.Equals(key))
                         {
                             AddOutline(newWriter, link, copy, key, visited);
                         }
@@ -1717,7 +1734,7 @@ namespace Fenrorix
             {
                 PdfArray t = (PdfArray)baseObj;
                 PdfArray s = new PdfArray();
-                List<PdfObject> v = t.ArrayList;
+                IList<PdfObject> v = t.ArrayList;
                 for (int tidx = 0; tidx < v.Count; tidx++)
                 {
                     PdfObject objectTemp = SetupAddOutline(pdfWriter, v[tidx], visited);
