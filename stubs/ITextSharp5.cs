@@ -56,7 +56,8 @@ namespace iTextSharp.xmp
 
         public static string SerializeToString(IXmpMeta meta, options.SerializeOptions options)
         {
-            return XmpCore.XmpMetaFactory.SerializeToString(meta.Inner, options.Inner);
+            // XmpCore puts a byte order mark in front of the packet; iTextSharp 5 gives none.
+            return XmpCore.XmpMetaFactory.SerializeToString(meta.Inner, options.Inner).TrimStart('\uFEFF');
         }
     }
 }

@@ -198,6 +198,7 @@ namespace Fenrorix
             {
                 PDFel.EndText(directContent);
                 PDFel.RestoreState(directContent);
+                directContent.EndLayer();
             }
 
             float txtWidth                     = PDFel.GetTextSize(bf, "Index", _normalTextSize*72);
