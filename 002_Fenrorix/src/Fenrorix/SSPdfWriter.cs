@@ -742,9 +742,6 @@ namespace Fenrorix
                 logEntry.Errors.Add(errorDescription);
                 string summary = String.Format(PropertyNameTable.GetString(16539),
                     imagesDone, entryTotal, entryTotal != 1 ? "s" : "");
-                // errorDescription is added a second time here; summary is only assigned to
-                // logEntry.Summary further down.
-                logEntry.Errors.Add(errorDescription);
 
                 // Every image not written is an error of its own.
                 for (int i = imagesDone; i < this.currentImageCount; i++)
