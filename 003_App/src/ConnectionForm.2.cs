@@ -113,7 +113,7 @@ namespace App
             {
                 try
                 {
-                    original.Delete();
+                    original.Destroy();
                     deleted = ConstantTable.GetConstant(10920) != 0;
                 }
                 catch
@@ -194,7 +194,7 @@ namespace App
             }
             // Invoke is synchronous, so this thread waits until the UI thread has appended the
             // log. The StringBuilder is filled completely before the handoff.
-            UiThread.Invoke(new InvokeDelegate(context.AppendLog));
+            UiUtil.Invoke(new InvokeDelegate(context.AppendLog));
         }
 
         private void ScheduleUiRefresh()

@@ -35,7 +35,7 @@ namespace App
 
     internal static class InstanceHolder145
     {
-        public static void Call(Fenrorix.Ui.InvokeDelegate method) { Fenrorix.Ui.UiThread.Invoke(method); }
+        public static void Call(Fenrorix.Ui.InvokeDelegate method) { Fenrorix.Ui.UiUtil.Invoke(method); }
     }
 
     internal static class InstanceHolder30

@@ -1,15 +1,18 @@
-// Stand-in for the outside library "HtmlRenderer" (1.x, namespace HtmlRenderer), which no registry
-// serves. Written from the project's callers: HtmlLabel / HtmlPanel with Text (HTML), BaseStylesheet
-// and LinkClicked. The HTML is shown as plain text; each <a href> becomes a clickable link.
+// Stand-in for the outside library "HtmlRenderer" (the 1.x HtmlLabel / HtmlPanel controls), which
+// no registry serves. Written from the project's callers (003 ConnectionForm, MainForm3, PasscodeForm,
+// GoogleAuthPage, SidebarWizardPage, CredentialsDialog): only the members they use. It does not lay
+// out HTML: it shows the text (tags dropped, <br>/<p>/<div> as line breaks, entities decoded) and
+// makes each <a href> a clickable link.
 using System;
+using System.Collections.Generic;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using HtmlRenderer.Entities;
 
 namespace HtmlRenderer.Entities
 {
-    /// <summary>Arguments of LinkClicked: the href of the clicked link.</summary>
     public class HtmlLinkClickedEventArgs : EventArgs
     {
         public HtmlLinkClickedEventArgs(string link)
@@ -17,94 +20,100 @@ namespace HtmlRenderer.Entities
             Link = link;
         }
 
-        public string Link { get; private set; }
-
-        public bool Handled { get; set; }
+        /// <summary>The href of the clicked link.</summary>
+        public string Link { get; }
     }
 }
 
 namespace HtmlRenderer
 {
-    using HtmlRenderer.Entities;
-
-    /// <summary>A label that shows HTML as text with its links.</summary>
+    /// <summary>A label whose Text is HTML.</summary>
     public class HtmlLabel : LinkLabel
     {
-        private static readonly Regex Token = new Regex(
-            @"<a\s[^>]*?href\s*=\s*['""]([^'""]*)['""][^>]*>(.*?)</a\s*>|<(br|/p|/div|/li)\b[^>]*>|<style[^>]*>.*?</style\s*>|<[^>]*>",
-            RegexOptions.IgnoreCase | RegexOptions.Singleline);
-
-        private string html = "";
+        private static readonly Regex Token = new Regex(@"<(/?)(\w*)([^>]*)>|[^<]+");
+        private static readonly Regex Href = new Regex(@"href\s*=\s*(?:""([^""]*)""|'([^']*)'|([^\s>]+))", RegexOptions.IgnoreCase);
 
         public HtmlLabel()
         {
-            LinkArea = new LinkArea(0, 0);
-            base.LinkClicked += (sender, e) =>
-                LinkClicked?.Invoke(this, new HtmlLinkClickedEventArgs((string)e.Link.LinkData));
+            UseMnemonic = false; // a decoded "&" is text, not an access key
+            base.LinkClicked += (sender, e) => LinkClicked?.Invoke(this, new HtmlLinkClickedEventArgs((string)e.Link.LinkData));
         }
 
-        public string BaseStylesheet { get; set; }
-
+        /// <summary>Raised when an &lt;a href&gt; link is clicked.</summary>
         public new event EventHandler<HtmlLinkClickedEventArgs> LinkClicked;
 
+        /// <summary>Kept for the callers; this stand-in applies no style sheet.</summary>
+        public string BaseStylesheet { get; set; }
+
+        /// <summary>Set as HTML; reads back as the text shown.</summary>
         public override string Text
         {
-            get { return html; }
             set
             {
-                html = value ?? "";
                 var text = new StringBuilder();
-                var links = new System.Collections.Generic.List<Tuple<int, int, string>>();
-                int at = 0;
-                foreach (Match m in Token.Matches(html))
+                var links = new List<Link>();
+                string href = null;
+                int linkStart = 0;
+                foreach (Match m in Token.Matches(value ?? ""))
                 {
-                    text.Append(Decode(html.Substring(at, m.Index - at)));
-                    at = m.Index + m.Length;
-                    if (m.Groups[1].Success)
+                    string name = m.Groups[2].Value.ToLowerInvariant();
+                    bool atLineStart = text.Length == 0 || text[text.Length - 1] == '\n';
+                    if (!m.Value.StartsWith("<"))
                     {
-                        string label = Decode(Regex.Replace(m.Groups[2].Value, "<[^>]*>", ""));
-                        links.Add(Tuple.Create(text.Length, label.Length, m.Groups[1].Value));
-                        text.Append(label);
+                        string chunk = WebUtility.HtmlDecode(Regex.Replace(m.Value, @"\s+", " "));
+                        text.Append(atLineStart ? chunk.TrimStart() : chunk);
                     }
-                    else if (m.Groups[3].Success)
+                    else if (name == "br")
                         text.Append('\n');
+                    else if ((name == "p" || name == "div") && !atLineStart)
+                        text.Append('\n');
+                    else if (name == "a" && m.Groups[1].Value == "")
+                    {
+                        Match h = Href.Match(m.Groups[3].Value);
+                        href = h.Success ? WebUtility.HtmlDecode(h.Groups[1].Value + h.Groups[2].Value + h.Groups[3].Value) : null;
+                        linkStart = text.Length;
+                    }
+                    else if (name == "a" && href != null)
+                    {
+                        links.Add(new Link(linkStart, text.Length - linkStart, href));
+                        href = null;
+                    }
                 }
-                text.Append(Decode(html.Substring(at)));
-                base.Text = text.ToString().TrimEnd('\n');
+                base.Text = text.ToString().TrimEnd();
                 Links.Clear();
-                foreach (var link in links)
-                    if (link.Item1 + link.Item2 <= base.Text.Length)
-                        Links.Add(link.Item1, link.Item2, link.Item3);
+                foreach (Link link in links)
+                    Links.Add(link);
             }
-        }
-
-        private static string Decode(string s)
-        {
-            return WebUtility.HtmlDecode(Regex.Replace(s, @"\s+", " "));
         }
     }
 
-    /// <summary>A scrolling panel that shows HTML as text with its links.</summary>
+    /// <summary>A panel showing HTML, through an HtmlLabel that fills it.</summary>
     public class HtmlPanel : Panel
     {
         private readonly HtmlLabel label = new HtmlLabel();
 
         public HtmlPanel()
         {
-            label.AutoSize = true;
-            label.Location = new System.Drawing.Point(0, 0);
+            label.Dock = DockStyle.Fill;
             label.LinkClicked += (sender, e) => LinkClicked?.Invoke(this, e);
             Controls.Add(label);
-            Resize += (sender, e) => label.MaximumSize = new System.Drawing.Size(ClientSize.Width, 0);
         }
 
-        public string BaseStylesheet { get; set; }
+        /// <summary>Raised when an &lt;a href&gt; link is clicked.</summary>
+        public event EventHandler<HtmlLinkClickedEventArgs> LinkClicked;
 
+        /// <summary>Kept for the callers (CredentialsDialog); this stand-in draws no graphics.</summary>
         public bool AvoidGeometryAntialias { get; set; }
 
+        /// <summary>Kept for the callers (CredentialsDialog); this stand-in loads no images.</summary>
         public bool AvoidImagesLateLoading { get; set; }
 
-        public event EventHandler<HtmlLinkClickedEventArgs> LinkClicked;
+        /// <summary>Kept for the callers; this stand-in applies no style sheet.</summary>
+        public string BaseStylesheet
+        {
+            get { return label.BaseStylesheet; }
+            set { label.BaseStylesheet = value; }
+        }
 
         public override string Text
         {

@@ -16,6 +16,8 @@ namespace Fenrorix.Ui
 		{
 			m_active = true;
 			InitializeDialog ( );
+			// The window must exist before InitializeComponent's first refresh is queued onto it.
+			CreateHandle ( );
 			InitializeComponent ( operation, title, summary, allowCancel );
 		}
 
@@ -46,6 +48,7 @@ namespace Fenrorix.Ui
 
 			if ( !allowCancel )
 				m_cancel.Visible = false;
+			m_cancel.Click += delegate { m_operation.Cancel ( ); };
 
 			// NaN progress means the operation cannot report a fraction, so the bar animates as a
 			// marquee instead of showing 0 to 100.
@@ -124,7 +127,7 @@ namespace Fenrorix.Ui
 						// set the progress bar percent
 						if ( !float.IsNaN ( progress ) )
 						{
-							m_progress.Value = ( int ) progress * 100;
+							m_progress.Value = ( int ) ( progress * 100 );
 						}
 					}
 				}
