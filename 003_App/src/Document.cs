@@ -2,7 +2,7 @@
 
 
 using System.Windows.Forms;
-using Fenrorix.Common;
+using static Fenrorix.Common;
 
 #endregion
 

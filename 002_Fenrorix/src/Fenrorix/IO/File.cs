@@ -14,7 +14,7 @@ namespace Fenrorix.IO
         private readonly string path;
         private bool disposed;
 
-        private File()
+        public File()
         {
         }
 

@@ -1,0 +1,4 @@
+namespace Fenrorix.Util
+{
+    public delegate void Callback();
+}
