@@ -13,6 +13,10 @@ namespace App
         Eta,
         Theta,   
         Iota,     
-        Kappa
+        Kappa,
+        Cancelled,
+        Failed,
+        Converting,
+        Completed
     }
 }

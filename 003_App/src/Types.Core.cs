@@ -81,3 +81,87 @@ namespace App
         }
     }
 }
+
+namespace App
+{
+    /// <summary>
+    /// One download or conversion job: what it works on, its state and its result. Changes are
+    /// announced through Changed.
+    /// </summary>
+    public class ToastMessage
+    {
+        public Ssn Sender;
+        public DateTime Timestamp = DateTime.Now;
+        public Fenrorix.IO.File FilePath;
+        public Fenrorix.IO.File SourceFile;
+        public Fenrorix.IO.File OutputFile;
+        public object Source;
+        public bool IsActive;
+        public bool IsDirectory;
+        public bool PreferredDist;
+        public Tier Kind;
+        public Tier Status;
+        public double Amount;
+        public float Progress;
+        public int Count;
+        public int MatchCount;
+        public int TotalCount;
+        public int FailedCount;
+        public string Message;
+        public string Details;
+        public string StatusText;
+        public Exception Error;
+        public bool Cancelled;
+
+        public event EventHandler Changed;
+
+        public event EventHandler IsUpdatedChanged
+        {
+            add { Changed += value; }
+            remove { Changed -= value; }
+        }
+
+        public void NotifyChanged()
+        {
+            EventHandler handler = Changed;
+            if (handler != null)
+                handler(this, EventArgs.Empty);
+        }
+
+        public void SetStatusText(string text)
+        {
+            StatusText = text;
+        }
+
+        public void Fail(Exception error, bool notify)
+        {
+            Error = error;
+            Status = Tier.Failed;
+            Message = error.Message;
+            SetStatusText(error.Message);
+            IsActive = false;
+            if (notify)
+                NotifyChanged();
+        }
+
+        public void MarkCompleted()
+        {
+            IsActive = false;
+            Progress = 1;
+            NotifyChanged();
+        }
+
+        public void MarkCancelled()
+        {
+            IsActive = false;
+            Cancelled = true;
+            NotifyChanged();
+        }
+
+        public void Cancel()
+        {
+            Status = Tier.Cancelled;
+            MarkCancelled();
+        }
+    }
+}
