@@ -35,5 +35,20 @@ namespace App
     {
       return false;
     }
+
+    public bool CheckTempPasscode(string passcode)
+    {
+      return false;
+    }
+
+    public bool ResolveCommand(string passcode)
+    {
+      return false;
+    }
+
+    public bool UpdatePhoneNumber(InstallMode mode)
+    {
+      return false;
+    }
   }
 }

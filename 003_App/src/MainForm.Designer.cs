@@ -5,7 +5,7 @@ namespace App
     /// <summary>
     /// Main class for the HomeScreen form.
     /// </summary>
-    public partial class MainForm
+    public partial class MainForm : System.Windows.Forms.Form
     {
         private System.Windows.Forms.LinkLabel aboutLinkLabel;
         private System.Windows.Forms.Label waitLabel;

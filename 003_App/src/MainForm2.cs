@@ -132,13 +132,13 @@ namespace App {
         /// </summary>
         /// <param name="reader">The reader of the PDF file.</param>
         /// <returns>The parsed metadata, or <c>null</c> if the file has none.</returns>
-        private iTextSharp.xmp.IXmpMeta GetXmpMetadata(iTextSharp.text.pdf.PdfReader reader) {
+        private XmpCore.IXmpMeta GetXmpMetadata(iTextSharp.text.pdf.PdfReader reader) {
             // reader.Metadata is null when the PDF has no XMP stream. In that case nothing is
             // parsed.
             byte[] metadata = reader.Metadata;
             if (null == metadata)
                 return null;
-            return iTextSharp.xmp.XmpMetaFactory.ParseFromBuffer(metadata);
+            return XmpCore.XmpMetaFactory.ParseFromBuffer(metadata);
         }
 
         /// <summary>

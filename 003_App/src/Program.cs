@@ -14,7 +14,7 @@ namespace App
     /// Startup entry and tray shell. Static state here is shared by every form and handler, and is
     /// only valid after Main has run its full startup path.
     /// </summary>
-    internal static class Program
+    internal static partial class Program
     {
         #region Class Data
 
@@ -118,7 +118,7 @@ namespace App
             // startup have somewhere to go.
             InstanceHolder002.Invoke(new Fenrorix.Util.Callback<Fenrorix.Ui.ErrorReport>(ReportSubmitted));
             StatusCode = ConstantTable.GetConstant(8588);
-            StreamBuffer.Invoke(InstanceHolder059.Invoke());
+            ApplicationStartTime = InstanceHolder059.Invoke();
             Fenrorix.IO.File dataFolder = SingletonHolder94.Invoke();
             Fenrorix.IO.File extraFolder = SingletonHolder089.Invoke();
             // Both file paths are built before the mutex is taken. The other-instance paths need
@@ -271,10 +271,10 @@ namespace App
                 Assembly assembly = Assembly.GetExecutingAssembly();
                 using (Stream iconStream = assembly.GetManifestResourceStream(ResourceStrings.GetString(24686)))
                 {
-                    InstanceHolder552.Invoke(SingletonHolder32.Invoke(iconStream));
+                    Icon = SingletonHolder32.Invoke(iconStream);
                 }
 
-                UnionHolder.Invoke(DefaultHolder019.Invoke());
+                ActiveForms = DefaultHolder019.Invoke();
                 Services = new Fenrorix.FenrorixServices();
                 MainForm = new FeatureFlags();
                 Toasts = ToastPopup.Invoke();
@@ -445,6 +445,7 @@ namespace App
         /// </summary>
         public static void Shutdown()
         {
+            IsShuttingDown = true;
             if (notifyIcon != null)
             {
                 // The icon is hidden before disposal so that it does not linger in the

@@ -8,7 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 
 using iTextSharp.text.pdf;
-using iTextSharp.xmp;
+using XmpCore;
 
 using Fenrorix;
 using Fenrorix.IO;

@@ -165,3 +165,36 @@ namespace App
         }
     }
 }
+
+namespace App
+{
+    /// <summary>
+    /// The serial number entered for phone verification.
+    /// </summary>
+    public class InstallMode
+    {
+        public InstallMode(string serialNumber)
+        {
+            SerialNumber = serialNumber;
+        }
+
+        public string SerialNumber { get; private set; }
+    }
+}
+
+namespace App
+{
+    /// <summary>
+    /// The user's folders.
+    /// </summary>
+    internal static class User
+    {
+        /// <summary>
+        /// The converter's folder under the user's temporary folder.
+        /// </summary>
+        public static Fenrorix.IO.File TempFolder
+        {
+            get { return new Fenrorix.IO.File(System.IO.Path.GetTempPath(), System.Windows.Forms.Application.ProductName); }
+        }
+    }
+}

@@ -1,0 +1,32 @@
+namespace Fenrorix.IO
+{
+    /// <summary>
+    /// The members the converter program calls.
+    /// </summary>
+    public partial class File
+    {
+        /// <summary>
+        /// The last part of the path: the file or folder name.
+        /// </summary>
+        public string Name
+        {
+            get { return System.IO.Path.GetFileName(path.TrimEnd(System.IO.Path.DirectorySeparatorChar)); }
+        }
+
+        public string Path
+        {
+            get { return path; }
+        }
+
+        /// <summary>
+        /// Deletes the file, or the folder with its contents.
+        /// </summary>
+        public void Delete()
+        {
+            if (System.IO.Directory.Exists(path))
+                System.IO.Directory.Delete(path, true);
+            else if (System.IO.File.Exists(path))
+                System.IO.File.Delete(path);
+        }
+    }
+}
