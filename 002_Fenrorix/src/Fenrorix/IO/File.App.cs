@@ -13,11 +13,6 @@ namespace Fenrorix.IO
             get { return System.IO.Path.GetFileName(path.TrimEnd(System.IO.Path.DirectorySeparatorChar)); }
         }
 
-        public string Path
-        {
-            get { return path; }
-        }
-
         /// <summary>
         /// Deletes the file, or the folder with its contents.
         /// </summary>
