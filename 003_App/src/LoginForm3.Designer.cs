@@ -32,7 +32,7 @@ namespace App
 				using (var reg = SingletonHolder027.Invoke())
 					fieldVal = InstanceHolder51.Call(reg, StringResources.GetString(48094));
 
-			OasisHolder.Invoke(this, fieldVal);
+			Username = fieldVal;
 			this.StartPosition = (FormStartPosition)IntConstants.GetConstant(15464);
             this.InitializeComponent();
 		}

@@ -65,7 +65,7 @@ namespace App
             {
                 // When the background service is not running, the main form is shown modally
                 // first, so this window only appears after that dialog has been closed.
-                if (!Program.Services.State.IsRunning)
+                if (!Program.Services.State.IsAuthenticated)
                 {
                     new MainForm().ShowDialog();
                 }
@@ -100,7 +100,7 @@ namespace App
             setEnabled(ConstantTable.GetConstant(13268) != 0);
             this.labelProject.Text = ResourceStrings.GetString(40750);
             // The server is asked for the page that matches the running assembly version.
-            state.pageTask = Program.Services.GetPage(BuildInfo.AssemblyVersion.ToString());
+            state.pageTask = Program.Services.CheckVersion(BuildInfo.AssemblyVersion.ToString());
             // The task is bound to this form before the completion callback is attached, so the
             // binding is already in place when the callback is registered.
             state.pageTask.Synchronize(this);
@@ -187,13 +187,13 @@ namespace App
             // The version is formatted with a field count taken from the constant table before it
             // is placed into the label text.
             this.labelVersion.Text = String.Format(ResourceStrings.GetString(39110), BuildInfo.AssemblyVersion.ToString(ConstantTable.GetConstant(13284)));
-            if (!state.IsRunning)
+            if (!state.IsAuthenticated)
             {
                 MessageBox.Show(ResourceStrings.GetString(30246));
             }
             // The status bar helper is attached before requestPage runs, so the status strip is
             // already wired when the request begins.
-            new StatusBarHelper(this.statusStrip);
+            new StatusBarPresenter(this.statusStrip);
             requestPage();
         }
 
@@ -201,8 +201,8 @@ namespace App
         {
             Fenrorix.IO.File file;
             Process process;
-            file = Settings.GetLog();
-            process = Process.Start(file.Path());
+            file = Fenrorix.Common.Logger.File;
+            process = Process.Start(file.FullName);
         }
 
         private void linkUserReport_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

@@ -33,3 +33,17 @@ namespace Fenrorix.IO
         }
     }
 }
+
+namespace Fenrorix.IO
+{
+    public partial class Logger
+    {
+        /// <summary>
+        /// The log file.
+        /// </summary>
+        public File File
+        {
+            get { return new File(path); }
+        }
+    }
+}

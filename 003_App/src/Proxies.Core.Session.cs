@@ -1,0 +1,153 @@
+// Proxy classes of the core files that work through the service and the session
+// (StatusBarPresenter, AppController, LoginForm3, MainForm); see Proxies.Core.cs.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using Fenrorix;
+using Fenrorix.Util;
+
+namespace App
+{
+    // StatusBarPresenter
+    internal static class InstanceHolder009
+    {
+        internal static ToolStripItem Invoke(ToolStripItemCollection items, int index) { return items[index]; }
+    }
+
+    internal static class SingletonHolder19
+    {
+        internal static ToolStripItemCollection Invoke(ToolStrip toolStrip) { return toolStrip.Items; }
+    }
+
+    internal static class InstanceHolder14
+    {
+        internal static void Invoke(FenrorixServices services, EventHandler<EventArgs<FenrorixState>> handler) { services.StateChanged += handler; }
+    }
+
+    internal static class InstanceHolder073
+    {
+        internal static void Invoke(FenrorixServices services, EventHandler<EventArgs<FenrorixState>> handler) { services.StateChanged -= handler; }
+    }
+
+    internal static class Holder073
+    {
+        internal static void Invoke(ToolStrip toolStrip, EventHandler handler) { toolStrip.Disposed += handler; }
+    }
+
+    internal static class FaqBoard
+    {
+        internal static string Call(string format, object arg0, object arg1) { return string.Format(format, arg0, arg1); }
+        internal static string Invoke(string format, object arg0, object arg1) { return string.Format(format, arg0, arg1); }
+    }
+
+    internal static class SingletonHolder1442
+    {
+        internal static string Call(ref int value) { return value.ToString(); }
+    }
+
+    internal static class SingletonHolder58
+    {
+        internal static FenrorixState Invoke(EventArgs<FenrorixState> e) { return e.Value; }
+    }
+
+    // AppController
+    internal static class Holder128
+    {
+        internal static Dictionary<string, string>.KeyCollection Call(Dictionary<string, string> dictionary) { return dictionary.Keys; }
+    }
+
+    internal static class Holder070
+    {
+        internal static Dictionary<string, string>.KeyCollection.Enumerator Call(Dictionary<string, string>.KeyCollection keys) { return keys.GetEnumerator(); }
+    }
+
+    internal static class SingletonHolder1192
+    {
+        internal static bool Invoke(ref Dictionary<string, string>.KeyCollection.Enumerator keys) { return keys.MoveNext(); }
+    }
+
+    internal static class SingletonHolder52
+    {
+        internal static string Invoke(ref Dictionary<string, string>.KeyCollection.Enumerator keys) { return keys.Current; }
+    }
+
+    internal static class ProtectedInstanceHolder67
+    {
+        internal static string Call(Dictionary<string, string> dictionary, string key) { return dictionary[key]; }
+    }
+
+    internal static class SharedHolder043
+    {
+        internal static SSDocumentIndex Invoke(AppController controller) { return controller.DocumentIndex; }
+    }
+
+    internal static class SingletonHolder11
+    {
+        internal static void Invoke(AppController controller, SSDocumentIndex index) { controller.DocumentIndex = index; }
+    }
+
+    internal static class CommandQueue
+    {
+        internal static void Call(SSDocumentIndex index) { index.Sections.Clear(); }
+    }
+
+    internal static class VortexHolder
+    {
+        internal static string Invoke() { return Guid.NewGuid().ToString("N"); }
+    }
+
+    internal static class InstanceHolder127
+    {
+        internal static EdibSource Invoke(AppController controller) { return controller.Source; }
+    }
+
+    internal static class ZoneResolver
+    {
+        internal static void Invoke(EdibSource source)
+        {
+            if (source != null)
+                source.Dispose();
+        }
+    }
+
+    // LoginForm3
+    internal static class InstanceHolder462
+    {
+        internal static string Invoke() { return FenrorixServices.ProxyUser; }
+    }
+
+    internal static class InstanceHolder18
+    {
+        internal static void Invoke(string user) { FenrorixServices.ProxyUser = user; }
+    }
+
+    internal static class SingletonHolder120
+    {
+        internal static void Invoke(string password) { FenrorixServices.ProxyPassword = password; }
+    }
+
+    internal static class InstanceHolder110
+    {
+        internal static string Invoke(LoginForm3 form) { return form.Username; }
+        internal static string Call(LoginForm3 form) { return form.Username; }
+    }
+
+    internal static class ProtectedInstanceHolder58
+    {
+        internal static void Invoke(TextBoxBase box) { box.SelectAll(); }
+        internal static void Call(TextBoxBase box) { box.SelectAll(); }
+    }
+
+    // MainForm
+    internal static class BannerSlot
+    {
+        internal static Color Call() { return SystemColors.ControlText; }
+        internal static Color Invoke() { return SystemColors.ControlText; }
+    }
+
+    internal static class Holder008
+    {
+        internal static Image Call() { return ImageResources.aw_big_logo; }
+    }
+}
