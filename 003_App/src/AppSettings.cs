@@ -10,5 +10,11 @@ public class AppSettings {
  public string Setting05; public string Setting06;
  public string Setting07; public string Setting08;
  public string Setting09; public string Setting10;
- public string Setting11; public string Setting12; }
+ public string Setting11; public string Setting12;
+ public string Author; public string Body; public string Header;
+ public string Notes; public string Footer;
+ /// <summary>
+ /// The login name: UserCreationPage keeps it in Setting06.
+ /// </summary>
+ public string UserName { get { return Setting06; } } }
 }

@@ -83,15 +83,15 @@ namespace App
     }
 
     /// <summary>
-    /// Start-up prompt; anything but OK ends the program.
+    /// Start-up prompt to accept the licence agreement; anything but OK ends the program.
     /// </summary>
     internal class StartupDialog : MessageDialog
     {
         public StartupDialog()
-            : base("Fenrorix Converter", "Continue starting the converter?")
+            : base("Licence agreement", "Do you accept the licence agreement of the converter?")
         {
-            AddButton("Cancel", DialogResult.Cancel);
-            AddButton("OK", DialogResult.OK);
+            AddButton("Decline", DialogResult.Cancel);
+            AddButton("Accept", DialogResult.OK);
         }
     }
 

@@ -51,7 +51,7 @@ namespace App
           // events from any connection that is no longer active, so a late event from a replaced
           // connection does not clear the current one.
           activeConnection.LoggedOff      += (sender, e) => OnConnectionLost(value);
-          activeConnection.ServiceAborted += (sender, e) => OnConnectionLost(value);
+          activeConnection.Expired        += (sender, e) => OnConnectionLost(value);
           Globals.Current.EreConnection = value;
         }
 
@@ -82,7 +82,7 @@ namespace App
       EventHandler<LoginStateChangedEventArgs> handler = LoginStateChanged;
       if (handler != null)
       {
-        handler(typeof (LoginSession), new LoginStateChangedEventArgs { OldState = oldState, NewState = newState });
+        handler(typeof (LoginSession), new LoginStateChangedEventArgs { PreviousLoginState = oldState, LoginState = newState });
       }
     }
 
@@ -112,7 +112,7 @@ namespace App
 
     public static void ShowFormsOnUiThread()
     {
-      Ui.InitializeMainFormInvoker(() =>
+      Fenrorix.Ui.UiThread.Invoke(() =>
       {
         Form form1 = null;
         // An open confirm or status dialog takes priority: it is brought forward with an error
@@ -128,7 +128,7 @@ namespace App
 
         if (form1 != null)
         {
-          Win32.ShowFormAndSetForegroundWindow(form1);
+          NativeMethods.ShowFormAndSetForegroundWindow(form1);
           Gui.ShowErrorMessageBox(form1, ResourceStrings.GetString(70860), ResourceStrings.GetString(1597));
         }
         else
@@ -159,7 +159,7 @@ namespace App
             EreLoginResult rv;
             EreConnection  connection;
             LoginSilently(null, out rv, out connection);
-            if (rv == EreLoginResult.Success)
+            if (rv == EreLoginResult.Successful)
             {
               SubmissionForm.ScanAndShowForm(connection);
             }
@@ -170,7 +170,7 @@ namespace App
 
     public static void CloseFormsOnUiThread()
     {
-      Ui.InitializeMainFormInvoker(() =>
+      Fenrorix.Ui.UiThread.Invoke(() =>
       {
         // The first form found that is already open is brought forward; a new connection window
         // opens only when none are open.
@@ -214,7 +214,7 @@ namespace App
     private static void ShowAndActivate(Form form)
     {
       form.Visible = true;
-      Win32.ShowFormAndSetForegroundWindow(form);
+      NativeMethods.ShowFormAndSetForegroundWindow(form);
     }
 
     public static void HideLoginForm(IWin32Window owner)
@@ -261,7 +261,7 @@ namespace App
           {
             // Both token stores are cleared so that HasSavedToken becomes false; the encrypted
             // value is saved only when it was set.
-            Program.Services.SetValue(ResourceStrings.GetString(11097), "");
+            Program.Services.SetCompanyAttribute(ResourceStrings.GetString(11097), "");
             if (EncryptedConnectionString.ValueMemberWithEncryptionKey != null)
             {
               EncryptedConnectionString.ValueMemberWithEncryptionKey = null;
@@ -284,7 +284,7 @@ namespace App
       {
         // A token counts as saved when either the service value is non-empty or the encrypted
         // connection string holds a value.
-        return !string.IsNullOrEmpty(Program.Services.GetValue(ResourceStrings.GetString(11097))) ||
+        return !string.IsNullOrEmpty(Program.Services.GetCompanyAttribute(ResourceStrings.GetString(11097))) ||
                EncryptedConnectionString.ValueMemberWithEncryptionKey != null;
       }
     }
@@ -295,7 +295,7 @@ namespace App
       {
         // The service value takes precedence; the encrypted value is the fallback, and an empty
         // one becomes null.
-        string s = Program.Services.GetValue(ResourceStrings.GetString(11097));
+        string s = Program.Services.GetCompanyAttribute(ResourceStrings.GetString(11097));
         if (string.IsNullOrEmpty(s))
         {
           return !string.IsNullOrEmpty(EncryptedConnectionString.ValueMemberWithEncryptionKey)
@@ -333,10 +333,10 @@ namespace App
         {
           loginForm                  = form;
           // Without a saved token the form asks for a Google account login.
-          form.GMailUserAccountLogin = !HasSavedToken;
+          form.InitiateOtp           = !HasSavedToken;
 
           rv  = loginForm.ShowDialog(owner);
-          run = form.GoogleAccountLoginSuccessful;
+          run = form.ConfigureFullyAutomatedModeClicked;
           if (rv != DialogResult.Cancel)
           {
             connection = loginForm.EreConnection;
@@ -376,11 +376,11 @@ namespace App
       // cancelling it sets the state to LoggedOut even though the worker may still be running.
       if (HasSavedToken)
       {
-        EreConnector connector = EreConnector.Create();
+        EreConnector connector = new EreConnector();
         using (LoginWaitForm waitForm = new LoginWaitForm(connector))
         {
           loginWaitForm = waitForm;
-          ThreadRunner.Start(ResourceStrings.GetString(11249), () => connector.Login(connection, SavedToken));
+          Program.StartThread(ResourceStrings.GetString(11249), () => connector.Connect(connection, SavedToken));
           rv            = loginWaitForm.ShowDialog(owner);
           loginWaitForm = null;
 
@@ -400,7 +400,7 @@ namespace App
         // because the form can no longer be used afterwards.
         passcodeForm = new PasscodeForm(connection);
         rv           = passcodeForm.ShowDialog(owner);
-        bool resetRequested = passcodeForm.ResetRequested;
+        bool resetRequested = passcodeForm.ConfigureFullyAutomatedModeClicked;
         passcodeForm.Dispose();
         passcodeForm = null;
 
@@ -446,25 +446,25 @@ namespace App
 
       ChangeLoginState(StepKind.LoggingIn);
 
-      EreConnector connector = EreConnector.Create();
+      EreConnector connector = new EreConnector();
 
-      result     = connector.Login(CredentialsManager.EmailAddress,
+      result     = connector.Connect(CredentialsManager.EmailAddress,
                                    CredentialsManager.Password, SavedToken);
       // Connect is called whatever the login result, but the connection becomes active only on
       // Success.
-      connection = connector.Connect();
+      connection = connector.EreConnection;
 
       switch (result)
       {
-        case EreLoginResult.Success:
+        case EreLoginResult.Successful:
           ActiveConnection = connection;
           ChangeLoginState(StepKind.LoggedIn);
           break;
         // These results mean the credentials or account were refused, so retrying will not help
         // and the state becomes LoggedOut; any other result becomes LoginFailed.
-        case EreLoginResult.WrongPassword:
+        case EreLoginResult.InvalidPassword:
         case EreLoginResult.UnknownEmail:
-        case EreLoginResult.AccountBlocked:
+        case EreLoginResult.AccountLocked:
         case EreLoginResult.AccountFreeTrialExpired:
           ChangeLoginState(StepKind.LoggedOut);
           break;
@@ -472,6 +472,11 @@ namespace App
           ChangeLoginState(StepKind.LoginFailed);
           break;
       }
+    }
+
+    public static void LoginSilently(IWin32Window owner, out EreLoginResult result, out EreConnection connection)
+    {
+      LoginSilently(out result, out connection);
     }
 
     public static void StartConnectionMonitor()

@@ -151,3 +151,155 @@ namespace App
         internal static Image Call() { return ImageResources.aw_big_logo; }
     }
 }
+
+namespace App
+{
+    using System.Diagnostics;
+    using System.Net;
+    using System.Runtime.InteropServices;
+    using System.Text;
+    using System.Xml;
+    using Fenrorix.Event;
+
+    // MainForm and HomeScreen
+    internal static class InstanceHolder103
+    {
+        internal static void Invoke(Form form) { form.Activate(); }
+    }
+
+    internal static class SingletonHolder84
+    {
+        internal static void Invoke(Control control) { control.Show(); }
+    }
+
+    internal static class InstanceHolder262
+    {
+        [DllImport("user32.dll")]
+        private static extern bool SetForegroundWindow(IntPtr window);
+
+        internal static bool Call(IntPtr window) { return SetForegroundWindow(window); }
+        internal static bool Invoke(IntPtr window) { return SetForegroundWindow(window); }
+    }
+
+    internal static class SingletonHolder086
+    {
+        internal static string Call() { return FenrorixSettings.AwAC; }
+    }
+
+    internal static class InstanceHolder322
+    {
+        internal static StringBuilder Call() { return new StringBuilder(); }
+    }
+
+    internal static class ProtectedInstanceHolder50
+    {
+        internal static HttpWebRequest Invoke(FenrorixWebException exception) { return exception.Request; }
+    }
+
+    internal static class StaticHolder041
+    {
+        internal static HttpWebResponse Invoke(FenrorixWebException exception) { return exception.Response; }
+    }
+
+    internal static class ProtectedInstanceHolder65
+    {
+        internal static IWebProxy Invoke(HttpWebRequest request) { return request.Proxy; }
+    }
+
+    internal static class InstanceHolder046
+    {
+        internal static Uri Invoke(HttpWebRequest request) { return request.RequestUri; }
+    }
+
+    internal static class StaticHolder110
+    {
+        internal static bool Invoke(IWebProxy proxy, Uri address) { return proxy.IsBypassed(address); }
+    }
+
+    internal static class SingletonHolder1022
+    {
+        internal static Uri Invoke(HttpWebRequest request) { return request.Address; }
+    }
+
+    internal static class SingletonHolder139
+    {
+        internal static Uri Invoke(IWebProxy proxy, Uri address) { return proxy.GetProxy(address); }
+    }
+
+    internal static class ProtectedInstanceHolder42
+    {
+        internal static ICredentials Invoke(IWebProxy proxy) { return proxy.Credentials; }
+    }
+
+    internal static class StaticHolder126
+    {
+        internal static StringBuilder Invoke(StringBuilder builder, string line) { return builder.AppendLine(line); }
+    }
+
+    internal static class ProtectedInstanceHolder63
+    {
+        internal static HttpStatusCode Invoke(HttpWebResponse response) { return response.StatusCode; }
+    }
+
+    internal static class Holder135
+    {
+        internal static string Invoke(HttpWebResponse response) { return response.StatusDescription; }
+    }
+
+    internal static class StaticHolder111
+    {
+        internal static string Call(RegistrySettings settings, string name, string defaultValue) { return settings.Get(name, defaultValue); }
+    }
+
+    internal static class InstanceHolder133
+    {
+        internal static ProcessStartInfo Call() { return new ProcessStartInfo(); }
+    }
+
+    internal static class InstanceHolder33
+    {
+        internal static void Invoke(ProcessStartInfo info, string fileName) { info.FileName = fileName; }
+    }
+
+    internal static class SingletonHolder125
+    {
+        internal static void Invoke(ProcessStartInfo info, bool useShellExecute) { info.UseShellExecute = useShellExecute; }
+    }
+
+    internal static class Holder111
+    {
+        internal static Task<XmlDocument> Invoke(FenrorixServices services, string version) { return services.CheckVersion(version); }
+        internal static Task<XmlDocument> Call(FenrorixServices services, string version) { return services.CheckVersion(version); }
+    }
+
+    internal static class Holder069
+    {
+        internal static void Invoke(Task<XmlDocument> task, Control control) { task.Synchronize(control); }
+    }
+
+    internal static class SingletonHolder082
+    {
+        internal static void Invoke(Task<XmlDocument> task, Callback<XmlDocument> callback) { task.OnCompleted(callback); }
+    }
+
+    internal static class SingletonHolder102
+    {
+        internal static Task<int> Invoke(FenrorixServices services) { return services.UpdateConversionUsageNow(); }
+        internal static Task<int> Call(FenrorixServices services) { return services.UpdateConversionUsageNow(); }
+    }
+
+    internal static class SingletonHolder36
+    {
+        internal static bool Call() { return FenrorixSettings.IsBetaInstallation; }
+    }
+
+    internal static class StaticHolder113
+    {
+        internal static bool Call() { return FenrorixSettings.MustAcceptEula; }
+    }
+
+    internal static class Holder035
+    {
+        internal static void Call() { FenrorixSettings.EulaAccepted(); }
+    }
+}

@@ -198,3 +198,76 @@ namespace App
         }
     }
 }
+
+namespace App
+{
+    using System.Runtime.InteropServices;
+    using System.Security.Cryptography;
+    using System.Text;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Bringing a window to the front.
+    /// </summary>
+    internal static class NativeMethods
+    {
+        [DllImport("user32.dll")]
+        public static extern bool SetForegroundWindow(IntPtr window);
+
+        public static void ShowFormAndSetForegroundWindow(Form form)
+        {
+            form.Show();
+            form.Activate();
+        }
+    }
+
+    /// <summary>
+    /// Message boxes.
+    /// </summary>
+    internal static class Gui
+    {
+        public static void ShowErrorMessageBox(Form owner, string text, string caption)
+        {
+            MessageBox.Show(owner, text, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+    }
+
+    /// <summary>
+    /// The e-mail address and password of the current sign-in, kept for this run only.
+    /// </summary>
+    internal static class CredentialsManager
+    {
+        public static string EmailAddress { get; set; }
+        public static string Password { get; set; }
+    }
+
+    /// <summary>
+    /// The saved sign-in token, kept in the registry encrypted for the current Windows user.
+    /// ValueMemberWithEncryptionKey holds the plain value; Save writes it (or removes it when null).
+    /// </summary>
+    internal static class EncryptedConnectionString
+    {
+        private const string ValueName = "ValueMemberWithEncryptionKey";
+
+        static EncryptedConnectionString()
+        {
+            using (Fenrorix.RegistrySettings settings = Fenrorix.RegistrySettings.CreateWithFenrorixKey())
+            {
+                string stored = settings.GetStringValue(ValueName);
+                if (stored != null)
+                    ValueMemberWithEncryptionKey = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(stored), null, DataProtectionScope.CurrentUser));
+            }
+        }
+
+        public static string ValueMemberWithEncryptionKey { get; set; }
+
+        public static void Save()
+        {
+            using (Fenrorix.RegistrySettings settings = Fenrorix.RegistrySettings.CreateWithFenrorixKey())
+            {
+                settings.SetStringValue(ValueName, ValueMemberWithEncryptionKey == null ? null
+                    : Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(ValueMemberWithEncryptionKey), null, DataProtectionScope.CurrentUser)));
+            }
+        }
+    }
+}

@@ -142,3 +142,34 @@ namespace App
         }
     }
 }
+
+namespace App
+{
+    /// <summary>
+    /// The program's current government-site connection.
+    /// </summary>
+    internal class Globals
+    {
+        public static readonly Globals Current = new Globals();
+
+        public EreConnection EreConnection { get; set; }
+    }
+
+    /// <summary>
+    /// Announces the connection that is now active (or null when none).
+    /// </summary>
+    internal static class ConnectionStatus
+    {
+        public static event EventHandler Changed;
+
+        public static EreConnection Connection { get; private set; }
+
+        public static void Update(EreConnection connection)
+        {
+            Connection = connection;
+            EventHandler handler = Changed;
+            if (handler != null)
+                handler(typeof(ConnectionStatus), EventArgs.Empty);
+        }
+    }
+}
