@@ -7,7 +7,7 @@ namespace App
   /// <summary>
   /// Every query returns false whatever its argument, so all features read as off.
   /// </summary>
-  internal partial class FeatureFlags
+  internal class FeatureFlags
   {
     public FeatureFlags()
     {
@@ -32,6 +32,21 @@ namespace App
     /// No install mode is ever reported as active.
     /// </summary>
     public bool IsModeActive(InstallMode mode)
+    {
+      return false;
+    }
+
+    public bool CheckTempPasscode(string passcode)
+    {
+      return false;
+    }
+
+    public bool ResolveCommand(string passcode)
+    {
+      return false;
+    }
+
+    public bool UpdatePhoneNumber(InstallMode mode)
     {
       return false;
     }

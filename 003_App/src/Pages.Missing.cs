@@ -18,35 +18,7 @@ namespace App
         }
     }
 
-    /// <summary>An install mode, named by the serial number the user typed.</summary>
-    internal class InstallMode
-    {
-        public InstallMode(string serialNumber)
-        {
-            SerialNumber = serialNumber.Trim();
-        }
 
-        public string SerialNumber { get; private set; }
-    }
-
-    internal partial class FeatureFlags
-    {
-        // Like the other queries of this class, no passcode, command or phone number is accepted.
-        public bool CheckTempPasscode(string passcode)
-        {
-            return false;
-        }
-
-        public bool ResolveCommand(string passcode)
-        {
-            return false;
-        }
-
-        public bool UpdatePhoneNumber(InstallMode mode)
-        {
-            return false;
-        }
-    }
 
     public partial class SidebarWizardPage
     {
@@ -62,19 +34,6 @@ namespace App
         {
             page.Wizard.SetWizardButtons(buttons);
         }
-    }
-}
-
-namespace App
-{
-    public partial class AppSettings
-    {
-        // Document details filled in by CustomerDetailsPage.
-        public string Author;
-        public string Body;
-        public string Header;
-        public string Notes;
-        public string Footer;
     }
 }
 

@@ -100,11 +100,6 @@ namespace App
         public static Exception Invoke() { return new Fenrorix.InvalidSSIndexException(); }
     }
 
-    internal static class InstanceHolder462
-    {
-        public static string Invoke() { return Fenrorix.FenrorixServices.ProxyUser; }
-    }
-
     internal static class SingletonHolder1352
     {
         public static System.Xml.XmlDocument Invoke(System.Xml.XmlDocument document) { return Program.Services.ParseIndexSummary(document); }

@@ -76,11 +76,6 @@ namespace App
         public static void Apply(PictureBox box, int value) { box.TabIndex = value; }
     }
 
-    internal static class Holder059
-    {
-        public static bool Invoke(string a, string b) { return string.Equals(a, b); }
-    }
-
     internal static class Holder096
     {
         public static void Call(Control control, string value) { control.Name = value; }
@@ -159,12 +154,6 @@ namespace App
     internal static class InstanceHolder0962
     {
         public static ListViewItem.ListViewSubItemCollection Invoke(ListViewItem item) { return item.SubItems; }
-    }
-
-    internal static class InstanceHolder1010
-    {
-        public static string Invoke(string format, object arg) { return string.Format(format, arg); }
-        public static string Call(string format, object arg) { return Invoke(format, arg); }
     }
 
     internal static class InstanceHolder1042

@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 using Fenrorix.Util;
 
 namespace Fenrorix.Event
@@ -11,46 +10,15 @@ namespace Fenrorix.Event
 
     public partial class Task
     {
-        private Control owner;
-
-        /// <summary>True when the task completed with an error.</summary>
-        public bool Failed
-        {
-            get { return Exception != null; }
-        }
-
         public Exception Error
         {
             get { return Exception; }
         }
 
-        /// <summary>Completion callbacks run on owner's thread.</summary>
-        public void SetOwner(Control owner)
+        /// <summary>Calls the callback once the task is complete (see Synchronize).</summary>
+        public void OnCompleted(Callback<NoTaskResult> callback)
         {
-            this.owner = owner;
-        }
-
-        /// <summary>Calls callback once the task is complete (at once if it already is).</summary>
-        public void Execute(Callback<NoTaskResult> callback)
-        {
-            AddCompleteListener(() => OnOwnerThread(() => callback(null)));
-        }
-
-        protected void OnOwnerThread(Action action)
-        {
-            if (owner != null && owner.InvokeRequired)
-                owner.Invoke(action);
-            else
-                action();
-        }
-    }
-
-    public partial class Task<T>
-    {
-        /// <summary>Calls callback with the result once the task is complete.</summary>
-        public void Execute(Callback<T> callback)
-        {
-            AddCompleteListener(() => OnOwnerThread(() => callback(Result)));
+            AddSynchronizedListener(delegate { callback(null); });
         }
     }
 }

@@ -1,11 +1,5 @@
 namespace Fenrorix.Util
 {
-    /// <summary>A method without arguments called back when some work is done.</summary>
-    public delegate void Callback();
-}
-
-namespace Fenrorix.Util
-{
     /// <summary>A value shared by reference between threads; reads and writes are locked.</summary>
     public class Ref<T>
     {
