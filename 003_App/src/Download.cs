@@ -26,6 +26,8 @@ namespace App
         /// <summary>
         /// Creates a new instance of the DownloadEventArgs.
         /// </summary>
+        public ToastMessage Message { get; set; }
+
         public DownloadEventArgs(DownloadRequest d)
         {
             // Stored as given without a null check, so Download is null when d is.

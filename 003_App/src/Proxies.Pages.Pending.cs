@@ -11,12 +11,6 @@ namespace App
         public static bool Invoke(PasscodePage page) { return page.TempPasscodeSuccessful; }
     }
 
-    internal static class DeliveryWindow
-    {
-        public static System.Drawing.Icon Invoke() { return Properties.Resources.ApplicationIcon; }
-        public static System.Drawing.Icon Call() { return Invoke(); }
-    }
-
     internal static class Holder104
     {
         public static DownloadService Call() { return new DownloadService(); }
@@ -31,11 +25,6 @@ namespace App
     internal static class InstanceHolder120
     {
         public static string Invoke(Fenrorix.FenrorixState state) { return state.ToString(); }
-    }
-
-    internal static class InstanceHolder145
-    {
-        public static void Call(Fenrorix.Ui.InvokeDelegate method) { Fenrorix.Ui.UiUtil.Invoke(method); }
     }
 
     internal static class InstanceHolder30
@@ -64,11 +53,6 @@ namespace App
         public static StepKind Invoke(LoginStateChangedEventArgs e) { return e.LoginState; }
     }
 
-    internal static class ProtectedInstanceHolder82
-    {
-        public static Exception Invoke(Fenrorix.LoggedOffEventArgs e) { return e.Exception; }
-    }
-
     internal static class SingletonHolder112
     {
         public static void Invoke(LoginStateChangedEventArgs e, StepKind value) { e.LoginState = value; }
@@ -93,11 +77,6 @@ namespace App
     internal static class CaptchaGate
     {
         public static void Invoke(SsnLookupForm form) { form.Close(); }
-    }
-
-    internal static class EmailOutbox
-    {
-        public static Exception Invoke() { return new Fenrorix.InvalidSSIndexException(); }
     }
 
     internal static class SingletonHolder1352

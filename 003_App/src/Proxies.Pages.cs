@@ -621,4 +621,25 @@ namespace App
     {
         public static bool Call(Fenrorix.Event.Task<XmlDocument> task) { return task.Failed; }
     }
+
+    internal static class DeliveryWindow
+    {
+        public static System.Drawing.Icon Invoke() { return Properties.Resources.ApplicationIcon; }
+        public static System.Drawing.Icon Call() { return Invoke(); }
+    }
+
+    internal static class InstanceHolder145
+    {
+        public static void Call(Fenrorix.Ui.InvokeDelegate method) { Fenrorix.Ui.UiUtil.Invoke(method); }
+    }
+
+    internal static class ProtectedInstanceHolder82
+    {
+        public static Exception Invoke(Fenrorix.LoggedOffEventArgs e) { return e.Exception; }
+    }
+
+    internal static class EmailOutbox
+    {
+        public static Exception Invoke() { return new Fenrorix.InvalidSSIndexException(); }
+    }
 }

@@ -82,8 +82,8 @@ namespace App
             SetControlsEnabled(false);
             UseWaitCursor = true;
             state.DocumentTask = Program.Services.ParseIndex(index, false);
-            state.DocumentTask.SetOwner(this);
-            state.DocumentTask.Execute(state.OnDocumentLoaded);
+            state.DocumentTask.Synchronize(this);
+            state.DocumentTask.OnCompleted(state.OnDocumentLoaded);
         }
 
         void HandleLoadComplete(object sender, EventArgs e)
