@@ -243,7 +243,7 @@ namespace App
             // of re-enabling it.
             SetButtonEnabledStatus(false);
 
-            Fenrorix.ThreadLibrary.MonitorOnThread("SendOtpSubmitNotifyRecord", OnThread_SendOtpSubmitNotifyRecord);
+            Fenrorix.Util.Util.StartThread("SendOtpSubmitNotifyRecord", OnThread_SendOtpSubmitNotifyRecord);
         }
 
         private void OnClick_Submit(object sender, EventArgs e)
@@ -280,7 +280,7 @@ namespace App
                 // Things look okay
                 SetButtonEnabledStatus(false);
                 LabelText_SendingNew.Text = "<span style=\"font: Microsoft Sans Serif 8.25pt;\">Submitting passcode</span>";
-                Fenrorix.ThreadLibrary.MonitorOnThread("SendOTPSubmitNotifyRecord", temp.SubmitPasscode);
+                Fenrorix.Util.Util.StartThread("SendOTPSubmitNotifyRecord", temp.SubmitPasscode);
             }
         }
 
@@ -349,7 +349,7 @@ namespace App
         {
             try
             {
-                bool bSent = _EreConnection.Post_OneTimePasswordResend(null);
+                bool bSent = _EreConnection.InitiateResendOTP(null);
                 Invoke(new Fenrorix.Ui.InvokeDelegate(OnUi_NewPasscodeRequested));
             }
             catch (Exception exc)
@@ -452,8 +452,8 @@ namespace App
                     // Runs on a worker thread. Every outcome, including an exception, is handed
                     // back to the UI thread through Invoke, because controls may only be touched
                     // there.
-                    EreConnection.SubmitOneTimePasswordResult iOutcome = owner._EreConnection.Post_OneTimePasswordSubmit(passcode, null);
-                    if (iOutcome == EreConnection.SubmitOneTimePasswordResult.Success)
+                    EreConnection.SubmitOneTimePasswordResult iOutcome = owner._EreConnection.SubmitOneTimePassword(passcode, null);
+                    if (iOutcome == EreConnection.SubmitOneTimePasswordResult.Successful)
                     {
                         // Set before Invoke so the caller already sees true when
                         // OnUi_PasscodeAccepted closes the dialog with OK.
