@@ -34,7 +34,7 @@ namespace App
 
 			// Generate the Auth URL here instead of the button click event so
 			// we can preload the webBrowser.
-			var url = GoogleOAuth.MakeAuthRequestUrl (GoogleClientIdUri, Resources.GoogleOAuthEndpoint, emailPage.EmailAddress);
+			var url = GoogleOAuth.MakeAuthRequestUrl (GoogleClientIdUri, Resources.GoogleOAuthEndpoint, emailPage.GoogleVoiceEmail);
 
 			browserControl.Navigate (url);
 		}
@@ -99,12 +99,12 @@ namespace App
 				} catch (Exception exception) {
 					// Failures are logged and reported through the completion dialog rather than
 					// rethrown, so the thread never dies with an unhandled exception.
-					Program.Logger.Error (exception, false);
+					Program.Logger.Log (exception, false);
 				}
 
 				// Touching the page's controls must happen on the UI thread, so the result is
 				// marshalled back before any MessageBox or control update.
-				ControlInvoker.InvokeOnControlIfNecessary (new InvokeDelegate (completion.ApplyExchangeResult));
+				UiUtil.Invoke (new InvokeDelegate (completion.ApplyExchangeResult));
 			}
 		}
 

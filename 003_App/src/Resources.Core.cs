@@ -25,7 +25,7 @@ namespace App
         public static string GoogleAuthBannerSubtitle { get { return "Allow the converter to read the passcode messages."; } }
         public static string GoogleAuthInstructions { get { return "Sign in to your Google account in the browser window and allow access."; } }
         public static string GoogleOAuthEndpoint { get { return "https://accounts.google.com/o/oauth2/v2/auth"; } }
-        public static string GoogleRedirectUri { get { return "urn:ietf:wg:oauth:2.0:oob"; } }
+        public static string GoogleRedirectUri { get { return "Success code="; } }
         public static string GoogleTokenThreadName { get { return "Google token"; } }
         public static string GoogleAuthWaitHtml { get { return "<p>Waiting for the Google sign-in...</p>"; } }
         public static string CredentialsPaneGoogleEscapeUrl { get { return "about:blank"; } }
