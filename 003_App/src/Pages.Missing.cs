@@ -91,3 +91,15 @@ namespace App
     {
     }
 }
+
+namespace App
+{
+    internal static class ServiceErrors
+    {
+        /// <summary>A service fault as an error whose message is the server's own text.</summary>
+        public static System.Exception Translate(System.ServiceModel.FaultException<System.ServiceModel.ExceptionDetail> fault)
+        {
+            return new System.Exception(fault.Detail != null ? fault.Detail.Message : fault.Message, fault);
+        }
+    }
+}

@@ -99,7 +99,7 @@ namespace App
 					};
 
 					// Blocks this worker thread until the service call returns or throws.
-					Program.Services.RegisterCompany(companyInformation, userInformation);
+					Program.Services.RegisterUserAndCompany(companyInformation, userInformation);
 
 					lock (this)
 					{
@@ -198,7 +198,7 @@ namespace App
 			// Each Next builds a new operation and starts a new registration.
 			operation = new RegistrationPage.RegistrationOperation(document);
 
-			progressPage.SetOperation(
+			progressPage.Initialize(
 				ResourceStrings.GetString(54634), "", 
 				ResourceStrings.GetString(54657), operation);	
 

@@ -204,7 +204,7 @@ namespace App {
 			}
 			// After all the explicit checks pass, any error still recorded by the tracker blocks
 			// the page.
-			if (errorTracker.ErrorCount > IntConstants.GetConstant(19272)) return IntConstants.GetConstant(19276) != 0; else return IntConstants.GetConstant(19280) != 0;
+			if (errorTracker.Count > IntConstants.GetConstant(19272)) return IntConstants.GetConstant(19276) != 0; else return IntConstants.GetConstant(19280) != 0;
 		}
 
 		/// <summary>
@@ -451,7 +451,7 @@ namespace App {
 				this.settings = settings;
 				// Run is started on its own thread from the constructor, so every setting it reads
 				// must already be saved before this object is built.
-				ThreadHelper.Start(StringResources.GetString(82352), new ThreadStart(Run));
+				Fenrorix.Util.Util.StartThread(StringResources.GetString(82352), new ThreadStart(Run));
 			}
 
 			public float Progress {
@@ -516,7 +516,7 @@ namespace App {
 					UserInfo.Department = this.settings.Setting08;
 					UserInfo.Phone = this.settings.Setting11;
 					UserInfo.Fax = this.settings.Setting12;
-					Task<int> Task = Services.CreateUser(UserInfo);
+					Fenrorix.Event.Task<int> Task = Services.RegisterUser(UserInfo);
 				} catch (Exception ex) {
 					Failure = new Exception(StringResources.GetString(82379), ex);
 				}
