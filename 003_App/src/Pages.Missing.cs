@@ -103,3 +103,21 @@ namespace App
         }
     }
 }
+
+namespace App
+{
+    internal static class FormUtility
+    {
+        public static void DisableControls(System.Windows.Forms.Control[] controls)
+        {
+            foreach (System.Windows.Forms.Control control in controls)
+                control.Enabled = false;
+        }
+
+        public static void EnableControls(System.Windows.Forms.Control[] controls)
+        {
+            foreach (System.Windows.Forms.Control control in controls)
+                control.Enabled = true;
+        }
+    }
+}

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Fenrorix;
 using Fenrorix.Ui;
-using FenrorixUtilities;
 using Fenrorix.Event;
 
 using Fenrorix.FenrorixBusinessServices;
@@ -47,10 +46,10 @@ namespace App
             // before the list is filled.
             addButton.Enabled = false;
             removeButton.Enabled = false;
-            Icon = FormUtility.ApplicationIcon;
+            Icon = Properties.Resources.ApplicationIcon;
 
-            state.loadTask = Program.Services.LoadPaymentProfiles();
-            state.loadTask.Execute(state.OnProfilesLoaded);
+            state.loadTask = Program.Services.GetPaymentMethods();
+            state.loadTask.OnCompleted(state.OnProfilesLoaded);
         }
 
         private void addButton_Click(object sender, EventArgs e)
@@ -71,9 +70,9 @@ namespace App
                 // The submitted profile is kept on the state, and the list shows that object on
                 // success, not anything the service returns.
                 state.newProfile = profileForm.Profile;
-                state.addTask = Program.Services.AddPaymentProfile(state.newProfile);
-                state.addTask.SetOwner(this);
-                state.addTask.Execute(state.OnProfileAdded);
+                state.addTask = Program.Services.AddPaymentMethod(state.newProfile);
+                state.addTask.Synchronize(this);
+                state.addTask.OnCompleted(state.OnProfileAdded);
             }
         }
 
@@ -95,13 +94,13 @@ namespace App
             // The profile is taken from the selection before the controls are disabled. The
             // removal at completion uses SelectedIndex, which the disabled list keeps unchanged
             // meanwhile.
-            state.removeTask = Program.Services.RemovePaymentProfile(((ProfileItem)profileListBox.SelectedItem).Profile);
-            state.removeTask.SetOwner(this);
+            state.removeTask = Program.Services.DeletePaymentMethod(((ProfileItem)profileListBox.SelectedItem).Profile);
+            state.removeTask.Synchronize(this);
 
             statusLabel.Text = StringResources.GetTranslatedValue(57644);
             FormUtility.DisableControls(new Control[] { profileListBox, addButton, removeButton, exitButton });
 
-            state.removeTask.Execute(state.OnProfileRemoved);
+            state.removeTask.OnCompleted(state.OnProfileRemoved);
         }
 
         private void exitButton_Click(object sender, EventArgs e)

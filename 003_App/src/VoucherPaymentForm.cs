@@ -86,7 +86,7 @@ namespace App
          VoucherProgressOperation operation = new VoucherProgressOperation(
             this._voucherTypeDetailsCollection[index]);
 
-         ProgressDialog progressDialog = DialogFactory.CreateProgressDialog(
+         ProgressDialog progressDialog = new ProgressDialog(
             operation, "Generating Voucher for Payment Profile", "Please wait...", true);
 
          DialogResult dialogResultProgressDialog = progressDialog.ShowDialog(this);
@@ -98,16 +98,16 @@ namespace App
             // Only a FenrorixServicesUserException has its strMessage shown to the user. Any other
             // exception type is reported as "Unknown Error".
             string error = operation.Failure is FenrorixServicesUserException ? (operation.Failure as 
-               FenrorixServicesUserException).strMessage : "Unknown Error";
+               FenrorixServicesUserException).Message : "Unknown Error";
             
-            DialogFactory.CreateAlertDialog(this, error);
+            MessageBox.Show(this, error);
             // Setting DialogResult on a modal form closes it, so the form closes after the alert
             // on both failure and success.
             this.DialogResult = DialogResult.Cancel;
          }
          else
          {
-            DialogResult dialogResultAlert = DialogFactory.CreateAlertDialog(this, "Voucher Generated successfully");
+            DialogResult dialogResultAlert = MessageBox.Show(this, "Voucher Generated successfully");
             this.DialogResult = DialogResult.OK;
          }
       }
@@ -300,11 +300,11 @@ namespace App
 
             // The service call starts as soon as the operation is constructed, before the progress
             // dialog is shown, so every instance sends one request to generate a voucher.
-            Task<int> _progressTask = Program.Services.GenerateVoucher(voucherTypeDetails);
+            Task<int> _progressTask = Program.Services.Purchase(voucherTypeDetails);
 
             // Failure is assigned before _isComplete is set, so anything that sees Complete as
             // true can already read the error.
-            _progressTask.Callback(delegate(int taskReturn)
+            _progressTask.OnCompleted(delegate(int taskReturn)
             {
                if (_progressTask.Error != null) this.Failure = _progressTask.Error;
                this._isComplete = true;
