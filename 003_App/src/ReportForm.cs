@@ -142,7 +142,7 @@ namespace App {
             public int Id;
             public string FirstName;
             public string LastName;
-            public SocialSecurityNumber Ssn;
+            public Ssn Ssn;
             public List<DateEntry> Entries = new List<DateEntry>();
         }
 
