@@ -21,7 +21,9 @@ namespace Fenrorix
         {
             Unsuccessful = 0,
             Successful = 1,
-            AccountLocked = 2
+            AccountLocked = 2,
+            InvalidTempCode = Unsuccessful,
+            Success = Successful
         }
 
         private enum ProcessingStage
@@ -231,7 +233,7 @@ namespace Fenrorix
             try
             {
                 Common.Logger.WriteLine(PropertyNameTable.GetString(6356));
-                XmlElement xmlElement = GetConnection(PropertyNameTable.GetString(6453)).GetXmlDocument().SelectElements(PropertyNameTable.GetString(6556))[0];
+                XmlElement xmlElement = GetConnection(PropertyNameTable.GetString(6453)).GetXhtmlResponse().SelectElements(PropertyNameTable.GetString(6556))[0];
                 return string.Concat(PropertyNameTable.GetString(6573), xmlElement.InnerXml, PropertyNameTable.GetString(6636));
             }
             catch (Exception ex)
@@ -323,7 +325,7 @@ namespace Fenrorix
                 fields.Add(new KeyValuePair<string, string>(PropertyNameTable.GetString(7115), PropertyNameTable.GetString(7128)));
                 SetFormData(webConnection, fields);
                 webConnection.ContentType = PropertyNameTable.GetString(7133);
-                xmlDocument = webConnection.GetXmlDocument();
+                xmlDocument = webConnection.GetXhtmlResponse();
                 XmlElement messageElement = (XmlElement)xmlDocument.SelectSingleNode(PropertyNameTable.GetString(7200));
                 // The message text is lowered before it is compared, so a difference only in case
                 // still counts as a match.
@@ -365,7 +367,7 @@ namespace Fenrorix
                 fields.Add(new KeyValuePair<string, string>(PropertyNameTable.GetString(7945), PropertyNameTable.GetString(7966)));
                 webConnection.ContentType = PropertyNameTable.GetString(7133);
                 SetFormData(webConnection, fields);
-                xmlDocument = webConnection.GetXmlDocument();
+                xmlDocument = webConnection.GetXhtmlResponse();
                 // A missing link container throws here. The catch below turns that into Unknown.
                 foreach (XmlElement linkElement in ((XmlElement)xmlDocument.SelectSingleNode(PropertyNameTable.GetString(7969))).SelectElements(PropertyNameTable.GetString(7990)))
                 {
@@ -448,7 +450,7 @@ namespace Fenrorix
                 requestingArgs.PreviousLoginState = EreLoginState.LoggingIn;
                 OnLoginStateChange(requestingArgs);
                 FenrorixWebConnection webConnection = GetConnection(homeUri);
-                xmlDocument = webConnection.GetXmlDocument();
+                xmlDocument = webConnection.GetXhtmlResponse();
                 // A redirect to an address containing this marker means the server ended the
                 // session, even though the request itself succeeded.
                 if (webConnection.ResponseUri.AbsoluteUri.Contains(PropertyNameTable.GetString(8446)))
@@ -554,7 +556,7 @@ namespace Fenrorix
             try
             {
                 FenrorixWebConnection webConnection = GetConnection(resendOtpUri);
-                xmlDocument = webConnection.GetXmlDocument();
+                xmlDocument = webConnection.GetXhtmlResponse();
                 if (webConnection.ResponseUri.AbsoluteUri.Contains(PropertyNameTable.GetString(8446)))
                 {
                     throw new EreTimedOutException();
@@ -649,7 +651,7 @@ namespace Fenrorix
                 webConnection.ContentType = PropertyNameTable.GetString(7133);
                 SetFormData(webConnection, fields);
                 Common.Logger.WriteLine(PropertyNameTable.GetString(9255));
-                xmlDocument = webConnection.GetXmlDocument();
+                xmlDocument = webConnection.GetXhtmlResponse();
                 if (webConnection.ResponseUri.AbsoluteUri.Contains(PropertyNameTable.GetString(8446)))
                 {
                     throw new EreTimedOutException();
@@ -803,7 +805,7 @@ namespace Fenrorix
             fields.Add(new KeyValuePair<string, string>(PropertyNameTable.GetString(7945), PropertyNameTable.GetString(7966)));
             webConnection.ContentType = PropertyNameTable.GetString(7133);
             SetFormData(webConnection, fields);
-            XmlDocument xmlDocument = webConnection.GetXmlDocument();
+            XmlDocument xmlDocument = webConnection.GetXhtmlResponse();
             if (webConnection.ResponseUri.AbsoluteUri.Contains(PropertyNameTable.GetString(8446)))
             {
                 throw new EreTimedOutException();
@@ -868,7 +870,7 @@ namespace Fenrorix
                 SingletonHolder0412.Invoke(this.Interpolate(IntConstants.GetInt32(1588), IntConstants.GetInt32(1592), IntConstants.GetInt32(1596)));
                 FenrorixWebConnection webConnection = GetConnection(documentListUri);
                 Common.Logger.WriteLine(PropertyNameTable.GetString(11924));
-                xmlDocument = webConnection.GetXmlDocument();
+                xmlDocument = webConnection.GetXhtmlResponse();
                 if (webConnection.ResponseUri.AbsoluteUri.Contains(PropertyNameTable.GetString(8446)))
                 {
                     throw new EreTimedOutException();
@@ -893,7 +895,7 @@ namespace Fenrorix
                     return;
                 }
                 Common.Logger.WriteLine(PropertyNameTable.GetString(12031));
-                xmlDocument = webConnection.GetXmlDocument();
+                xmlDocument = webConnection.GetXhtmlResponse();
                 if (webConnection.ResponseUri.AbsoluteUri.Contains(PropertyNameTable.GetString(8446)))
                 {
                     throw new EreTimedOutException();
@@ -964,6 +966,103 @@ namespace Fenrorix
         }
 
         /// <summary>
+        /// Follows GetClaimantDocumentListImpl: requires Authenticated, loads the document-list form
+        /// and posts the claimant's SSN to it, then submits one download request for each kind asked
+        /// for. Exhibited files are asked for only when the response offers them; unexhibited files
+        /// also when unexhibitedIfNoExhibited is set and it does not. No download option in the response gives an empty list. A
+        /// timeout logs off and rethrows; connect failures are retried until the count reaches zero;
+        /// anything else logs off and rethrows.
+        /// </summary>
+        private List<EreDownloadSubmission> InitiateDownloadImpl(Ssn ssn, int batchSize, bool downloadExhibited, bool downloadUnexhibited, bool downloadUnexhibitedIfNoExhibited, bool downloadMultimedia, int attemptsRemaining)
+        {
+            if (this.LoginState != EreLoginState.Authenticated)
+            {
+                throw new InvalidOperationException();
+            }
+            List<EreDownloadSubmission> submissions = new List<EreDownloadSubmission>();
+            XmlDocument xmlDocument = null;
+            try
+            {
+                FenrorixWebConnection webConnection = GetConnection(documentListUri);
+                xmlDocument = webConnection.GetXhtmlResponse();
+                if (webConnection.ResponseUri.AbsoluteUri.Contains(PropertyNameTable.GetString(8446)))
+                {
+                    throw new EreTimedOutException();
+                }
+                XmlElement formElement = (XmlElement)xmlDocument.SelectSingleNode(PropertyNameTable.GetString(10221));
+                Uri uri = new Uri(webConnection.ResponseUri, formElement.GetAttribute(PropertyNameTable.GetString(7896)));
+                List<KeyValuePair<string, string>> list = new List<KeyValuePair<string, string>>();
+                list.Add(new KeyValuePair<string, string>(PropertyNameTable.GetString(10234), ((XmlElement)formElement.SelectSingleNode(PropertyNameTable.GetString(10234))).GetAttribute(PropertyNameTable.GetString(10249))));
+                list.Add(new KeyValuePair<string, string>(PropertyNameTable.GetString(10260), ssn.ToString()));
+                list.Add(new KeyValuePair<string, string>(PropertyNameTable.GetString(10267), PropertyNameTable.GetString(10286)));
+                list.Add(new KeyValuePair<string, string>(PropertyNameTable.GetString(7945), PropertyNameTable.GetString(7966)));
+                webConnection = GetConnection(uri);
+                webConnection.ContentType = PropertyNameTable.GetString(7133);
+                SetFormData(webConnection, list);
+                xmlDocument = webConnection.GetXhtmlResponse();
+                if (webConnection.ResponseUri.AbsoluteUri.Contains(PropertyNameTable.GetString(8446)))
+                {
+                    throw new EreTimedOutException();
+                }
+                XmlElement optionsElement = (XmlElement)xmlDocument.SelectSingleNode(PropertyNameTable.GetString(10396));
+                if (!HasDownloadOption(optionsElement))
+                {
+                    return submissions;
+                }
+                formElement = (XmlElement)xmlDocument.SelectSingleNode(PropertyNameTable.GetString(10221));
+                bool hasExhibited = optionsElement.SelectElements(PropertyNameTable.GetString(10554)).Exists(option => option.GetAttribute(PropertyNameTable.GetString(11008)) == PropertyNameTable.GetString(11017));
+                if (downloadExhibited && hasExhibited)
+                {
+                    submissions.Add(SubmitDownloadRequest(ssn, null, webConnection.ResponseUri, formElement, optionsElement, false, false));
+                }
+                if (downloadUnexhibited || (downloadUnexhibitedIfNoExhibited && !hasExhibited))
+                {
+                    submissions.Add(SubmitDownloadRequest(ssn, null, webConnection.ResponseUri, formElement, optionsElement, true, false));
+                }
+                if (downloadMultimedia)
+                {
+                    submissions.Add(SubmitDownloadRequest(ssn, null, webConnection.ResponseUri, formElement, optionsElement, false, true));
+                }
+                return submissions;
+            }
+            catch (EreTimedOutException ex)
+            {
+                LogoutInternal(ex);
+                throw;
+            }
+            catch (Exception ex)
+            {
+                Common.Logger.Write(ex, false);
+                if (this.IsConnectFailure(ex) && (attemptsRemaining -= 1) > 0)
+                {
+                    return InitiateDownloadImpl(ssn, batchSize, downloadExhibited, downloadUnexhibited, downloadUnexhibitedIfNoExhibited, downloadMultimedia, attemptsRemaining);
+                }
+                if (xmlDocument != null)
+                {
+                    Common.Logger.WriteBlock(xmlDocument.OuterXml, "", PropertyNameTable.GetString(7883));
+                }
+                LogoutInternal(ex);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Waits up to the given time for the one-time code e-mail to arrive. It returns early when
+        /// the state leaves ValidatingOTP or the connection is disposed.
+        /// </summary>
+        public void WaitForTempCode(Fenrorix.Util.Callback<string> statusCallback, int milliseconds)
+        {
+            lock (this)
+            {
+                DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+                for (DateTime now = DateTime.Now; now < end && this.LoginState == EreLoginState.ValidatingOTP && !this.disposed; now = DateTime.Now)
+                {
+                    Monitor.Wait(this, end - now);
+                }
+            }
+        }
+
+        /// <summary>
         /// Maps step onto the range from start to end in a straight line, rounded to the nearest
         /// whole number, with step capped at an upper limit first. For example, with an offset of 0
         /// and a divisor of 10, step 5 between 20 and 40 gives 20 + 0.5 × 20 = 30.
@@ -997,7 +1096,7 @@ namespace Fenrorix
             {
                 FenrorixWebConnection webConnection = GetConnection(homeUri);
                 Common.Logger.WriteLine(PropertyNameTable.GetString(12570));
-                xmlDocument = webConnection.GetXmlDocument();
+                xmlDocument = webConnection.GetXhtmlResponse();
                 if (webConnection.ResponseUri.AbsoluteUri.Contains(PropertyNameTable.GetString(8446)))
                 {
                     throw new EreTimedOutException();
@@ -1115,27 +1214,27 @@ namespace Fenrorix
             Common.Logger.WriteLine(PropertyNameTable.GetString(13064));
             Thread.CurrentThread.Priority = ThreadPriority.BelowNormal;
             FenrorixWebConnection webConnection = GetConnection(monitor.url);
-            webConnection.DownloadCompleted += delegate(object sender, EventArgs e)
+            webConnection.Completed += delegate(object sender, EventArgs e)
             {
                 webConnection.Dispose();
-                monitor.OnDownloadCompleted(this, EventArgs.Empty);
+                monitor.OnCompleted(this, EventArgs.Empty);
             };
-            webConnection.DownloadFailed += delegate(object sender, EventArgs e)
+            webConnection.Cancelled += delegate(object sender, EventArgs e)
             {
                 webConnection.Dispose();
-                monitor.OnDownloadFailed(this, EventArgs.Empty);
+                monitor.OnCancelled(this, EventArgs.Empty);
             };
-            webConnection.ProgressChanged += delegate(object sender, EventArgs e)
+            webConnection.Updated += delegate(object sender, EventArgs e)
             {
                 monitor.BytesDownloaded = webConnection.BytesDownloaded;
-                monitor.OnProgress(this, EventArgs.Empty);
+                monitor.OnUpdated(this, EventArgs.Empty);
             };
             webConnection.Error += delegate(object sender, ErrorEventArgs e)
             {
                 webConnection.Dispose();
                 monitor.OnError(this, e);
             };
-            webConnection.DownloadToFile(monitor.tempFile);
+            webConnection.DoDownload(monitor.tempFile);
         }
 
         public void Logout()
@@ -1172,7 +1271,7 @@ namespace Fenrorix
             {
                 // The logout address is fixed and does not depend on the links collected at login.
                 Uri uri = new Uri(PropertyNameTable.GetString(13136));
-                xmlDocument = GetConnection(uri).GetXmlDocument();
+                xmlDocument = GetConnection(uri).GetXhtmlResponse();
                 lock (this)
                 {
                     EreLoginState previousState = this.LoginState;
@@ -1323,7 +1422,7 @@ namespace Fenrorix
                     // A new random number goes into each keep-alive URL, so no two consecutive
                     // requests ask for the same address. Any failure is only logged and the loop
                     // carries on.
-                    GetConnection(string.Format(PropertyNameTable.GetString(13404), random.Next())).GetResponseString();
+                    GetConnection(string.Format(PropertyNameTable.GetString(13404), random.Next())).GetTextResponse();
                 }
                 catch (Exception ex)
                 {

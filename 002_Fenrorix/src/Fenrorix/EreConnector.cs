@@ -79,7 +79,7 @@ namespace Fenrorix
 
             try
             {
-                return ereConnection.AuthenticateLogin(username, password, null);
+                return ereConnection.Login(username, password, null);
             }
             catch (Exception ex)
             {
@@ -94,7 +94,7 @@ namespace Fenrorix
                 {
                     try
                     {
-                        ereConnection.Logoff();
+                        ereConnection.Logout();
                     }
                     catch (Exception ex)
                     {
@@ -123,7 +123,7 @@ namespace Fenrorix
 
 			try
 			{
-				loginResult = ereConnection.AuthenticateLogin(username, password, null);
+				loginResult = ereConnection.Login(username, password, null);
 
                 if (loginResult != EreLoginResult.Success)
 				{
@@ -178,7 +178,7 @@ namespace Fenrorix
 
 				// Tell EreConnection to initiate 2FA process if needed.
 				SetStatus("Authenticating");
-                bool isConsentGiven = ereConnection.RequestTempCode(null);
+                bool isConsentGiven = ereConnection.InitiateOTPValidation(null);
 
 				// Checked again because the code request may wait a long time, so a cancel during
 				// it is honoured before the mailbox is read.
@@ -286,7 +286,7 @@ namespace Fenrorix
 				{
 					try
 					{
-						ereConnection.Logoff();
+						ereConnection.Logout();
 					}
 					catch
 					{

@@ -197,6 +197,11 @@ namespace Fenrorix
         /// Login cancelled
         /// </summary>
         Cancelled,
+
+        // Used by EreConnection, EreConnector and the converter. Success is the name EreConnector
+        // tests for what EreConnection's Login returns as Successful.
+        Expired, LoggedOut, InvalidCredentials, TooManyFailedLogins, Unknown, ServerError, Success = Successful, Canceled,
+        WrongPassword, UnknownEmail, AccountBlocked, AccountFreeTrialExpired, InvalidCertificate, UserDisabled, UserNotFound, CouldNotReachServer,
     }
 
     /// <summary>
@@ -265,5 +270,8 @@ namespace Fenrorix
         /// Error state
         /// </summary>
         Error,
+
+        // The states EreConnection moves through.
+        LoggedOff, Authenticating, LoggingIn, RequestingOTP, ValidatingOTP, SubmittingOTP, Authenticated, LoggingOff,
     }
 }

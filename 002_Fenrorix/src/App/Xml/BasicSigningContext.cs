@@ -8,5 +8,9 @@ namespace App.Xml {
     internal class BasicSigningContext : IXmlTransform {
         public BasicSigningContext() {
         }
+
+        public XmlDocument Transform(XmlDocument document) {
+            return null;
+        }
     }
 }

@@ -220,7 +220,7 @@ namespace App.Xml
 			return result;
 		}
 
-		private static bool BoolElementIsTrue(XmlElement elem)
+		internal static bool BoolElementIsTrue(XmlElement elem)
 		{
 			if (elem == null)
 				return IntConstants.Get(7364) != 0;

@@ -1,6 +1,5 @@
 using System;
 using System.Dynamic;
-using Fenrorix.Utility;
 using Newtonsoft.Json;
 
 namespace App.Xml

@@ -52,7 +52,7 @@ namespace App.Xml {
                         // short array here falls through to the next attempt rather than failing
                         // the whole transform.
                         System.Xml.XmlElement[] pages = SingletonHolder1024.Call(section, PropertyNameTable.Get(10588), IntConstants.Get(7584), IntConstants.Get(7588));
-                        found = CheckPageElement(pages[IntConstants.Get(7592)]);
+                        found = DocumentTransformer.BoolElementIsTrue(pages[IntConstants.Get(7592)]);
                     }
                     catch
                     {
@@ -66,7 +66,7 @@ namespace App.Xml {
                         // This second attempt looks for pages one nested level below the section,
                         // mirroring the header fallback.
                         System.Xml.XmlElement[] nestedPages = SingletonHolder1024.Call(SingletonHolder0862.Call(section, PropertyNameTable.Get(10588), IntConstants.Get(7596) != 0), PropertyNameTable.Get(10588), IntConstants.Get(7600), IntConstants.Get(7604));
-                        found = CheckPageElement(nestedPages[IntConstants.Get(7608)]);
+                        found = DocumentTransformer.BoolElementIsTrue(nestedPages[IntConstants.Get(7608)]);
                     }
                     catch
                     {

@@ -89,6 +89,11 @@ namespace Fenrorix.Web {
             set { referer = value; }
         }
 
+        /// <summary>
+        /// Extra headers sent with every request of this connection.
+        /// </summary>
+        public WebHeaderCollection Headers { get; } = new WebHeaderCollection();
+
         public bool IsCancelled { get { lock (this) { return cancelled; } } }
 
         public long BytesDownloaded {
@@ -155,13 +160,14 @@ namespace Fenrorix.Web {
         }
 
         private static XmlDocument ParseXhtmlResponse(string response) {
-            return XmlUtil.ParseXhtml(response);
+            return Fenrorix.Misc.HtmlTidy.ParseToXhtml(response);
         }
 
         private HttpWebRequest HttpRequest() {
             HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(uri);
             request.Timeout = 30000;
             request.CookieContainer = Cookies;
+            request.Headers.Add(Headers);
             return request;
         }
 
