@@ -137,9 +137,12 @@ namespace Fenrorix.Web {
                             sw.Write(PostData);
                         }
                     }
-                    response = (HttpWebResponse)request.GetResponse();
-                    ResponseUri = response.ResponseUri;
-                    return response.GetResponseStream().CreateTextStreamReader().ReadToEnd();
+                    // The response is closed so that its connection goes back to the pool; Mono
+                    // keeps it taken otherwise, and after two the next request times out.
+                    using (response = (HttpWebResponse)request.GetResponse()) {
+                        ResponseUri = response.ResponseUri;
+                        return response.GetResponseStream().CreateTextStreamReader().ReadToEnd();
+                    }
                 } catch (WebException we) {
                     logger.FineDebug(we, true);
                     // Only 302 and 418 responses lead to another attempt; any other WebException,
