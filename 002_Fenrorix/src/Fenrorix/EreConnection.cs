@@ -969,9 +969,10 @@ namespace Fenrorix
         /// Follows GetClaimantDocumentListImpl: requires Authenticated, loads the document-list form
         /// and posts the claimant's SSN to it, then submits one download request for each kind asked
         /// for. Exhibited files are asked for only when the response offers them; unexhibited files
-        /// also when unexhibitedIfNoExhibited is set and it does not. No download option in the response gives an empty list. A
-        /// timeout logs off and rethrows; connect failures are retried until the count reaches zero;
-        /// anything else logs off and rethrows.
+        /// also when unexhibitedIfNoExhibited is set and it does not. No download option in the
+        /// response gives an empty list. batchSize is not used. A timeout logs off and rethrows;
+        /// connect failures are retried until the count reaches zero; anything else logs off and
+        /// rethrows.
         /// </summary>
         private List<EreDownloadSubmission> InitiateDownloadImpl(Ssn ssn, int batchSize, bool downloadExhibited, bool downloadUnexhibited, bool downloadUnexhibitedIfNoExhibited, bool downloadMultimedia, int attemptsRemaining)
         {
