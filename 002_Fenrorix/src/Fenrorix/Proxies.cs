@@ -1,6 +1,7 @@
 // Proxy classes of this assembly called by EreConnection and the App.Xml transforms: each holds
 // one call on the real target. Targets marked "(judged)" are not proven by a plain twin in the
-// repository; see shared/gaps/proxies.md.
+// repository; see shared/gaps/proxies.md. SingletonHolder0812 (Trim), which SSPdfIndexWriter
+// calls too, is in PdfHolders.cs.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -64,7 +65,6 @@ internal static class SingletonHolder074
     internal static Exception Create(string message) { return new Exception(message); }
     internal static Exception Call(string message) { return new Exception(message); }
 }
-internal static class SingletonHolder0812 { internal static string Invoke(string text) { return text.Trim(); } }
 internal static class SingletonHolder0862 { internal static XmlElement Call(XmlElement parent, string name, bool recursive) { return (XmlElement)Fenrorix.Extensions.SelectSingleNode(parent, name, recursive); } }
 internal static class SingletonHolder1013 { internal static XmlElement Call(ref List<XmlElement>.Enumerator enumerator) { return enumerator.Current; } }
 // (judged) the child elements with the name, whose number must lie between min and max.
