@@ -8,7 +8,7 @@ using Fenrorix.SocialSecurity;
 
 namespace Fenrorix
 {
-    public class Common
+    public partial class Common
     {
         public static Fenrorix.IO.Logger Logger;
         public static Version FenrorixVersion = new Version("2.0.0.0");
@@ -168,7 +168,7 @@ namespace Fenrorix
         }
     }
 
-    public class FenrorixException : Exception
+    public partial class FenrorixException : Exception
     {
         public FenrorixException(string message) : base(message) { }
     }

@@ -112,8 +112,8 @@ namespace Fenrorix
 					state.Username = Username;
 					state.Password = Password;
 					state.EmployeeRole = EmployeeRole;
-					state.UserID = UserID;
-					state.PersonID = PersonID;
+					state.UserId = UserID;
+					state.PersonId = PersonID;
 					state.ConversionsRemaining = ConversionsRemaining;
 
 					return state;
@@ -377,12 +377,12 @@ namespace Fenrorix
 				MainModuleServiceClient socialSecurityServicesClient = FenrorixServices_GetMainModuleServiceClient();
 				try
 				{
-					IAsyncResult result = socialSecurityServicesClient.BeginIsCurrentVersion(version, null, null);
+					IAsyncResult result = socialSecurityServicesClient.BeginServiceCheck(version, null, null);
 					this._waitHandle = new System.Threading.ManualResetEvent(false);
 					WaitHandle[] waitHandles = new WaitHandle[] { result.AsyncWaitHandle, this._waitHandle };
 					if (WaitHandle.WaitAny(waitHandles) == 0)
 					{
-						string status = socialSecurityServicesClient.EndIsCurrentVersion(result);
+						string status = socialSecurityServicesClient.EndServiceCheck(result);
 						XmlDocument xmlVersion = new XmlDocument();
 						xmlVersion.LoadXml(status);
 						task.SetResult(xmlVersion);
@@ -470,7 +470,7 @@ namespace Fenrorix
 
 				try
 				{
-					UserDetailInformation userDetailInformation = socialSecurityServicesClient.GetUserDetail();
+					UserDetailInformation userDetailInformation = socialSecurityServicesClient.GetUserDetails();
 					task.SetResult(default(Util.Tuple<FenrorixState, bool, string>));
 
 					if (userDetailInformation != null && userDetailInformation.Username == username)
@@ -480,10 +480,10 @@ namespace Fenrorix
 							task.SetResult(new Util.Tuple<FenrorixState, bool, string>(this.State, false, "This account has been disabled."));
 							return;
 						}
-						EmployeeRoleInformation employeeRole = socialSecurityServicesClient.GetEmployeeRoles(userDetailInformation.PersonID).ToArray()[0];
-						int conversions = socialSecurityServicesClient.GetConversionsRemaining(employeeRole.CompanyID);
-						CreditCardPaymentProfileInformation[] paymentMethods = socialSecurityServicesClient.GetPaymentMethods(employeeRole.CompanyID);
-						FenrorixBusinessServices.Attribute[] companyAttributes = socialSecurityServicesClient.GetCompanyComponents(employeeRole.CompanyID);
+						EmployeeRoleInformation employeeRole = socialSecurityServicesClient.GetPersonRoleInformation(userDetailInformation.PersonID).employee.ToArray()[0];
+						int conversions = socialSecurityServicesClient.GetRemainingUsageCount(employeeRole.CompanyID);
+						CreditCardPaymentProfileInformation[] paymentMethods = socialSecurityServicesClient.GetCreditCardPaymentProfiles(employeeRole.CompanyID);
+						FenrorixBusinessServices.Attribute[] companyAttributes = socialSecurityServicesClient.GetCompanyAttributes(employeeRole.CompanyID);
 						lock (this)
 						{
 							this.Username = username;
@@ -540,7 +540,7 @@ namespace Fenrorix
 
 				try
 				{
-					task.SetResult(socialSecurityServicesClient.RegisterUser(userInformation));
+					task.SetResult(socialSecurityServicesClient.RegisterNewUser(userInformation));
 				}
 				catch (FaultException<ExceptionDetail> exception)
 				{
@@ -560,7 +560,7 @@ namespace Fenrorix
 
 		public void RegisterUserAndCompany(CompanyRegistrationInformation companyInfo, UserInformation userInformation)
 		{
-			bool success = FenrorixServices_GetMainModuleServiceClient().RegisterCompanyAndUser(userInformation, companyInfo);
+			bool success = FenrorixServices_GetMainModuleServiceClient().RegisterNewUserAndCompany(userInformation, companyInfo);
 			if (!success)
 			{
 				throw new FenrorixException("The registration could not be completed.");
@@ -588,7 +588,7 @@ namespace Fenrorix
 					FenrorixBusinessServices.Attribute attribute = new FenrorixBusinessServices.Attribute();
 					attribute.Name = key;
 					attribute.Value = value;
-					socialSecurityServicesClient.SetCompanyComponent(companyID, attribute);
+					socialSecurityServicesClient.CreateUpdateCompanyAttribute(companyID, attribute);
 				});
 		}
 
@@ -601,7 +601,7 @@ namespace Fenrorix
 				try
 				{
 					FenrorixState fenrorixState = this.State;
-					int conversions = this.FenrorixServices_GetMainModuleServiceClient(fenrorixState).GetConversionsRemaining(fenrorixState.EmployeeRole.CompanyID);
+					int conversions = this.FenrorixServices_GetMainModuleServiceClient(fenrorixState).GetRemainingUsageCount(fenrorixState.EmployeeRole.CompanyID);
 					bool fireEvent;
 					lock (this)
 					{
@@ -662,7 +662,7 @@ namespace Fenrorix
 				try
 				{
 					FenrorixState fenrorixState = this.State;
-					int j = FenrorixServices_GetMainModuleServiceClient(fenrorixState).GetConversionsRemaining(fenrorixState.EmployeeRole.CompanyID);
+					int j = FenrorixServices_GetMainModuleServiceClient(fenrorixState).GetRemainingUsageCount(fenrorixState.EmployeeRole.CompanyID);
 
 					bool fireEvent;
 					lock (this)
@@ -693,7 +693,7 @@ namespace Fenrorix
 				try
 				{
 					FenrorixState fenrorixState = this.State;
-					CreditCardPaymentProfileInformation[] paymentMethods = FenrorixServices_GetMainModuleServiceClient(fenrorixState).GetPaymentMethods(fenrorixState.EmployeeRole.CompanyID);
+					CreditCardPaymentProfileInformation[] paymentMethods = FenrorixServices_GetMainModuleServiceClient(fenrorixState).GetCreditCardPaymentProfiles(fenrorixState.EmployeeRole.CompanyID);
 
 					if (paymentMethods == null)
 					{
@@ -725,7 +725,7 @@ namespace Fenrorix
 				try
 				{
 					FenrorixState fenrorixState = this.State;
-					int i = this.FenrorixServices_GetMainModuleServiceClient(fenrorixState).AddCreditCard(cc);
+					int i = this.FenrorixServices_GetMainModuleServiceClient(fenrorixState).AddCreditCardPaymentProfile(cc);
 					task.Done();
 				}
 				catch (FaultException<ExceptionDetail> exception)
@@ -750,7 +750,7 @@ namespace Fenrorix
 				try
 				{
 					FenrorixState fenrorixState = this.State;
-					bool deleteCreditCard = this.FenrorixServices_GetMainModuleServiceClient(fenrorixState).DeleteCreditCard(cc.ID);
+					bool deleteCreditCard = this.FenrorixServices_GetMainModuleServiceClient(fenrorixState).DeleteCreditCardPaymentProfile(cc.ID);
 					task.Done();
 
 				}
@@ -811,8 +811,8 @@ namespace Fenrorix
 
 					VoucherOrderInformation voucherInfo = voucherOrderInformation;
 
-					client.AddToPending(voucherInfo);
-					int result = client.GetConversionsRemaining(fenrorixState.EmployeeRole.CompanyID);
+					client.PurchaseVoucher(voucherInfo);
+					int result = client.GetRemainingUsageCount(fenrorixState.EmployeeRole.CompanyID);
 					lock (this)
 					{
 						this.ConversionsRemaining = result;
@@ -848,8 +848,8 @@ namespace Fenrorix
 
 					MainModuleServiceClient client = this.FenrorixServices_GetMainModuleServiceClient(fenrorixState);
 
-					string result = client.ApplyCoupon(couponCode, fenrorixState.EmployeeRole.CompanyID);
-					int result2 = client.GetConversionsRemaining(fenrorixState.EmployeeRole.CompanyID);
+					string result = client.AddVoucherByCode(couponCode, fenrorixState.EmployeeRole.CompanyID);
+					int result2 = client.GetRemainingUsageCount(fenrorixState.EmployeeRole.CompanyID);
 
 					lock (this)
 					{
@@ -879,7 +879,7 @@ namespace Fenrorix
 			{
 				FenrorixState fenrorixState = this.State;
 
-				VoucherUsageInformation[] voucherUsageInformation = this.FenrorixServices_GetMainModuleServiceClient(fenrorixState).GetHistory(fenrorixState.EmployeeRole.CompanyID, month, year);
+				VoucherUsageInformation[] voucherUsageInformation = this.FenrorixServices_GetMainModuleServiceClient(fenrorixState).GetUsageHistory(fenrorixState.EmployeeRole.CompanyID, month, year);
 				return voucherUsageInformation;
 			}
 			catch (Exception exception)

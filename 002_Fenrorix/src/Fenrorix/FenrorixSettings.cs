@@ -550,16 +550,13 @@ namespace Fenrorix
 
 
         /// <summary>
-        /// Off Windows, the fixed default name is returned. On Windows, an override-file entry
-        /// wins, then the per-user value, then the machine-wide value. The result can still be null
+        /// An override-file entry wins, then the per-user value, then the machine-wide value. The result can still be null
         /// when none of these exist.
         /// </summary>
         public static string DistributedService
         {
             get
             {
-                if (!IsWindows)
-                    return "ValidationCodeService";
                 string s;
                 RegistrySettings set = CurrentExplorerRegistryObject;
                 try
@@ -596,8 +593,6 @@ namespace Fenrorix
         {
             get
             {
-                if (!IsWindows)
-                    return "ErrorReportingService";
                 string s;
                 RegistrySettings set = CurrentExplorerRegistryObject;
                 try
