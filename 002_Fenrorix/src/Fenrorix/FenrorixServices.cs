@@ -711,6 +711,8 @@ namespace Fenrorix
 				{
 					task.SetError(exception);
 				}
+
+				task.Done();
 			});
 
 			return task;
@@ -736,6 +738,8 @@ namespace Fenrorix
 				{
 					task.SetError(exception);
 				}
+
+				task.Done();
 			});
 
 			return task;
@@ -762,6 +766,8 @@ namespace Fenrorix
 				{
 					task.SetError(exception);
 				}
+
+				task.Done();
 			});
 			return task;
 		}
@@ -788,6 +794,8 @@ namespace Fenrorix
 				{
 					task.SetError(exception);
 				}
+
+				task.Done();
 			});
 
 			return task;
