@@ -18,15 +18,21 @@ public class ServicesTests
     {
         if (Common.Logger == null)
             Common.Logger = new Fenrorix.IO.Logger(new Fenrorix.IO.File(Path.Combine(Path.GetTempPath(), "ServicesTests.log")));
+    }
+
+    // An advanced_settings_override.txt entry, as FenrorixSettings.Load keeps it.
+    static void Override(string key, string value)
+    {
         if (FenrorixSettings.overrideSettings == null)
             FenrorixSettings.overrideSettings = new Dictionary<string, string>();
-        // The override-file entry for the service address; Mono's WCF fails before anything is sent.
-        FenrorixSettings.overrideSettings["CodeValidationService"] = "http://127.0.0.1:1/MainModuleService.svc";
+        FenrorixSettings.overrideSettings[key] = value;
     }
 
     [Fact]
     public void ServicesPollAndLoginReachTheGeneratedClient()
     {
+        // The service address; Mono's WCF fails before anything is sent.
+        Override("CodeValidationService", "http://127.0.0.1:1/MainModuleService.svc");
         FenrorixServices services = new FenrorixServices();
         Fenrorix.Event.Task<Fenrorix.Util.Tuple<FenrorixState, bool, string>> login = services.Login("user", "pw");
         for (int i = 0; i < 100 && !login.Complete; i++)
@@ -52,7 +58,7 @@ public class ServicesTests
         HttpListener server = Stubs.ErrorReportServer.Start(port, output);
         try
         {
-            FenrorixSettings.overrideSettings["ErrorReportingService"] = "http://127.0.0.1:" + port + "/";
+            Override("ErrorReportingService", "http://127.0.0.1:" + port + "/");
             new FenrorixServices().SendErrorReport("{\"os\":\"linux\"}", "\"boom\"");
             Thread.Sleep(200);
 
@@ -84,9 +90,9 @@ public class ServicesTests
     [Fact]
     public void ServiceModeIsNetworkOnlyForHttps()
     {
-        FenrorixSettings.overrideSettings["CodeValidationService"] = "https://127.0.0.1:1/MainModuleService.svc";
+        Override("CodeValidationService", "https://127.0.0.1:1/MainModuleService.svc");
         bool https = Common.OnceUpon.Mode == Common.OnceUpon.NETWORK;
-        FenrorixSettings.overrideSettings["CodeValidationService"] = "http://127.0.0.1:1/MainModuleService.svc";
+        Override("CodeValidationService", "http://127.0.0.1:1/MainModuleService.svc");
         bool http = Common.OnceUpon.Mode == Common.OnceUpon.NETWORK;
 
         Assert.True(https);
