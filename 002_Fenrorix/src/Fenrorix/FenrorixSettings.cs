@@ -550,8 +550,8 @@ namespace Fenrorix
 
 
         /// <summary>
-        /// An override-file entry wins, then the per-user value, then the machine-wide value. The result can still be null
-        /// when none of these exist.
+        /// An override-file entry wins, then the per-user value, then the machine-wide value. The
+        /// result can still be null when none of these exist.
         /// </summary>
         public static string DistributedService
         {
