@@ -168,7 +168,7 @@ namespace Fenrorix
         }
     }
 
-    public class FenrorixException : Exception
+    public partial class FenrorixException : Exception
     {
         public FenrorixException(string message) : base(message) { }
     }
