@@ -89,6 +89,11 @@ namespace Fenrorix.Web {
             set { referer = value; }
         }
 
+        /// <summary>
+        /// Extra headers sent with every request of this connection.
+        /// </summary>
+        public WebHeaderCollection Headers { get; } = new WebHeaderCollection();
+
         public bool IsCancelled { get { lock (this) { return cancelled; } } }
 
         public long BytesDownloaded {
@@ -132,9 +137,12 @@ namespace Fenrorix.Web {
                             sw.Write(PostData);
                         }
                     }
-                    response = (HttpWebResponse)request.GetResponse();
-                    ResponseUri = response.ResponseUri;
-                    return response.GetResponseStream().CreateTextStreamReader().ReadToEnd();
+                    // The response is closed so that its connection goes back to the pool; Mono
+                    // keeps it taken otherwise, and after two the next request times out.
+                    using (response = (HttpWebResponse)request.GetResponse()) {
+                        ResponseUri = response.ResponseUri;
+                        return response.GetResponseStream().CreateTextStreamReader().ReadToEnd();
+                    }
                 } catch (WebException we) {
                     logger.FineDebug(we, true);
                     // Only 302 and 418 responses lead to another attempt; any other WebException,
@@ -155,13 +163,14 @@ namespace Fenrorix.Web {
         }
 
         private static XmlDocument ParseXhtmlResponse(string response) {
-            return XmlUtil.ParseXhtml(response);
+            return Fenrorix.Misc.HtmlTidy.ParseToXhtml(response);
         }
 
         private HttpWebRequest HttpRequest() {
             HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(uri);
             request.Timeout = 30000;
             request.CookieContainer = Cookies;
+            request.Headers.Add(Headers);
             return request;
         }
 
