@@ -63,7 +63,7 @@ namespace App
 			this.client = client_ ;
 			// The form takes its own reference on the shared connection, since the worker thread
 			// keeps using it after the constructor returns.
-			this.client.AddRef() ;
+			this.client.AddReference() ;
 			// Array.Sort reorders the caller's array in place, and that array is the one kept in
 			// inputs, so the list rows and the processing order both follow file name order.
 			Array.Sort( inputs_, ( x, y ) => string.Compare( x.Name, y.Name, ( StringComparison )IntConstants.GetConstant( 24148 ) ) ) ;
@@ -75,7 +75,7 @@ namespace App
 			this.Icon = Properties.Resources.ApplicationIcon;
 			labelTotalFileCount.Text = StringResources.Get( 12344 );
 			mIn = new List<FileEntry>();
-			checkCloseWhenDone.Checked = UserSettings.CloseWhenDone;
+			checkCloseWhenDone.Checked = FenrorixSettings.ClosePdfUpdateDialogWhenFinished;
 
 			foreach ( File input in inputs )
 			{
@@ -91,7 +91,7 @@ namespace App
 			}
 			// ProcessFiles runs on a separate thread. Every control update from it must go through
 			// UiThread.Invoke, as SetItemStatus and UpdateProgress do.
-			Utils.StartThread( StringResources.Get( 12404 ), new ThreadStart( ProcessFiles ) ) ;
+			Program.StartThread( StringResources.Get( 12404 ), new ThreadStart( ProcessFiles ) ) ;
 		}
 
 		/// <summary>
@@ -124,7 +124,7 @@ namespace App
 		{
 			File currentFile = entry.SourceFile ;
 			bool showWarnings ;
-			SocialSecurityNumber ssn ;
+			Ssn ssn ;
 			Dictionary<string, int > documentCounts = new Dictionary<string, int>() ;
 			HashSet<string> requiredCodes = new HashSet<string>() ;
 			SSDocumentIndex index = default( SSDocumentIndex ), configuredIndex = default( SSDocumentIndex ) ;
@@ -132,7 +132,7 @@ namespace App
 			using ( PdfReader reader = new PdfReader( currentFile.FullName ) )
 			{
 				IXmpMeta meta = XmpMeta( reader ) ;
-				ssn = new SocialSecurityNumber( meta.GetProperty( StringResources.Get( 12441 ), StringResources.Get( 12563 ) ).Value ) ;
+				ssn = new Ssn( meta.GetProperty( StringResources.Get( 12441 ), StringResources.Get( 12563 ) ).Value ) ;
 				showWarnings = meta.GetPropertyBoolean( StringResources.Get( 12441 ), StringResources.Get( 12607 ) ) ;
 				for ( int j = 0 ; j < reader.NumberOfPages ; ++j )
 				{
@@ -161,9 +161,9 @@ namespace App
 			}
 			statusMessage = StringResources.Get( 12788 ) ;
 			UpdateProgress();
-			client.GetConfiguredFilenames( ssn, ref index, ref configuredIndex ) ;
+			client.GetClaimantDocumentList( ssn, out index, out configuredIndex ) ;
 			ssBuildPdfWriter = new SSPdfWriter();
-			EdibSource source = new EdibSource( outputFolder.FullName, IntConstants.GetConstant( 3776 ) != 0 ) ;
+			EdibSource source = new DirectoryEdibSource( outputFolder.FullName, IntConstants.GetConstant( 3776 ) != 0 ) ;
 
 			SSDocumentIndex newIndex = new SSDocumentIndex( configuredIndex.Name ) ;
 			newIndex.Ssn = configuredIndex.Ssn ;
@@ -179,12 +179,12 @@ namespace App
 			int y = IntConstants.GetConstant( 3780 );
 			foreach ( SSDocumentSection section in configuredIndex.Sections )
 			{
-				SSDocumentSection newSection = new SSDocumentSection( section.Title, section.Fields.Clone() ) ;
+				SSDocumentSection newSection = new SSDocumentSection( section.Title, section.HeaderFields.Clone() ) ;
 				foreach ( SSDocumentEntry documentEntry in section.Entries )
 				{
-					string documentCode = documentEntry.Fields[ StringResources.Get( 7644 ),
+					string documentCode = documentEntry.Fields.TryGetValue( StringResources.Get( 7644 ),
 																 StringResources.Get( 6132 ),
-																 StringResources.Get( 12845 ) ];
+																 StringResources.Get( 12845 ) );
 					// File names come from a running counter, so every entry in the package gets a
 					// distinct output name across all sections.
 					File outputFile = new File( outputFolder, string.Format( StringResources.Get( 3719 ), y++ ) ) ;
@@ -247,7 +247,7 @@ namespace App
 						Common.Logger.Info( StringResources.Get( 72376 ), new object[]{ document.Location } ) ;
 						downloadLog.AppendLine( string.Format( StringResources.Get( 72463 ), document.DocumentCode, document.Title ) ) ;
 					} ;
-					monitor.Wait() ;
+					monitor.StartDownload() ;
 					// The entry is reloaded after its file has been written, so it reflects the
 					// downloaded content.
 					document.Reload() ;
@@ -263,10 +263,10 @@ namespace App
 				isWritingOutput = IntConstants.GetConstant( 3860 ) != 0 ;
 				// From here on, the writer's own PageCount and PagesWritten drive the page bar,
 				// and completion is reported through OnSubmissionCompleted.
-				ssBuildPdfWriter.ProgressChanged += new EventHandler( ssBuildPdfWriter_ProgressChanged ) ;
-				ssBuildPdfWriter.Completed += ( sender, args ) =>
+				ssBuildPdfWriter.Progress += new EventHandler( ssBuildPdfWriter_ProgressChanged ) ;
+				ssBuildPdfWriter.Complete += ( sender, args ) =>
 					OnSubmissionCompleted( entry, currentFile, outputPdf, newIndex, showWarnings, downloadLog ) ;
-				ssBuildPdfWriter.Write( newIndex, outputPdf.FullName, currentFile.FullName, source, showWarnings ) ;
+				ssBuildPdfWriter.WritePdf( newIndex, outputPdf.FullName, currentFile.FullName, source, showWarnings ) ;
 			}
 		}
 
@@ -280,7 +280,7 @@ namespace App
 			// The page entry is read as an indirect reference to a stream holding that page's XMP
 			// packet.
 			PdfStream s = ( PdfStream )reader.GetPdfObject( md.Number ) ;
-			return XmpMetaFactory.ParseFromBuffer( PdfReader.GetStreamBytes( ( PRStream )s ) );
+			return XmpMetaFactory.ParseFromBuffer( PdfReader.GetStreamBytes( ( PrStream )s ) );
 		}
 
 		public string FormatLogMessage( int index, int page, string name, int pageCount )
@@ -298,7 +298,7 @@ namespace App
 
 		private void WriteLog( File file, string message )
 		{
-			AdvancedSsnSubmissionSettings settings = AdvancedSsnSubmissionSettings.Default ;
+			AdvancedSsnSubmissionSettings settings = FenrorixSettings.AdvancedSsnSubmissionSettings ;
 			if ( settings.OutputPdfUpdateLog )
 			{
 				FileStream stream = null ;
@@ -307,7 +307,7 @@ namespace App
 				{
 					// The log file sits in the same folder as the source file and is named after
 					// it, without its extension.
-					File logFile = new File( file.Directory, string.Format( StringResources.Get( 12990 ), file.NameWithoutExtension ) ) ;
+					File logFile = new File( file.ParentFile, string.Format( StringResources.Get( 12990 ), file.NameWithoutExtension ) ) ;
 					bool exists = logFile.Exists ;
 					stream = new FileStream( logFile.FullName, ( FileMode )IntConstants.GetConstant( 3900 ) ) ;
 					writer = new StreamWriter( stream ) ;
@@ -321,7 +321,7 @@ namespace App
 				{
 					// Closing the writer also closes the underlying stream, so only the writer is
 					// closed here.
-					Utils.CloseQuietly( writer ) ;
+					Fenrorix.Util.Util.CloseQuietly( writer ) ;
 				}
 			}
 		}
@@ -352,7 +352,7 @@ namespace App
 						Monitor.PulseAll( this ) ;
 					}
 					// The PDF writer may not exist yet if no output has been started.
-					if ( ssBuildPdfWriter != null ) ssBuildPdfWriter.Cancel() ;
+					if ( ssBuildPdfWriter != null ) ssBuildPdfWriter.CancelWrite() ;
 					CloseForm() ;
 				}
 			}
@@ -372,10 +372,10 @@ namespace App
 		{
 			// The close-when-done setting is saved only when the checkbox differs from the stored
 			// value.
-			if ( checkCloseWhenDone.Checked != UserSettings.CloseWhenDone )
+			if ( checkCloseWhenDone.Checked != FenrorixSettings.ClosePdfUpdateDialogWhenFinished )
 			{
-				UserSettings.CloseWhenDone = checkCloseWhenDone.Checked ;
-				UserSettings.Save() ;
+				FenrorixSettings.ClosePdfUpdateDialogWhenFinished = checkCloseWhenDone.Checked ;
+				FenrorixSettings.Save() ;
 			}
 			// Close raises FormClosing, which calls RequestCancel and then CloseForm again. The
 			// closed flag makes that second pass a no-op.
@@ -516,7 +516,7 @@ namespace App
 		{
 			// The timer is stopped first, so each burst of changes is handled only once.
 			refreshTimer.Stop() ;
-			if ( Program.Services.Connection.IsConnected == ( IntConstants.GetConstant( 3984 ) != 0 ) )
+			if ( Program.Services.State.IsAuthenticated == ( IntConstants.GetConstant( 3984 ) != 0 ) )
 				MainForm.Show() ;
 			else LoginSession.ShowFormsOnUiThread() ;
 		}
@@ -706,8 +706,8 @@ namespace App
 		{
 			// While the output PDF is being written, the writer's page counts replace the download
 			// counters.
-			pagesTotal = ssBuildPdfWriter.PageCount ;
-			pagesDone = ssBuildPdfWriter.PagesWritten ;
+			pagesTotal = ssBuildPdfWriter.TotalImageCount ;
+			pagesDone = ssBuildPdfWriter.OverallImageIndex ;
 			UpdateProgress() ;
 		}
 
@@ -804,7 +804,7 @@ namespace App
 				DownloadRequest request = new DownloadRequest() ;
 				// The request takes its SSN from the index through Nullable.Value, which throws if
 				// the index carries no SSN.
-				SocialSecurityNumber? ssn = index.Ssn ;
+				Ssn? ssn = index.Ssn ;
 				request.Ssn = ssn.Value ;
 				request.Name = index.Name ;
 				request.Submitted = DateTime.Now ;
@@ -814,7 +814,7 @@ namespace App
 				request.Tier = ( Tier )IntConstants.GetConstant( 24316 ) ;
 				// The document count is read from ssBuildPdfWriter, which is set in
 				// BuildSubmission.
-				request.DocumentCount = ssBuildPdfWriter.DocumentCount ;
+				request.DocumentCount = index.Count ;
 				request.ClientVersion = Program.Version ;
 				service.Send( request ) ;
 			}

@@ -63,7 +63,7 @@ namespace Fenrorix
         /// <summary>
         /// Field values by name, ignoring case; an absent name reads as null.
         /// </summary>
-        public class FieldsCollection
+        public partial class FieldsCollection
         {
             private readonly Dictionary<string, string> values = new Dictionary<string, string>(System.StringComparer.InvariantCultureIgnoreCase);
 

@@ -25,3 +25,29 @@ namespace Fenrorix.IO
         }
     }
 }
+
+namespace Fenrorix.IO
+{
+    public partial class File
+    {
+        /// <summary>
+        /// The files and folders in this folder; none when it does not exist.
+        /// </summary>
+        public File[] GetFiles()
+        {
+            if (!System.IO.Directory.Exists(path))
+                return new File[0];
+            return System.Array.ConvertAll(System.IO.Directory.GetFileSystemEntries(path), p => new File(p));
+        }
+
+        public System.DateTime LastWriteTime
+        {
+            get { return System.IO.Directory.Exists(path) ? System.IO.Directory.GetLastWriteTime(path) : System.IO.File.GetLastWriteTime(path); }
+        }
+
+        public string NameWithoutExtension
+        {
+            get { return System.IO.Path.GetFileNameWithoutExtension(path); }
+        }
+    }
+}

@@ -47,3 +47,19 @@ namespace Fenrorix.IO
         }
     }
 }
+
+namespace Fenrorix.IO
+{
+    public partial class Logger
+    {
+        public void Error(Exception x, bool stackTrace)
+        {
+            WriteLine(x, stackTrace);
+        }
+
+        public void Info(string format, object[] args)
+        {
+            WriteLine(string.Format(format, args));
+        }
+    }
+}

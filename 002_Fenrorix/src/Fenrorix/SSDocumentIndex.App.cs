@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Fenrorix
+{
+    /// <summary>
+    /// The header values and kinds of an index that the converter program reads and copies.
+    /// </summary>
+    public partial class SSDocumentIndex
+    {
+        public string Claimant { get; set; }
+        public string Representative { get; set; }
+        public string Office { get; set; }
+        public string ClaimType { get; set; }
+        public string CaseNumber { get; set; }
+        public DateTime Created { get; set; }
+        public EdibSource Source { get; set; }
+    }
+
+    /// <summary>
+    /// The names under which the converter program reads an entry: Title (the second
+    /// constructor argument), Location (the fourth), the document code and the page count.
+    /// </summary>
+    public partial class SSDocumentEntry
+    {
+        public string Title
+        {
+            get { return Uri; }
+        }
+
+        public string Location
+        {
+            get { return DisplayName; }
+        }
+
+        public string DocumentCode { get; set; }
+
+        public int Count { get; set; }
+
+        /// <summary>
+        /// Reads the page count again from the entry's file in its source: the number of pages
+        /// of the image.
+        /// </summary>
+        public void Reload()
+        {
+            using (System.IO.Stream stream = Source.OpenStream(Location))
+            using (System.Drawing.Image image = System.Drawing.Image.FromStream(stream))
+                Count = image.GetFrameCount(System.Drawing.Imaging.FrameDimension.Page);
+        }
+
+        public partial class FieldsCollection
+        {
+            /// <summary>
+            /// The values, in the order they were added.
+            /// </summary>
+            public string[] Clone()
+            {
+                return values.Values.ToArray();
+            }
+        }
+    }
+
+    public partial class PropertyCollection<T>
+    {
+        public T[] Clone()
+        {
+            return (T[])items.Clone();
+        }
+    }
+
+    /// <summary>
+    /// Two values kept together.
+    /// </summary>
+    public class Pair<T1, T2>
+    {
+        public T1 first;
+        public T2 second;
+
+        public Pair(T1 first, T2 second)
+        {
+            this.first = first;
+            this.second = second;
+        }
+    }
+}
