@@ -76,7 +76,7 @@ namespace App {
             statusLabel.Text = string.Concat(state.ToString(), StringResources.GetString(5179));
             infoStatusLabel.Text = string.Format(StringResources.GetString(5202), (object)state.ExpirationDate);
 
-            new StatusBarHelper(this.statusStrip);
+            new StatusBarPresenter(this.statusStrip);
 
             // The status column is created by InitializeComponent and removed at load time, so
             // items only ever show the file path.
@@ -209,7 +209,7 @@ namespace App {
             }
 
             Fenrorix.EreConnection activeConnection = LoginSession.ActiveConnection;
-            StepKind step = LoginSession.CurrentStep;
+            StepKind step = LoginSession.LoginState;
             if ((int)step == IntConstants.GetConstant(4464)) {
                 Fenrorix.EreLoginResult loginResult;
                 // LoginSilently may hand back a different connection through its out parameter.
@@ -287,7 +287,7 @@ namespace App {
                 return;
             }
 
-            isConnected = ((int)connection.Status == IntConstants.GetConstant(4492));
+            isConnected = ((int)connection.LoginState == IntConstants.GetConstant(4492));
             // Each connection that arrives here gets its own LoggedOff subscription. A later
             // connection change does not remove the handler from the previous connection, so an
             // older connection can still clear isConnected when it logs off.
@@ -560,7 +560,7 @@ namespace App {
         /// Updates the interface to reflect the current state of the connection.
         /// </summary>
         private void UpdateControls() {
-            StepKind step = LoginSession.CurrentStep;
+            StepKind step = LoginSession.LoginState;
             // Exactly one branch runs, chosen from the session step. isConnecting is tested before
             // the other steps, so an attempt that is in progress takes precedence over them. For a
             // step that matches no branch, the controls are left unchanged.

@@ -51,3 +51,17 @@ namespace Fenrorix.IO
         }
     }
 }
+
+namespace Fenrorix.IO
+{
+    public partial class File
+    {
+        /// <summary>
+        /// The path as it was given.
+        /// </summary>
+        public string UserDefinedPath
+        {
+            get { return path; }
+        }
+    }
+}
