@@ -67,7 +67,7 @@ namespace App
             SingletonHolder61.Invoke(this, ConstantTable.GetConstant(12508) != 0);
             SingletonHolder45.Invoke(this, ConstantTable.GetConstant(12512) != 0);
             SingletonHolder30.Invoke(this, ConstantTable.GetConstant(12516) != 0);
-            InstanceHolder162.Invoke(this, ConstantTable.GetConstant(12520) != 0);
+            ConfigureFullyAutomatedModeClicked = ConstantTable.GetConstant(12520) != 0;
             Password = null;
 
             InitializeComponent();
@@ -176,7 +176,7 @@ namespace App
 
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            InstanceHolder162.Invoke(this, ConstantTable.GetConstant(11988) != 0);
+            ConfigureFullyAutomatedModeClicked = ConstantTable.GetConstant(11988) != 0;
             DialogResult = (DialogResult)ConstantTable.GetConstant(11992);
         }
 

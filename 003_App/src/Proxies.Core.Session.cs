@@ -303,3 +303,78 @@ namespace App
         internal static void Call() { FenrorixSettings.EulaAccepted(); }
     }
 }
+
+namespace App
+{
+    // LoginForm
+    internal static class SingletonHolder61
+    {
+        internal static void Invoke(LoginForm form, bool value) { form.InitiateOtp = value; }
+    }
+
+    internal static class SingletonHolder45
+    {
+        internal static void Invoke(LoginForm form, bool value) { form.TestingFullyAutomatedMode = value; }
+    }
+
+    internal static class SingletonHolder30
+    {
+        internal static void Invoke(LoginForm form, bool value) { form.FullyAutomatedModeEnabled = value; }
+    }
+
+    internal static class InstanceHolder05
+    {
+        internal static bool Invoke(LoginForm form) { return form.TestingFullyAutomatedMode; }
+    }
+
+    internal static class SingletonHolder8
+    {
+        internal static string Invoke() { return FenrorixSettings.LastEreUsername; }
+    }
+
+    internal static class InstanceHolder542
+    {
+        internal static string Invoke() { return FenrorixSettings.LastErePassword; }
+    }
+
+    internal static class StaticHolder066
+    {
+        internal static string Invoke() { return FenrorixSettings.EreUserId; }
+    }
+
+    internal static class InstanceHolder077
+    {
+        internal static string Invoke() { return FenrorixSettings.EreAC; }
+    }
+
+    internal static class ModuleHost
+    {
+        internal static void Invoke(Form form, bool topMost) { form.TopMost = topMost; }
+    }
+
+    internal static class BeaconHolder
+    {
+        internal static Color Invoke() { return SystemColors.Window; }
+        internal static Color Call() { return SystemColors.Window; }
+    }
+
+    internal static class StaticHolder031
+    {
+        internal static EreConnection Invoke(LoginForm form) { return form.EreConnection; }
+    }
+
+    internal static class ProtectedInstanceHolder37
+    {
+        internal static void Call(EreConnection connection) { connection.Dispose(); }
+    }
+
+    internal static class Holder076
+    {
+        internal static string Call(EreConnection connection) { return connection.GetAgreementHtml(); }
+    }
+
+    internal static class Holder020
+    {
+        internal static void Call(WebBrowser browser, string html) { browser.DocumentText = html; }
+    }
+}
