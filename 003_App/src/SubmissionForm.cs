@@ -307,7 +307,7 @@ namespace App
 				{
 					// The log file sits in the same folder as the source file and is named after
 					// it, without its extension.
-					File logFile = new File( file.ParentFile, string.Format( StringResources.Get( 12990 ), file.NameWithoutExtension ) ) ;
+					File logFile = new File( file.ParentFile, string.Format( StringResources.Get( 12990 ), file.NameWithoutExtension() ) ) ;
 					bool exists = logFile.Exists ;
 					stream = new FileStream( logFile.FullName, ( FileMode )IntConstants.GetConstant( 3900 ) ) ;
 					writer = new StreamWriter( stream ) ;

@@ -11,9 +11,7 @@ namespace Fenrorix
     {
         public string Claimant { get; set; }
         public string Representative { get; set; }
-        public string Office { get; set; }
-        public string ClaimType { get; set; }
-        public string CaseNumber { get; set; }
+        public string Office { get; set; }        public string CaseNumber { get; set; }
         public DateTime Created { get; set; }
         public EdibSource Source { get; set; }
     }

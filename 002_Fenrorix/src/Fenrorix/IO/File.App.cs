@@ -44,11 +44,6 @@ namespace Fenrorix.IO
         {
             get { return System.IO.Directory.Exists(path) ? System.IO.Directory.GetLastWriteTime(path) : System.IO.File.GetLastWriteTime(path); }
         }
-
-        public string NameWithoutExtension
-        {
-            get { return System.IO.Path.GetFileNameWithoutExtension(path); }
-        }
     }
 }
 

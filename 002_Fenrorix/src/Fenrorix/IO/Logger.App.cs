@@ -47,11 +47,6 @@ namespace Fenrorix.IO
 {
     public partial class Logger
     {
-        public void Error(Exception x, bool stackTrace)
-        {
-            WriteLine(x, stackTrace);
-        }
-
         public void Info(string format, object[] args)
         {
             WriteLine(string.Format(format, args));
