@@ -18,7 +18,7 @@ namespace App
                 {
                     Fenrorix.Common.Logger.LogException(pageTask.Exception, false);
                     owner.htmlLabelMessage.Text = pageTask.Exception is Fenrorix.FenrorixWebException
-                        ? owner.describeWebException((Fenrorix.FenrorixWebException)pageTask.Exception)
+                        ? describeWebException((Fenrorix.FenrorixWebException)pageTask.Exception)
                         : pageTask.Exception.Message;
                 }
                 else if (page != null && page.DocumentElement != null)

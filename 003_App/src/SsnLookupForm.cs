@@ -99,8 +99,8 @@ namespace App
 			// The context keeps the owner and the task together, so the loaded-document callback
 			// can reach this form once the task completes.
 			context.DocumentTask = Holder111.Call(Program.Services, ProtectedInstanceHolder18.Call(BuildInfo.AssemblyVersion));
-			Holder069.Call(context.DocumentTask, this);
-			SingletonHolder082.Call(context.DocumentTask, new Callback<XmlDocument>(context.OnDocumentLoaded));
+			Holder069.Invoke(context.DocumentTask, this);
+			SingletonHolder082.Invoke(context.DocumentTask, new Callback<XmlDocument>(context.OnDocumentLoaded));
 		}
 
 		void LookupSocialSecurity(){
