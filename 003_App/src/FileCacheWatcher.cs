@@ -29,6 +29,7 @@ namespace App
 		LinkedList<File> watchedEdibPacFiles;
 		System.Threading.Timer timer;
 		bool busy;
+		static bool noConversionsNoticeShown;
 
 		public FileCacheWatcher ()
 		{
@@ -37,7 +38,7 @@ namespace App
 			// Created with no due time, so it does nothing until PostWorkerThreads schedules it.
 			timer = new System.Threading.Timer (new System.Threading.TimerCallback (TimerClick));
 
-			File edibPacFilesPath = Settings.EdibPacFilesPath;
+			File edibPacFilesPath = FenrorixSettings.AutoconvertZipDirectory;
 			watcher = new FileSystemWatcher (edibPacFilesPath.AbsolutePath, StringResources.GetString (20383));
 			watcher.EnableRaisingEvents = true;
 			watcher.NotifyFilter = (NotifyFilters)IntConstants.GetConstant (6980);
@@ -154,21 +155,21 @@ namespace App
 
 			// Processing continues outside the lock so that file events can still be queued during
 			// parsing and conversion.
-			if (edibPacFile.HasValue) {
-				EdibSource source = new EdibSource (edibPacFile.Value.AbsolutePath);
+			if (edibPacFile != null) {
+				EdibSource source = new ZipEdibSource (edibPacFile.AbsolutePath);
 				XmlDocument doc;
 				try {
-					doc = EdibParser.Parse (source);
+					doc = FenrorixUtil.LoadIndexXml (source);
 				} catch (FenrorixException) {
 					// XML file is invalid.
 					busy = false;
 					PostWorkerThreads ();
 					return;
 				}
-				Task<XmlDocument> task = Program.Services.ConvertDocument (doc, IntConstants.GetConstant (6908) != 0);
+				Task<XmlDocument> task = Program.Services.ParseIndex (doc, IntConstants.GetConstant (6908) != 0);
 				// Processing resumes in OnDocumentConverted. busy stays set until that path
 				// finishes.
-				task.Completed += result => OnDocumentConverted (task, edibPacFile.Value, source);
+				task.OnCompleted (result => OnDocumentConverted (task, edibPacFile, source));
 			}
 		}
 
@@ -177,19 +178,19 @@ namespace App
 		/// </summary>
 		private void OnDocumentConverted (Task<XmlDocument> task, File edibPacFile, EdibSource source)
 		{
-			Program.Services.RefreshConversionCount ();
+			Program.Services.UpdateConversionUsageNow ();
 
-			if (task.HasError) {
-				if (task.Error is NoConversionsAvailableException) {
+			if (task.Failed) {
+				if (task.Exception is NoConversionsAvailableException) {
 					Fenrorix.Common.Logger.Log (StringResources.GetString (19621));
 					UiThread.Invoke (new InvokeDelegate (delegate {
 						// The notice is shown only while NoConversionsNoticeShown is false. After
 						// that, the failure only reschedules the timer.
-						if (Settings.NoConversionsNoticeShown) {
+						if (noConversionsNoticeShown) {
 							busy = false;
 							PostWorkerThreads ();
 						} else {
-							Settings.NoConversionsNoticeShown = IntConstants.GetConstant (24436) != 0;
+							noConversionsNoticeShown = IntConstants.GetConstant (24436) != 0;
 							ToastWindow toast = new ToastWindow (edibPacFile);
 							toast.Dismissed += new EventHandler (toast_Dismissed);
 							// Clicking the notice drops every queued entry for this file.
@@ -198,7 +199,7 @@ namespace App
 								busy = false;
 								PostWorkerThreads ();
 							};
-							Program.Toasts.Show (toast,
+							Program.Toasts.AddWindow (toast,
 												 IntConstants.GetLongConstant (24440),
 												 IntConstants.GetLongConstant (24448),
 												 IntConstants.GetLongConstant (24456));
@@ -206,19 +207,19 @@ namespace App
 					}));
 				} else {
 					Fenrorix.Common.Logger.Log (StringResources.GetString (19748));
-					Fenrorix.Common.Logger.LogException (task.Error, IntConstants.GetConstant (6916) != 0);
+					Fenrorix.Common.Logger.LogException (task.Exception, IntConstants.GetConstant (6916) != 0);
 					// Messages from user exceptions are shown unchanged. Any other error gets a
 					// generic message naming the file.
-					string errorMessage = task.Error is FenrorixServicesUserException
-						? task.Error.Message
+					string errorMessage = task.Exception is FenrorixServicesUserException
+						? task.Exception.Message
 						: string.Format (StringResources.GetString (19892), edibPacFile.Name);
 					UiThread.BeginInvoke (new InvokeDelegate (delegate {
 						NotificationWindow notification = new NotificationWindow (
 							string.Format (StringResources.GetString (73272)),
 							errorMessage,
-							task.Error,
-							Settings.LogFile);
-						Program.Toasts.Show (notification,
+							task.Exception,
+							Fenrorix.Common.Logger.File);
+						Program.Toasts.AddWindow (notification,
 											 IntConstants.GetLongConstant (24528),
 											 IntConstants.GetLongConstant (24536),
 											 IntConstants.GetLongConstant (24544));
@@ -230,16 +231,16 @@ namespace App
 			}
 
 			Fenrorix.Common.Logger.Log (StringResources.GetString (20003));
-			SSDocumentIndex documentIndex = new SSDocumentIndex (task.Result, source, IntConstants.GetConstant (6920) != 0, null);
+			SSDocumentIndex documentIndex = FenrorixUtil.ConstructIndex (task.Result, source, IntConstants.GetConstant (6920) != 0, null);
 
-			File outputFolder = Settings.OutputFolder;
+			File outputFolder = FenrorixSettings.PdfSaveDirectory;
 			// Records whether the folder existed before the create attempt, so the check below can
 			// tell when neither case holds.
 			bool folderExists = outputFolder.Exists;
 			bool folderCreated = false;
 			if (!outputFolder.Exists) {
 				try {
-					outputFolder.Create ();
+					outputFolder.MkDirs ();
 					folderCreated = true;
 				} catch {
 				}
@@ -258,8 +259,8 @@ namespace App
 					dialog.Description = StringResources.GetString (73511);
 					if (dialog.ShowDialog () == DialogResult.OK) {
 						outputFolder = new File (dialog.SelectedPath);
-						Settings.OutputFolder = outputFolder;
-						Settings.Save ();
+						FenrorixSettings.PdfSaveDirectory = outputFolder;
+						FenrorixSettings.Save ();
 						confirmed = true;
 					}
 				}));
@@ -285,7 +286,7 @@ namespace App
 												  counter));
 			}
 
-			SSPdfWriter writer = SSPdfWriter.CreateInstance ();
+			SSPdfWriter writer = new SSPdfWriter ();
 			AppController job = new AppController ();
 			job.Index = documentIndex;
 			job.OutputPath = nextFile.AbsolutePath;
@@ -296,7 +297,7 @@ namespace App
 			UiThread.Invoke (new InvokeDelegate (delegate {
 				ConversionProgressWindow progress = new ConversionProgressWindow (job, writer);
 				Fenrorix.Common.Logger.Log (StringResources.GetString (72806));
-				Program.Toasts.Show (progress,
+				Program.Toasts.AddWindow (progress,
 									 IntConstants.GetLongConstant (24468),
 									 IntConstants.GetLongConstant (24476),
 									 IntConstants.GetLongConstant (24484));
@@ -305,7 +306,7 @@ namespace App
 
 			// Success, cancellation and write failure each release busy. This is why the handlers
 			// are attached before the thread starts.
-			writer.Completed += delegate {
+			writer.Complete += delegate {
 				Fenrorix.Common.Logger.Log (StringResources.GetString (72901));
 				UiThread.BeginInvoke (new InvokeDelegate (delegate {
 					NotificationWindow notification = new NotificationWindow (
@@ -313,7 +314,7 @@ namespace App
 						string.Format (StringResources.GetString (73075), nextFile.Name),
 						null,
 						nextFile);
-					Program.Toasts.Show (notification,
+					Program.Toasts.AddWindow (notification,
 										 IntConstants.GetLongConstant (24492),
 										 IntConstants.GetLongConstant (24500),
 										 IntConstants.GetLongConstant (24508));
@@ -321,7 +322,7 @@ namespace App
 					PostWorkerThreads ();
 				}));
 			};
-			writer.Cancelled += new EventHandler (writer_Cancelled);
+			writer.Stopped += new EventHandler (writer_Cancelled);
 
 			Callback<Exception> onWriteFailed = delegate (Exception error) {
 				Fenrorix.Common.Logger.Log (StringResources.GetString (73122));
@@ -330,8 +331,8 @@ namespace App
 						string.Format (StringResources.GetString (73272)),
 						string.Format (StringResources.GetString (73632), nextFile.Name),
 						error,
-						Settings.LogFile);
-					Program.Toasts.Show (notification,
+						Fenrorix.Common.Logger.File);
+					Program.Toasts.AddWindow (notification,
 										 IntConstants.GetLongConstant (24576),
 										 IntConstants.GetLongConstant (24584),
 										 IntConstants.GetLongConstant (24592));
@@ -342,10 +343,10 @@ namespace App
 
 			// The write runs on its own thread so the completion thread does not block. Exceptions
 			// are routed to onWriteFailed.
-			ThreadRunner.Start (StringResources.GetString (20360), new ThreadStart (delegate {
+			Program.StartThread (StringResources.GetString (20360), new ThreadStart (delegate {
 				Fenrorix.Common.Logger.Log (StringResources.GetString (73233));
 				try {
-					writer.Write (job.Index, job.OutputPath, null, job.Source, IntConstants.GetConstant (24520) != 0);
+					writer.WritePdf (job.Index, job.OutputPath, null, job.Source, IntConstants.GetConstant (24520) != 0);
 				} catch (Exception ex) {
 					onWriteFailed (ex);
 				}

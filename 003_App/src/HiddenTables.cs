@@ -97,4 +97,9 @@ internal static class IntConstants
     {
         throw new NotSupportedException("IntConstants is not available: index " + index);
     }
+
+    public static long GetLongConstant(int index)
+    {
+        throw new NotSupportedException("IntConstants is not available: index " + index);
+    }
 }

@@ -51,8 +51,8 @@ namespace App
 			this.writerOption = writerOption;
 			pdfWriter = new SSPdfWriter();
 			pdfWriter.PagesCounted += new System.EventHandler(OnPagesCounted);
-			pdfWriter.WritingPage += new System.EventHandler(OnPageWritten);
-			pdfWriter.Finished += new System.EventHandler(OnWritingFinished);
+			pdfWriter.Progress += new System.EventHandler(OnPageWritten);
+			pdfWriter.Complete += new System.EventHandler(OnWritingFinished);
 			pdfWriter.Started += new System.EventHandler(OnWritingStarted);
 			this.InitializeComponent();
 		}
@@ -188,10 +188,10 @@ namespace App
 			// Ignores pages reported after Stop, so the labels keep the state they had when the
 			// user stopped.
 			if (cancelled) return;
-			progressBar.Value = pdfWriter.Progress;
+			progressBar.Value = pdfWriter.OverallImageIndex;
 			// The page number shown is PageNumber shifted by a configured offset. The title is
 			// truncated so the status line keeps its width.
-			statusLabel.Text = string.Format(StringResources.GetString(23115), DocumentHelpers.TruncateText(pdfWriter.CurrentTitle, IntConstants.GetConstant(7960), IntConstants.GetConstant(7964)), (object)(pdfWriter.PageNumber + IntConstants.GetConstant(7968)), (object)pdfWriter.PageCount);
+			statusLabel.Text = string.Format(StringResources.GetString(23115), DocumentHelpers.TruncateText(pdfWriter.CurrentFile, IntConstants.GetConstant(7960), IntConstants.GetConstant(7964)), (object)(pdfWriter.CurrentImageIndex + IntConstants.GetConstant(7968)), (object)pdfWriter.TotalImageCount);
 			// The caption word is chosen by comparing the indexed page count with a configured
 			// value, which gives different wording for one count and for the rest.
 			pageCountLabel.Text = string.Format(StringResources.GetString(23170), (object)pdfWriter.IndexedPageCount, pdfWriter.IndexedPageCount != IntConstants.GetConstant(7972) ? StringResources.GetString(4871) : StringResources.GetString(4884));
@@ -274,7 +274,7 @@ namespace App
 		void stopButton_Click(object sender, EventArgs e)
 		{
 			cancelled = IntConstants.GetConstant(8032) != 0;
-			pdfWriter.Cancel();
+			pdfWriter.CancelWrite();
 		}
 
 		// 
@@ -337,7 +337,7 @@ namespace App
 				{
 					closeRequested = IntConstants.GetConstant(8088) != 0;
 					e.Cancel = IntConstants.GetConstant(8092) != 0;
-					pdfWriter.Cancel();
+					pdfWriter.CancelWrite();
 					workerThread.Abort();
 				}
 				controller.Close();

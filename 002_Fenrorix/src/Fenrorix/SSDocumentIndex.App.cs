@@ -16,6 +16,14 @@ namespace Fenrorix
         public string CaseNumber { get; set; }
         public DateTime Created { get; set; }
         public EdibSource Source { get; set; }
+
+        /// <summary>
+        /// True when the index was read from a zip archive.
+        /// </summary>
+        public bool IsArchive
+        {
+            get { return Source is ZipEdibSource; }
+        }
     }
 
     /// <summary>
