@@ -89,8 +89,8 @@ namespace App
             Fenrorix.Common.Logger.Log(ResourceStrings.Get(20394));
             try
             {
-                source = new EdibSource(item.SourceFile.Path);
-                document = source.ToXmlDocument();
+                source = new ZipEdibSource(item.SourceFile.FullName);
+                document = FenrorixUtil.LoadIndexXml(source);
             }
             catch (Exception ex)
             {
@@ -102,11 +102,11 @@ namespace App
             // The conversion runs asynchronously; everything after this point happens in the
             // callback, so the worker thread returns to ProcessQueue while _current stays set, and
             // no other item starts until CompleteCurrent runs.
-            Task<XmlDocument> xmlTask = Program.Services.Convert(document, item.PreferredDist);
+            Task<XmlDocument> xmlTask = Program.Services.ParseIndex(document, item.PreferredDist);
             xmlTask.TaskDone(new Callback<XmlDocument>(delegate(XmlDocument result)
             {
                 Fenrorix.IO.File outputFile = default(Fenrorix.IO.File);
-                Task<int> dists = Program.Services.GetMappedDists();
+                Task<int> dists = Program.Services.UpdateConversionUsageNow();
 
                 if (xmlTask.Failed)
                 {
@@ -156,7 +156,7 @@ namespace App
                                     CompleteCurrent();
                                 }
                             };
-                            Program.Toasts.Show(toast, ConstantTable.GetDouble(24696), ConstantTable.GetDouble(24704), ConstantTable.GetDouble(24712));
+                            Program.Toasts.AddWindow(toast, ConstantTable.GetDouble(24696), ConstantTable.GetDouble(24704), ConstantTable.GetDouble(24712));
                         }));
                     }
                     else
@@ -172,8 +172,8 @@ namespace App
                         // the error toast is shown.
                         Program.BeginInvoke(new InvokeDelegate(delegate()
                         {
-                            NotificationToast toast = new NotificationToast(String.Format(ResourceStrings.Get(73272)), errorMessage, xmlTask.Exception, Fenrorix.IO.File.Empty);
-                            Program.Toasts.Show(toast, ConstantTable.GetDouble(24740), ConstantTable.GetDouble(24748), ConstantTable.GetDouble(24756));
+                            NotificationWindow toast = new NotificationWindow(String.Format(ResourceStrings.Get(73272)), errorMessage, xmlTask.Exception, Fenrorix.IO.File.Null);
+                            Program.Toasts.AddWindow(toast, ConstantTable.GetDouble(24740), ConstantTable.GetDouble(24748), ConstantTable.GetDouble(24756));
                             CompleteCurrent();
                         }));
                     }
@@ -186,15 +186,15 @@ namespace App
                     item.NotifyChanged();
                     Fenrorix.Common.Logger.Log(ResourceStrings.Get(74114));
 
-                    SSDocumentIndex index = SSDocumentIndex.Create(xmlTask.Result, source, true, null);
-                    outputFile = GlobalSettings.OutputFolder;
+                    SSDocumentIndex index = FenrorixUtil.ConstructIndex(xmlTask.Result, source, true, null);
+                    outputFile = FenrorixSettings.PdfSaveDirectory;
                     bool exists = outputFile.Exists;
                     bool created = false;
                     if (!outputFile.Exists)
                     {
                         try
                         {
-                            outputFile.CreateDirectory();
+                            outputFile.MkDirs();
                             created = true;
                         }
                         catch
@@ -215,8 +215,8 @@ namespace App
                             if (dialog.ShowDialog() == DialogResult.OK)
                             {
                                 outputFile = new Fenrorix.IO.File(dialog.SelectedPath);
-                                GlobalSettings.OutputFolder = outputFile;
-                                GlobalSettings.Save();
+                                FenrorixSettings.PdfSaveDirectory = outputFile;
+                                FenrorixSettings.Save();
                                 cancelled = false;
                             }
                         }));
@@ -226,10 +226,10 @@ namespace App
                     }
 
                     string baseName = Fenrorix.Common.Convert.ToString(index.Source);
-                    SocialSecurityNumber? ssn = index.Ssn;
+                    Ssn? ssn = index.Ssn;
                     // ssn.Value throws if the index has no SSN; that exception is thrown inside
                     // the task callback and is not caught in this method.
-                    string name = Fenrorix.IO.File.BuildName(baseName, Fenrorix.Common.Convert.ToString(ssn.Value), index.IsBatch ? ResourceStrings.Get(1995) : index.IsPdf ? ResourceStrings.Get(6287) : ResourceStrings.Get(5665), null);
+                    string name = FenrorixSettings.GetPdfSaveFilename(baseName, ssn.Value, index.IsBatch ? ResourceStrings.Get(1995) : index.IsPdf ? ResourceStrings.Get(6287) : ResourceStrings.Get(5665), null);
                     Fenrorix.IO.File target = new Fenrorix.IO.File(outputFile, String.Concat(name, index.IsPdf ? ResourceStrings.Get(74231) : ResourceStrings.Get(2014)));
                     int counter = 0;
                     // Appends an increasing counter until the name is free; for example, if the
@@ -252,57 +252,57 @@ namespace App
             SSPdfWriter writer = new SSPdfWriter();
             AppController document = new AppController();
             document.Index = index;
-            document.OutputPath = outputFile.Path;
+            document.OutputPath = outputFile.FullName;
             document.Source = source;
 
             Fenrorix.Common.Logger.Log(ResourceStrings.Get(20485));
-            AdvancedSsnSubmissionSettings settings = GlobalSettings.AdvancedSsnSubmissionSettings;
+            AdvancedSsnSubmissionSettings settings = FenrorixSettings.AdvancedSsnSubmissionSettings;
             if (settings.DisplayConversionProgressPopup)
             {
                 // Invoke blocks until the progress toast exists, so it is attached before the
                 // writer thread starts raising events.
                 Program.Invoke(new InvokeDelegate(delegate()
                 {
-                    PdfProgressToast toast = new PdfProgressToast(document, writer);
+                    ConversionProgressWindow toast = new ConversionProgressWindow(document, writer);
                     Fenrorix.Common.Logger.Log(ResourceStrings.Get(72806));
-                    Program.Toasts.Show(toast, ConstantTable.GetDouble(24780), ConstantTable.GetDouble(24788), ConstantTable.GetDouble(24796));
+                    Program.Toasts.AddWindow(toast, ConstantTable.GetDouble(24780), ConstantTable.GetDouble(24788), ConstantTable.GetDouble(24796));
                 }));
                 Fenrorix.Common.Logger.Log(ResourceStrings.Get(20335));
             }
 
             // Writer events may be raised on the build thread; item updates here are not
             // marshalled to the UI thread.
-            writer.Completed += delegate(object sender, EventArgs e)
+            writer.Complete += delegate(object sender, EventArgs e)
             {
                 Fenrorix.Common.Logger.Log(ResourceStrings.Get(74289));
                 item.Status = Tier.Completed;
                 item.OutputFile = outputFile;
-                item.TotalCount = writer.Total;
-                item.FailedCount = writer.FailedCount;
+                item.TotalCount = writer.TotalImageCount;
+                item.FailedCount = writer.ErrorCount;
                 item.MarkCompleted();
                 Program.BeginInvoke(new InvokeDelegate(delegate()
                 {
-                    if (GlobalSettings.AdvancedSsnSubmissionSettings.DisplayConversionProgressPopup)
+                    if (FenrorixSettings.AdvancedSsnSubmissionSettings.DisplayConversionProgressPopup)
                     {
-                        NotificationToast toast = new NotificationToast(String.Format(ResourceStrings.Get(73018), Fenrorix.Common.Convert.ToString(document.Index.Source)), String.Format(ResourceStrings.Get(73075), outputFile.SimpleName), null, outputFile);
-                        Program.Toasts.Show(toast, ConstantTable.GetDouble(24808), ConstantTable.GetDouble(24816), ConstantTable.GetDouble(24824));
+                        NotificationWindow toast = new NotificationWindow(String.Format(ResourceStrings.Get(73018), Fenrorix.Common.Convert.ToString(document.Index.Source)), String.Format(ResourceStrings.Get(73075), outputFile.Name), null, outputFile);
+                        Program.Toasts.AddWindow(toast, ConstantTable.GetDouble(24808), ConstantTable.GetDouble(24816), ConstantTable.GetDouble(24824));
                     }
                     CompleteCurrent();
                 }));
             };
             // Cancellation completes the item directly on whatever thread raises the event.
-            writer.Cancelled += delegate(object sender, EventArgs e)
+            writer.Stopped += delegate(object sender, EventArgs e)
             {
                 Fenrorix.Common.Logger.Log(ResourceStrings.Get(74289));
                 item.Status = Tier.Cancelled;
                 item.MarkCancelled();
                 CompleteCurrent();
             };
-            writer.ProgressChanged += delegate(object sender, EventArgs e)
+            writer.Progress += delegate(object sender, EventArgs e)
             {
                 // Gives a fraction from 0 to 1, e.g. 3 of 12 processed gives 0.25; if Total is 0
                 // the float division yields NaN rather than throwing.
-                item.Progress = (float)writer.Processed / (float)writer.Total;
+                item.Progress = (float)writer.OverallImageIndex / (float)writer.TotalImageCount;
                 item.NotifyChanged();
             };
 
@@ -316,8 +316,8 @@ namespace App
                 item.SetStatusText(Fenrorix.Common.FirstLine(error.Message));
                 Program.BeginInvoke(new InvokeDelegate(delegate()
                 {
-                    NotificationToast toast = new NotificationToast(String.Format(ResourceStrings.Get(73272)), String.Format(ResourceStrings.Get(73632), outputFile.SimpleName), error, Fenrorix.IO.File.Empty);
-                    Program.Toasts.Show(toast, ConstantTable.GetDouble(24852), ConstantTable.GetDouble(24860), ConstantTable.GetDouble(24868));
+                    NotificationWindow toast = new NotificationWindow(String.Format(ResourceStrings.Get(73272)), String.Format(ResourceStrings.Get(73632), outputFile.Name), error, Fenrorix.IO.File.Null);
+                    Program.Toasts.AddWindow(toast, ConstantTable.GetDouble(24852), ConstantTable.GetDouble(24860), ConstantTable.GetDouble(24868));
                     CompleteCurrent();
                 }));
             });
@@ -329,7 +329,7 @@ namespace App
                 Fenrorix.Common.Logger.Log(ResourceStrings.Get(73233));
                 try
                 {
-                    SSBuildPdfLog buildLog = writer.Build(document.Index, document.OutputPath, null, document.Source, item.PreferredDist);
+                    SSBuildPdfLog buildLog = writer.WritePdf(document.Index, document.OutputPath, null, document.Source, item.PreferredDist);
                 }
                 catch (Exception ex)
                 {
@@ -351,11 +351,11 @@ namespace App
                 // The using block disposes the zip stream, which finishes the archive;
                 // FileMode.Create overwrites, although the caller has already picked a name that
                 // did not exist.
-                using (ZipOutputStream output = new ZipOutputStream(new System.IO.FileStream(outputFile.Path, System.IO.FileMode.Create)))
+                using (ZipOutputStream output = new ZipOutputStream(new System.IO.FileStream(outputFile.FullName, System.IO.FileMode.Create)))
                 {
                     byte[] buffer = new byte[ConstantTable.GetConstant(7020)];
                     output.SetLevel(ConstantTable.GetConstant(7024));
-                    string[] paths = source.GetFiles(ResourceStrings.Get(20711));
+                    string[] paths = source.ListFilesOfType(ResourceStrings.Get(20711));
                     for (int i = 0; i < paths.Length; i++)
                     {
                         string path = paths[i];
@@ -400,8 +400,8 @@ namespace App
                 item.SetStatusText(Fenrorix.Common.FirstLine(ex.Message));
                 Program.BeginInvoke(new InvokeDelegate(delegate()
                 {
-                    NotificationToast toast = new NotificationToast(String.Format(ResourceStrings.Get(74510)), String.Format(ResourceStrings.Get(74547), outputFile.SimpleName), ex, Fenrorix.IO.File.Empty);
-                    Program.Toasts.Show(toast, ConstantTable.GetDouble(24904), ConstantTable.GetDouble(24912), ConstantTable.GetDouble(24920));
+                    NotificationWindow toast = new NotificationWindow(String.Format(ResourceStrings.Get(74510)), String.Format(ResourceStrings.Get(74547), outputFile.Name), ex, Fenrorix.IO.File.Null);
+                    Program.Toasts.AddWindow(toast, ConstantTable.GetDouble(24904), ConstantTable.GetDouble(24912), ConstantTable.GetDouble(24920));
                     CompleteCurrent();
                 }));
                 return;
@@ -415,8 +415,8 @@ namespace App
             item.MarkCompleted();
             Program.BeginInvoke(new InvokeDelegate(delegate()
             {
-                NotificationToast toast = new NotificationToast(String.Format(ResourceStrings.Get(74406), Fenrorix.Common.Convert.ToString(index.Source)), String.Format(ResourceStrings.Get(74463), outputFile.SimpleName), null, outputFile);
-                Program.Toasts.Show(toast, ConstantTable.GetDouble(24876), ConstantTable.GetDouble(24884), ConstantTable.GetDouble(24892));
+                NotificationWindow toast = new NotificationWindow(String.Format(ResourceStrings.Get(74406), Fenrorix.Common.Convert.ToString(index.Source)), String.Format(ResourceStrings.Get(74463), outputFile.Name), null, outputFile);
+                Program.Toasts.AddWindow(toast, ConstantTable.GetDouble(24876), ConstantTable.GetDouble(24884), ConstantTable.GetDouble(24892));
                 CompleteCurrent();
             }));
         }

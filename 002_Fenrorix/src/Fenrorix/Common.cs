@@ -8,7 +8,7 @@ using Fenrorix.SocialSecurity;
 
 namespace Fenrorix
 {
-    public class Common
+    public partial class Common
     {
         public static Fenrorix.IO.Logger Logger;
         public static Version FenrorixVersion = new Version("2.0.0.0");

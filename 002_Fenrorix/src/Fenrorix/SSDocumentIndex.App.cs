@@ -24,6 +24,23 @@ namespace Fenrorix
         {
             get { return Source is ZipEdibSource; }
         }
+
+        /// <summary>
+        /// True when the documents are written into a PDF, that is when they were not read from
+        /// an archive.
+        /// </summary>
+        public bool IsPdf
+        {
+            get { return !IsArchive; }
+        }
+
+        /// <summary>
+        /// True for an index of several claimants: it carries no single social security number.
+        /// </summary>
+        public bool IsBatch
+        {
+            get { return !Ssn.HasValue; }
+        }
     }
 
     /// <summary>
