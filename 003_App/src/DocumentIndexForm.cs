@@ -21,7 +21,7 @@ namespace App
 
         private System.Boolean isLoading;
 
-        private System.Nullable<Fenrorix.SocialSecurity.SocialSecurityNumber> currentSsn;
+        private System.Nullable<Fenrorix.SocialSecurity.Ssn> currentSsn;
 
         // Cached indexes
         private Fenrorix.SSDocumentIndex primaryIndex, secondaryIndex;
@@ -84,7 +84,7 @@ namespace App
             isLoggedIn = IntConstants.GetConstant(2528) != 0;
             loginLinkEnabled = IntConstants.GetConstant(2532) != 0;
             isLoading = IntConstants.GetConstant(2536) != 0;
-            currentSsn = default(System.Nullable<Fenrorix.SocialSecurity.SocialSecurityNumber>);
+            currentSsn = default(System.Nullable<Fenrorix.SocialSecurity.Ssn>);
             components = null;
             InitializeComponent();
         }
@@ -105,7 +105,7 @@ namespace App
             state = InstanceHolder30.Invoke(Program.Services);
             stateStatusLabel.Text = string.Concat(InstanceHolder120.Invoke(state), StringResources.GetString(5179));
             modeStatusLabel.Text = string.Format(StringResources.GetString(5202), InstanceHolder083.Invoke(state));
-            new StatusBarHelper(statusStrip);
+            new StatusBarPresenter(statusStrip);
             // The extra tab is taken out at start. Result tabs are only put back by FillList.
             resultTabs.TabPages.Remove(emptyTabPage);
             countdownTimer = new System.Windows.Forms.Timer();
@@ -207,7 +207,7 @@ namespace App
         }
         private void ClearResults()
         {
-            currentSsn = default(System.Nullable<Fenrorix.SocialSecurity.SocialSecurityNumber>);
+            currentSsn = default(System.Nullable<Fenrorix.SocialSecurity.Ssn>);
             documentList.Items.Clear();
             pageList.Items.Clear();
             emptyList.Items.Clear();
@@ -227,7 +227,7 @@ namespace App
             System.Windows.Forms.Label label = resultLabel;
             string format = StringResources.GetString(5534);
             string name = SingletonHolder018.Call(StaticHolder008.Invoke(shown));
-            System.Nullable<Fenrorix.SocialSecurity.SocialSecurityNumber> ssn = SingletonHolder70.Invoke(shown);
+            System.Nullable<Fenrorix.SocialSecurity.Ssn> ssn = SingletonHolder70.Invoke(shown);
             label.Text = string.Format(format, name, (object)InstanceHolder352.Call(ssn.Value));
             // Both tabs are removed and only re-added by FillList for a non-null index, so a
             // missing index leaves its tab hidden.
@@ -424,7 +424,7 @@ namespace App
                 }
                 Fenrorix.IO.File folder = InstanceHolder090.Call();
                 string indexName = SingletonHolder018.Call(StaticHolder008.Invoke(index));
-                System.Nullable<Fenrorix.SocialSecurity.SocialSecurityNumber> ssn = SingletonHolder70.Invoke(index);
+                System.Nullable<Fenrorix.SocialSecurity.Ssn> ssn = SingletonHolder70.Invoke(index);
                 string baseName = StaticHolder094.Call(indexName, InstanceHolder352.Call(ssn.Value), HeronHolder.Invoke(index) ? StringResources.GetString(1995) : StringResources.GetString(5665), null);
                 Fenrorix.IO.File target = new Fenrorix.IO.File(folder, string.Concat(baseName, StringResources.GetString(2014)));
                 // Picks a free default name: the plain base name is tried first, then the base
@@ -827,7 +827,7 @@ namespace App
         private sealed class IndexLoader
         {
             public Fenrorix.EreConnection connection;
-            public Fenrorix.SocialSecurity.SocialSecurityNumber searchSsn;
+            public Fenrorix.SocialSecurity.Ssn searchSsn;
             public DocumentIndexForm owner;
             public IndexLoader()
             {

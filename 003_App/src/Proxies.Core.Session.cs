@@ -378,3 +378,180 @@ namespace App
         internal static void Call(WebBrowser browser, string html) { browser.DocumentText = html; }
     }
 }
+
+namespace App
+{
+    using Fenrorix.IO;
+    using Fenrorix.SocialSecurity;
+
+    // DocumentIndexForm
+    internal static class TalonHolder
+    {
+        internal static DateTime Call() { return FenrorixSettings.LastExpressModeUsage; }
+    }
+
+    internal static class DefaultHolder029
+    {
+        internal static void Call(DateTime time) { FenrorixSettings.LastExpressModeUsage = time; }
+    }
+
+    internal static class SingletonHolder1412
+    {
+        internal static void Call() { FenrorixSettings.Save(); }
+    }
+
+    internal static class LabelPrinter
+    {
+        internal static bool Call(DateTime a, DateTime b) { return a != b; }
+    }
+
+    internal static class InstanceHolder1110
+    {
+        internal static long Call(ref TimeSpan span) { return span.Ticks; }
+    }
+
+    internal static class StaticHolder064
+    {
+        internal static DateTime Call(ref DateTime time, long seconds) { return time.AddSeconds(seconds); }
+    }
+
+    internal static class SingletonHolder018
+    {
+        internal static string Call(string name) { return Fenrorix.Common.MapToDemoClaimantName(name); }
+    }
+
+    internal static class StaticHolder008
+    {
+        internal static string Invoke(SSDocumentIndex index) { return index.Name; }
+        internal static string InvokeVirtual(SSDocumentIndex index) { return index.Name; }
+    }
+
+    internal static class SingletonHolder70
+    {
+        internal static Ssn? Invoke(SSDocumentIndex index) { return index.Ssn; }
+        internal static Ssn? InvokeVirtual(SSDocumentIndex index) { return index.Ssn; }
+    }
+
+    internal static class InstanceHolder005
+    {
+        internal static List<SSDocumentSection> Invoke(SSDocumentIndex index) { return index.Sections; }
+        internal static List<SSDocumentSection> InvokeVirtual(SSDocumentIndex index) { return index.Sections; }
+    }
+
+    internal static class SingletonHolder1072
+    {
+        internal static List<SSDocumentEntry> Invoke(SSDocumentSection section) { return section.Entries; }
+        internal static List<SSDocumentEntry> InvokeVirtual(SSDocumentSection section) { return section.Entries; }
+    }
+
+    internal static class InstanceHolder051
+    {
+        internal static string Invoke(SSDocumentEntry entry) { return entry.Location; }
+    }
+
+    internal static class InstanceHolder0492
+    {
+        internal static string Invoke(SSDocumentEntry entry) { return entry.Title; }
+        internal static string InvokeVirtual(SSDocumentEntry entry) { return entry.Title; }
+    }
+
+    internal static class ProtectedInstanceHolder35
+    {
+        internal static string Invoke(SSDocumentSection section) { return section.Title; }
+        internal static string InvokeVirtual(SSDocumentSection section) { return section.Title; }
+    }
+
+    internal static class MailTemplate
+    {
+        internal static SSDocumentEntry.FieldsCollection Invoke(SSDocumentEntry entry) { return entry.Fields; }
+        internal static SSDocumentEntry.FieldsCollection InvokeVirtual(SSDocumentEntry entry) { return entry.Fields; }
+    }
+
+    internal static class InstanceHolder044
+    {
+        internal static void Call(Form form) { form.Hide(); }
+    }
+
+    internal static class QuartzHolder
+    {
+        internal static Exception Call() { return new InvalidOperationException(); }
+    }
+
+    internal static class SingletonHolder23
+    {
+        internal static void Call(IWin32Window owner, string text) { MessageBox.Show(owner, text); }
+        internal static void Invoke(IWin32Window owner, string text) { MessageBox.Show(owner, text); }
+        internal static void InvokeVirtual(IWin32Window owner, string text) { MessageBox.Show(owner, text); }
+    }
+
+    internal static class Holder127
+    {
+        internal static int Invoke(LoginForm2 form) { return form.SelectedOption; }
+    }
+
+    internal static class InstanceHolder090
+    {
+        internal static File Call() { return FenrorixSettings.PdfSaveDirectory; }
+    }
+
+    internal static class StaticHolder094
+    {
+        internal static string Call(string name, string ssn, string type, string format) { return FenrorixSettings.GetPdfSaveFilename(name, new Ssn(ssn), type, format); }
+    }
+
+    internal static class HeronHolder
+    {
+        internal static bool Invoke(SSDocumentIndex index) { return index.IsBatch; }
+        internal static bool InvokeVirtual(SSDocumentIndex index) { return index.IsBatch; }
+    }
+
+    internal static class StaticHolder015
+    {
+        internal static void Invoke(FileDialog dialog, string filter) { dialog.Filter = filter; }
+    }
+
+    internal static class ProtectedInstanceHolder20
+    {
+        internal static void Invoke(FileDialog dialog, string folder) { dialog.InitialDirectory = folder; }
+    }
+
+    internal static class SingletonHolder040
+    {
+        internal static void Invoke(FileDialog dialog, string fileName) { dialog.FileName = fileName; }
+    }
+
+    internal static class SingletonHolder31
+    {
+        internal static void Call(string url) { Help.ShowHelp(null, url); }
+    }
+
+    internal static class Holder064
+    {
+        internal static Color Call() { return SystemColors.GrayText; }
+    }
+
+    internal static class InstanceHolder0802
+    {
+        internal static void Invoke(Control control, Color color) { control.ForeColor = color; }
+    }
+
+    internal static class SingletonHolder117
+    {
+        internal static void Invoke(EreConnection connection, Ssn ssn, ref SSDocumentIndex caseDocuments, ref SSDocumentIndex exhibits)
+        {
+            connection.GetClaimantDocumentList(ssn, out caseDocuments, out exhibits);
+        }
+    }
+
+    internal static class SingletonHolder1142
+    {
+        internal static void Invoke(Logger logger, Exception error, bool stackTrace) { logger.Error(error, stackTrace); }
+        internal static void InvokeVirtual(Logger logger, Exception error, bool stackTrace) { logger.Error(error, stackTrace); }
+    }
+
+    internal static class BookingSlot
+    {
+        internal static void Call(IWin32Window owner, string text) { MessageBox.Show(owner, text); }
+        internal static void Invoke(IWin32Window owner, string text) { MessageBox.Show(owner, text); }
+    }
+}

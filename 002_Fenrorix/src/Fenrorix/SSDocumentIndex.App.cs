@@ -83,6 +83,19 @@ namespace Fenrorix
             {
                 return values.Values.ToArray();
             }
+
+            public int Count
+            {
+                get { return values.Count; }
+            }
+
+            /// <summary>
+            /// The value at the position, in the order the values were added.
+            /// </summary>
+            public string this[int index]
+            {
+                get { return values.Values.ElementAt(index); }
+            }
         }
     }
 
