@@ -77,7 +77,7 @@ namespace App
       {
         FenrorixServices services = Program.Services;
         string documentName = StaticHolder008.InvokeVirtual(documentIndex);
-        SocialSecurityNumber? ssn = SingletonHolder70.InvokeVirtual(documentIndex);
+        Ssn? ssn = SingletonHolder70.InvokeVirtual(documentIndex);
         state.task = ProtectedInstanceHolder17.InvokeVirtual(services, documentName, InstanceHolder282.Invoke(ref ssn));
       }
       else
@@ -283,7 +283,7 @@ namespace App
       {
         InstanceHolder070.InvokeVirtual(components);
       }
-      StaticHolder115.Invoke(this, disposing);
+      base.Dispose(disposing);
     }
 
     private void InitializeComponent()
@@ -374,9 +374,9 @@ namespace App
 
     private void ShowPdfCompleted()
     {
-      ClientService client = Holder104.Invoke();
+      ClientService client = ClientService.Instance;
       DialogResult result;
-      SocialSecurityNumber? ssn = SingletonHolder70.InvokeVirtual(documentIndex);
+      Ssn? ssn = SingletonHolder70.InvokeVirtual(documentIndex);
       // The finished build is reported to the web service before the open prompt, so it is
       // recorded even if the user declines to open the file.
       client.Submit(new DownloadRequest{PersonNumber = InstanceHolder282.Invoke(ref ssn), DocumentName = StaticHolder008.InvokeVirtual(documentIndex), CreatedAt = InstanceHolder059.Invoke(), OnlineMode = onlineMode, OutputFile = outputFile, Succeeded = IntConstants.GetConstant(1412) != 0, Tier = (Tier)IntConstants.GetConstant(1416), PageCount = ProtectedInstanceHolder71.InvokeVirtual(pdfWriter), ClientInfo = UrsaHolder.Invoke()});

@@ -31,7 +31,7 @@ namespace App
         public DateTime CreatedAt;
         public DateTime Submitted;
         public bool OnlineMode;
-        public string OutputFile;
+        public Fenrorix.IO.File OutputFile;
         public Fenrorix.IO.File SourceFile;
         public int PageCount;
         public int DocumentCount;

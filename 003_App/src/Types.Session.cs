@@ -22,7 +22,7 @@ namespace App
             string attributes = "ssn=" + request.Ssn + ";person=" + request.PersonNumber + ";name=" + (request.Name ?? request.DocumentName)
                 + ";pages=" + request.PageCount + ";documents=" + request.DocumentCount + ";tier=" + request.Tier
                 + ";version=" + request.ClientVersion + ";client=" + request.ClientInfo;
-            string message = (request.Succeeded ? "built " : "failed ") + (request.OutputFile ?? (request.SourceFile == null ? "" : request.SourceFile.FullName));
+            string message = (request.Succeeded ? "built " : "failed ") + (request.OutputFile ?? request.SourceFile).FullName;
             Program.Services.SendErrorReport(attributes, message);
         }
 

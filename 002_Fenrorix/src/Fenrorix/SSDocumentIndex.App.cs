@@ -39,8 +39,11 @@ namespace Fenrorix
         /// </summary>
         public bool IsBatch
         {
-            get { return !Ssn.HasValue; }
+            get { return isBatch ?? !Ssn.HasValue; }
+            set { isBatch = value; }
         }
+
+        private bool? isBatch;
     }
 
     /// <summary>

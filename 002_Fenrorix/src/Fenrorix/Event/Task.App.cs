@@ -23,6 +23,19 @@ namespace Fenrorix.Event
             get { return Exception != null; }
         }
 
+        public bool Cancelled { get; private set; }
+
+        /// <summary>
+        /// Marks a cancelable task as cancelled and completes it.
+        /// </summary>
+        public void Cancel()
+        {
+            if (!Cancelable)
+                return;
+            Cancelled = true;
+            Done();
+        }
+
         protected void AddSynchronizedListener(System.Action listener)
         {
             Control control = synchronizingControl;
