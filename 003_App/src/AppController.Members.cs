@@ -19,6 +19,44 @@ namespace App
             set { OutputPdfFile = value; }
         }
 
+        public string ExportPath
+        {
+            get { return OutputPdfFile; }
+            set { OutputPdfFile = value; }
+        }
+
+        public string FileName
+        {
+            get { return OutputPdfFile; }
+        }
+
+        public string SourcePath
+        {
+            get { return Source == null ? null : Source.Location; }
+        }
+
+        /// <summary>
+        /// The converted document of the job.
+        /// </summary>
+        public System.Xml.XmlDocument Document
+        {
+            get { return TransformedXml; }
+            set { TransformedXml = value; }
+        }
+
+        /// <summary>
+        /// The job's settings: its build variables.
+        /// </summary>
+        public System.Collections.Generic.Dictionary<string, string> Settings
+        {
+            get { return BuildVariables; }
+        }
+
+        public void Close()
+        {
+            Dispose();
+        }
+
         public void ClearTransformedXml()
         {
             TransformedXml = null;

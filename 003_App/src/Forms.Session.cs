@@ -25,3 +25,25 @@ namespace App
         }
     }
 }
+
+namespace App
+{
+    /// <summary>
+    /// Offers to print the PDF just written for the lookup window; OK sends it to the printer.
+    /// </summary>
+    internal class PrintToPPDlg : MessageDialog
+    {
+        private readonly AppController controller;
+
+        public PrintToPPDlg(SsnLookupForm owner, AppController controller)
+            : base("Print", "Print " + controller.FileName + "?")
+        {
+            this.controller = controller;
+            AddButton("Cancel", DialogResult.Cancel);
+            AddButton("OK", DialogResult.OK).Click += delegate
+            {
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(this.controller.FileName) { Verb = "print", UseShellExecute = true });
+            };
+        }
+    }
+}
