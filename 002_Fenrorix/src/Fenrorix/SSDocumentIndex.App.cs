@@ -14,6 +14,34 @@ namespace Fenrorix
         public string Office { get; set; }        public string CaseNumber { get; set; }
         public DateTime Created { get; set; }
         public EdibSource Source { get; set; }
+
+        /// <summary>
+        /// True when the index was read from a zip archive.
+        /// </summary>
+        public bool IsArchive
+        {
+            get { return Source is ZipEdibSource; }
+        }
+
+        /// <summary>
+        /// True when the documents are written into a PDF, that is when they were not read from
+        /// an archive.
+        /// </summary>
+        public bool IsPdf
+        {
+            get { return !IsArchive; }
+        }
+
+        /// <summary>
+        /// True for an index of several claimants: it carries no single social security number.
+        /// </summary>
+        public bool IsBatch
+        {
+            get { return isBatch ?? !Ssn.HasValue; }
+            set { isBatch = value; }
+        }
+
+        private bool? isBatch;
     }
 
     /// <summary>
@@ -55,6 +83,19 @@ namespace Fenrorix
             public string[] Clone()
             {
                 return values.Values.ToArray();
+            }
+
+            public int Count
+            {
+                get { return values.Count; }
+            }
+
+            /// <summary>
+            /// The value at the position, in the order the values were added.
+            /// </summary>
+            public string this[int index]
+            {
+                get { return values.Values.ElementAt(index); }
             }
         }
     }
