@@ -24,7 +24,7 @@ namespace App
 
             // Only batches larger than the configured maximum reach the prompt. Batches at or
             // under the limit go straight to the worker with the defaults set above.
-            if (worker.SsnList.Count > Program.Services.Settings.MaxSsnsPerSubmission)
+            if (worker.SsnList.Count > FenrorixConfiguration.MaximumSsnRequests)
             {
                 LoginForm2 prompt = new LoginForm2(ConstantTable.GetConstant(10860) != 0);
                 Logger.WriteLine(ResourceStrings.GetString(30768));
@@ -42,7 +42,7 @@ namespace App
                     if ((int)prompt.SelectedOption == ConstantTable.GetConstant(10872))
                     {
                         Logger.WriteLine(ResourceStrings.GetString(30853));
-                        if (worker.SsnList.Count > Program.Services.Settings.MaxSsnsPerSubmission)
+                        if (worker.SsnList.Count > FenrorixConfiguration.MaximumSsnRequests)
                         {
                             Logger.WriteLine(ResourceStrings.GetString(30983));
                             DialogResult answer = MessageBox.Show(this,
@@ -76,7 +76,7 @@ namespace App
                 }
                 finally
                 {
-                    Program.Services.ResumeSession();
+                    Program.Services.UpdateConversionUsageNow();
                 }
             }
 

@@ -113,7 +113,7 @@ namespace App
             SingletonHolder1422.Apply( caBox );
             StaticHolder069.Invoke( this );
             SharedHolder110.Apply( Banner, new System.Drawing.Size( ConstantTable.GetConstant( 17432 ), ConstantTable.GetConstant( 17436 ) ) );
-            SingletonHolder108.Apply( messageLabel, 0 != ConstantTable.GetConstant( 17440 ) );
+            SingletonHolder108.Invoke( messageLabel, 0 != ConstantTable.GetConstant( 17440 ) );
             InstanceHolder0522.Apply( messageLabel, new System.Drawing.Point( ConstantTable.GetConstant( 17444 ), ConstantTable.GetConstant( 17448 ) ) );
             Holder096.Apply( messageLabel, ResourceStrings.GetString(2162) );
             SharedHolder110.Apply( messageLabel, new System.Drawing.Size( ConstantTable.GetConstant( 17452 ), ConstantTable.GetConstant( 17456 ) ) );

@@ -288,7 +288,7 @@ namespace App
                 // every path.
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    Program.Services.Reconnect();
+                    Program.Services.Login(Program.Services.State.Username, Program.Services.State.Password);
                 }
             }
             finally

@@ -52,7 +52,7 @@ namespace App
                     Exception error = InstanceHolder061.Call(DocumentTask);
                     if (error is FenrorixServicesUserException)
                     {
-                        StaticHolder122.Invoke(Owner, InstanceHolder0592.Call(error), ResourceStrings.Get(333), (MessageBoxButtons)ConstantTable.GetConstant(24948), (MessageBoxIcon)ConstantTable.GetConstant(24952));
+                        StaticHolder122.Invoke(Owner, InstanceHolder0592.Invoke(error), ResourceStrings.Get(333), (MessageBoxButtons)ConstantTable.GetConstant(24948), (MessageBoxIcon)ConstantTable.GetConstant(24952));
                         CaptchaGate.Invoke(Owner);
                     }
                     else

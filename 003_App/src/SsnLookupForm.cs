@@ -242,7 +242,7 @@ namespace App
 			OpenFileDialog dialog = new OpenFileDialog();
 			ExportWriter.Call(dialog, ConstantTable.GetConstant(8872) != 0);
 			InstanceHolder021.Call(dialog, ResourceStrings.Get(26015));
-			StaticHolder015.Call(dialog, ResourceStrings.Get(26046));
+			StaticHolder015.Invoke(dialog, ResourceStrings.Get(26046));
 			RivetHolder.Call(dialog, ConstantTable.GetConstant(8876) != 0);
 			// FileName first gets the full saved path. When that path is set, it is then split
 			// into a bare file name and a starting directory.
