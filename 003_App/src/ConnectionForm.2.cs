@@ -27,7 +27,7 @@ namespace App
             if (worker.SsnList.Count > FenrorixConfiguration.MaximumSsnRequests)
             {
                 LoginForm2 prompt = new LoginForm2(ConstantTable.GetConstant(10860) != 0);
-                Logger.WriteLine(ResourceStrings.GetString(30768));
+                Logger.Log(ResourceStrings.GetString(30768));
                 if ((int)prompt.ShowDialog(this) == ConstantTable.GetConstant(10864))
                 {
                     cancelFlag.Value = ConstantTable.GetConstant(10868) != 0;
@@ -41,10 +41,10 @@ namespace App
                 {
                     if ((int)prompt.SelectedOption == ConstantTable.GetConstant(10872))
                     {
-                        Logger.WriteLine(ResourceStrings.GetString(30853));
+                        Logger.Log(ResourceStrings.GetString(30853));
                         if (worker.SsnList.Count > FenrorixConfiguration.MaximumSsnRequests)
                         {
-                            Logger.WriteLine(ResourceStrings.GetString(30983));
+                            Logger.Log(ResourceStrings.GetString(30983));
                             DialogResult answer = MessageBox.Show(this,
                                 ResourceStrings.GetString(31098),
                                 ResourceStrings.GetString(1597),
@@ -56,21 +56,21 @@ namespace App
                     }
                     else if ((int)prompt.SelectedOption == ConstantTable.GetConstant(10888))
                     {
-                        Logger.WriteLine(ResourceStrings.GetString(31424));
+                        Logger.Log(ResourceStrings.GetString(31424));
                         ReconnectDialog reconnect = new ReconnectDialog();
                         if ((int)reconnect.ShowDialog(this) == ConstantTable.GetConstant(10892))
                             return;
                     }
                     else if ((int)prompt.SelectedOption == ConstantTable.GetConstant(10896))
                     {
-                        Logger.WriteLine(ResourceStrings.GetString(31558));
+                        Logger.Log(ResourceStrings.GetString(31558));
                         // This option overrides the AutoRetry default chosen when the worker was
                         // created.
                         worker.AutoRetry = ConstantTable.GetConstant(10900) != 0;
                     }
                     else if ((int)prompt.SelectedOption == ConstantTable.GetConstant(10904))
                     {
-                        Logger.WriteLine(ResourceStrings.GetString(31675));
+                        Logger.Log(ResourceStrings.GetString(31675));
                         return;
                     }
                 }
@@ -113,7 +113,7 @@ namespace App
             {
                 try
                 {
-                    original.Destroy();
+                    original.Delete();
                     deleted = ConstantTable.GetConstant(10920) != 0;
                 }
                 catch
@@ -122,7 +122,7 @@ namespace App
             }
 
             if ((existed ? ConstantTable.GetConstant(10928) : ((deleted ? 1 : 0) == ConstantTable.GetConstant(10924) ? 1 : 0)) != 0)
-                Logger.WriteLine(ResourceStrings.GetString(31867));
+                Logger.Log(ResourceStrings.GetString(31867));
             else
             {
                 string path = ConverterFunctions.Instance.FindFilePath(null);
@@ -194,7 +194,7 @@ namespace App
             }
             // Invoke is synchronous, so this thread waits until the UI thread has appended the
             // log. The StringBuilder is filled completely before the handoff.
-            UiUtil.Invoke(new InvokeDelegate(context.AppendLog));
+            UiThread.Invoke(new InvokeDelegate(context.AppendLog));
         }
 
         private void ScheduleUiRefresh()
@@ -217,7 +217,7 @@ namespace App
             EreLoginState state = connection.LoginState;
             if (loginPending)
             {
-                Logger.WriteLine(ResourceStrings.GetString(32222));
+                Logger.Log(ResourceStrings.GetString(32222));
                 loginPending = ConstantTable.GetConstant(10972) != 0;
                 logOffRequested = ConstantTable.GetConstant(10976) != 0;
                 // The connection is disposed on a background thread, which keeps a slow logoff
@@ -229,7 +229,7 @@ namespace App
                 // While cancelFlag is set, the login form is left as it is.
                 if (cancelFlag.Value)
                     return;
-                Logger.WriteLine(ResourceStrings.GetString(32294));
+                Logger.Log(ResourceStrings.GetString(32294));
                 LoginSession.HideLoginForm(this);
             }
         }

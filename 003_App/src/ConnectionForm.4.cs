@@ -210,7 +210,7 @@ namespace App
             }
             catch ( Exception ex )
             {
-                Fenrorix.Common.Logger.WriteLine( ex, ConstantTable.GetConstant( 11720 ) != 0 );
+                Fenrorix.Common.Logger.LogException( ex, ConstantTable.GetConstant( 11720 ) != 0 );
             }
         }
 
@@ -312,7 +312,7 @@ namespace App
             }
             catch ( Exception ex )
             {
-                Fenrorix.Common.Logger.WriteLine( ex, ConstantTable.GetConstant( 11892 ) != 0 );
+                Fenrorix.Common.Logger.LogException( ex, ConstantTable.GetConstant( 11892 ) != 0 );
                 // The message box is raised through the UI service rather than straight from this
                 // catch block.
                 Invoke( new InvokeDelegate( ShowErrorMessage ) );

@@ -55,7 +55,7 @@ namespace App
                     }
                     catch (Exception ex)
                     {
-                        Fenrorix.Common.Logger.WriteLine(ex, ConstantTable.GetConstant(25216) != 0);
+                        Fenrorix.Common.Logger.Error(ex, ConstantTable.GetConstant(25216) != 0);
                     }
 
                     // Only the certificate, disabled-user and user-not-found results set a
@@ -183,7 +183,7 @@ namespace App
                     }
                     catch (EreTimedOutException ex)
                     {
-                        Fenrorix.Common.Logger.WriteLine(ex, ConstantTable.GetConstant(25264) != 0);
+                        Fenrorix.Common.Logger.Error(ex, ConstantTable.GetConstant(25264) != 0);
                         IsBusy.SetValue(ConstantTable.GetConstant(25268) != 0);
                         Form.ScheduleUiRefresh();
                         if (CancelRequested.GetValue())
@@ -194,7 +194,7 @@ namespace App
                     }
                     catch (Exception ex)
                     {
-                        Fenrorix.Common.Logger.WriteLine(ex, ConstantTable.GetConstant(25272) != 0);
+                        Fenrorix.Common.Logger.Error(ex, ConstantTable.GetConstant(25272) != 0);
                         IsBusy.SetValue(ConstantTable.GetConstant(25276) != 0);
                         Form.ScheduleUiRefresh();
                         if (CancelRequested.GetValue())

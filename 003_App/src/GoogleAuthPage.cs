@@ -104,7 +104,7 @@ namespace App
 
 				// Touching the page's controls must happen on the UI thread, so the result is
 				// marshalled back before any MessageBox or control update.
-				UiUtil.Invoke (new InvokeDelegate (completion.ApplyExchangeResult));
+				UiThread.Invoke (new InvokeDelegate (completion.ApplyExchangeResult));
 			}
 		}
 

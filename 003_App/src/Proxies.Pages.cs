@@ -547,7 +547,7 @@ namespace App
 
     internal static class InstanceHolder136
     {
-        public static void Call(Fenrorix.IO.Logger logger, string text) { logger.WriteLine(text); }
+        public static void Call(Fenrorix.IO.Logger logger, string text) { logger.LogMessage(text); }
         public static void Invoke(Fenrorix.IO.Logger logger, string text) { Call(logger, text); }
     }
 
@@ -630,7 +630,7 @@ namespace App
 
     internal static class InstanceHolder145
     {
-        public static void Call(Fenrorix.Ui.InvokeDelegate method) { Fenrorix.Ui.UiUtil.Invoke(method); }
+        public static void Call(Fenrorix.Ui.InvokeDelegate method) { Fenrorix.Ui.UiThread.Invoke(method); }
     }
 
     internal static class ProtectedInstanceHolder82

@@ -49,7 +49,7 @@ namespace App
                 }
                 catch (Exception exception)
                 {
-                    Fenrorix.Common.Logger.WriteLine(exception, true);
+                    Fenrorix.Common.Logger.Log(exception, true);
                     Owner.Invoke(new InvokeDelegate(Owner.ResetReport));
                 }
             }
