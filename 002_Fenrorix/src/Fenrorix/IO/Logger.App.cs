@@ -17,11 +17,6 @@ namespace Fenrorix.IO
             WriteLine(string.Format(format, args));
         }
 
-        public void LogException(Exception x, bool stackTrace)
-        {
-            WriteLine(x, stackTrace);
-        }
-
         public void Log(string text)
         {
             WriteLine(text);
@@ -52,11 +47,6 @@ namespace Fenrorix.IO
 {
     public partial class Logger
     {
-        public void Error(Exception x, bool stackTrace)
-        {
-            WriteLine(x, stackTrace);
-        }
-
         public void Info(string format, object[] args)
         {
             WriteLine(string.Format(format, args));

@@ -2,8 +2,6 @@ using System.Windows.Forms;
 
 namespace Fenrorix.Ui
 {
-    public delegate void InvokeDelegate();
-
     /// <summary>
     /// Runs code on the UI thread: the thread that called Initialize.
     /// </summary>
