@@ -2,7 +2,6 @@ using Fenrorix;
 using Fenrorix.Event;
 using Fenrorix.IO;
 using Fenrorix.Ui;
-using Fenrorix.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Threading;

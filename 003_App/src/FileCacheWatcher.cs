@@ -231,7 +231,7 @@ namespace App
 			}
 
 			Fenrorix.Common.Logger.Log (StringResources.GetString (20003));
-			SSDocumentIndex documentIndex = FenrorixUtil.ConstructIndex (task.Result, source, IntConstants.GetConstant (6920) != 0, null);
+			SSDocumentIndex documentIndex = new SSDocumentIndex (task.Result, source, IntConstants.GetConstant (6920) != 0, null);
 
 			File outputFolder = FenrorixSettings.PdfSaveDirectory;
 			// Records whether the folder existed before the create attempt, so the check below can

@@ -8,7 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 
 using iTextSharp.text.pdf;
-using XmpCore;
+using iTextSharp.xmp;
 
 using Fenrorix;
 using Fenrorix.IO;

@@ -11,7 +11,8 @@ namespace Fenrorix
     {
         public string Claimant { get; set; }
         public string Representative { get; set; }
-        public string Office { get; set; }        public string CaseNumber { get; set; }
+        public string Office { get; set; }
+        public string CaseNumber { get; set; }
         public DateTime Created { get; set; }
         public EdibSource Source { get; set; }
 
