@@ -36,6 +36,22 @@ namespace App
         }
 
         /// <summary>
+        /// Where the job's documents are read from.
+        /// </summary>
+        public string DocumentPath
+        {
+            get { return SourcePath; }
+        }
+
+        /// <summary>
+        /// Makes the file the job's output PDF.
+        /// </summary>
+        public void Open(string file)
+        {
+            OutputPdfFile = file;
+        }
+
+        /// <summary>
         /// The converted document of the job.
         /// </summary>
         public System.Xml.XmlDocument Document

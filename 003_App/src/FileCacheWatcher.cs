@@ -191,7 +191,7 @@ namespace App
 							PostWorkerThreads ();
 						} else {
 							noConversionsNoticeShown = IntConstants.GetConstant (24436) != 0;
-							ToastWindow toast = new ToastWindow (edibPacFile);
+							NotificationWindow toast = new NotificationWindow (Application.ProductName, task.Exception.Message, null, null);
 							toast.Dismissed += new EventHandler (toast_Dismissed);
 							// Clicking the notice drops every queued entry for this file.
 							toast.Clicked += delegate {

@@ -21,9 +21,9 @@ namespace App
             string password = passwordTextBox.Text;
             signInButton.Enabled = false;
             waitLabel.Visible = true;
-            Fenrorix.Event.Task<Tuple<FenrorixState, bool, string>> login = Program.Services.Login(userName, password);
+            Fenrorix.Event.Task<Fenrorix.Util.Tuple<FenrorixState, bool, string>> login = Program.Services.Login(userName, password);
             login.Synchronize(this);
-            login.OnCompleted(delegate(Tuple<FenrorixState, bool, string> result)
+            login.OnCompleted(delegate(Fenrorix.Util.Tuple<FenrorixState, bool, string> result)
             {
                 waitLabel.Visible = false;
                 signInButton.Enabled = true;

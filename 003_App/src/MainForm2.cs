@@ -74,7 +74,7 @@ namespace App {
             LoginSession.LoginStateChanged += new System.EventHandler<LoginStateChangedEventArgs>(OnLoginStateChanged);
             Fenrorix.FenrorixState state = Program.Services.State;
             statusLabel.Text = string.Concat(state.ToString(), StringResources.GetString(5179));
-            infoStatusLabel.Text = string.Format(StringResources.GetString(5202), (object)state.ExpirationDate);
+            infoStatusLabel.Text = string.Format(StringResources.GetString(5202), (object)state.ConversionsRemaining);
 
             new StatusBarPresenter(this.statusStrip);
 

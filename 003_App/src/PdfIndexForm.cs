@@ -50,7 +50,7 @@ namespace App
 			this.controller = controller;
 			this.writerOption = writerOption;
 			pdfWriter = new SSPdfWriter();
-			pdfWriter.PagesCounted += new System.EventHandler(OnPagesCounted);
+			pdfWriter.Started += new System.EventHandler(OnPagesCounted);
 			pdfWriter.Progress += new System.EventHandler(OnPageWritten);
 			pdfWriter.Complete += new System.EventHandler(OnWritingFinished);
 			pdfWriter.Started += new System.EventHandler(OnWritingStarted);
@@ -95,7 +95,7 @@ namespace App
 			// keeps those late events from moving the bar again.
 			if (!cancelled)
 			{
-				progressBar.Maximum = pdfWriter.TotalPages;
+				progressBar.Maximum = pdfWriter.TotalImageCount;
 			}
 		}
 
@@ -194,7 +194,7 @@ namespace App
 			statusLabel.Text = string.Format(StringResources.GetString(23115), DocumentHelpers.TruncateText(pdfWriter.CurrentFile, IntConstants.GetConstant(7960), IntConstants.GetConstant(7964)), (object)(pdfWriter.CurrentImageIndex + IntConstants.GetConstant(7968)), (object)pdfWriter.TotalImageCount);
 			// The caption word is chosen by comparing the indexed page count with a configured
 			// value, which gives different wording for one count and for the rest.
-			pageCountLabel.Text = string.Format(StringResources.GetString(23170), (object)pdfWriter.IndexedPageCount, pdfWriter.IndexedPageCount != IntConstants.GetConstant(7972) ? StringResources.GetString(4871) : StringResources.GetString(4884));
+			pageCountLabel.Text = string.Format(StringResources.GetString(23170), (object)pdfWriter.OverallImageIndex, pdfWriter.OverallImageIndex != IntConstants.GetConstant(7972) ? StringResources.GetString(4871) : StringResources.GetString(4884));
 		}
 
 		// 
@@ -231,7 +231,7 @@ namespace App
 		{
 			try
 			{
-				SSDocumentIndex docIndex = new SSDocumentIndex(controller.IndexSettings, controller.DocumentPath, IntConstants.GetConstant(8000) != 0, null);
+				SSDocumentIndex docIndex = new SSDocumentIndex(controller.Document, controller.Source, IntConstants.GetConstant(8000) != 0, null);
 				controller.DocumentIndex = docIndex;
 				return IntConstants.GetConstant(8004) != 0;
 			}
@@ -265,7 +265,7 @@ namespace App
 			// Runs on the worker thread. The PDF is only written when the index was built, because
 			// the writer's result depends on controller.DocumentIndex being set first.
 			if ((BuildDocumentIndex() ? 1 : 0) == IntConstants.GetConstant(8028)) return;
-			controller.Open(pdfWriter.GetPdfFile(controller.FileName, controller.Options, null, controller.DocumentPath, writerOption));
+			controller.BuildPdfLog = pdfWriter.WritePdf(controller.DocumentIndex, controller.FileName, null, controller.Source, writerOption);
 		}
 
 		// 
@@ -292,7 +292,7 @@ namespace App
 		{
 			// The finished output is opened in the controller before the print dialog is built
 			// from it. This form then closes and leaves the dialog in place.
-			controller.Open(pdfWriter.OutputFile);
+			controller.Open(controller.FileName);
 			PrintToPPDlg dialog = new PrintToPPDlg(parentForm, controller);
 			dialog.Owner = Owner;
 			dialog.Visible = IntConstants.GetConstant(8036) != 0;

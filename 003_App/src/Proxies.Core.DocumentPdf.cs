@@ -71,6 +71,7 @@ namespace App
     {
         internal static string InvokeVirtual(Exception error) { return error.Message; }
         internal static string Invoke(Exception error) { return error.Message; }
+        internal static string Call(Exception error) { return error.Message; }
     }
 
     internal static class StaticHolder059
@@ -362,6 +363,7 @@ namespace App
     {
         internal static void InvokeVirtual(Control control, bool autoSize) { control.AutoSize = autoSize; }
         internal static void Invoke(Control control, bool autoSize) { control.AutoSize = autoSize; }
+        internal static void Apply(Control control, bool autoSize) { control.AutoSize = autoSize; }
     }
 
     internal static class Holder078

@@ -508,6 +508,7 @@ namespace App
     internal static class StaticHolder015
     {
         internal static void Invoke(FileDialog dialog, string filter) { dialog.Filter = filter; }
+        internal static void Call(FileDialog dialog, string filter) { dialog.Filter = filter; }
     }
 
     internal static class ProtectedInstanceHolder20

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using Fenrorix;
+using Fenrorix.Ui;
 using File = Fenrorix.IO.File;
 
 namespace App

@@ -119,7 +119,7 @@ namespace App
                             // never cleared.
                             if (Program.IsShuttingDown) return;
                             Program.SetBusy(false);
-                            ToastWindow toast = new ToastWindow(item);
+                            NotificationWindow toast = new NotificationWindow(System.Windows.Forms.Application.ProductName, xmlTask.Exception.Message, null, null);
                             toast.Dismissed += delegate(object sender, EventArgs e)
                             {
                                 item.Status = Tier.Cancelled;

@@ -33,17 +33,34 @@ namespace App
 
         public IToastManager ToastManager { get; set; }
 
+        /// <summary>
+        /// Raised when the toast is clicked.
+        /// </summary>
+        public event EventHandler Clicked;
+
+        /// <summary>
+        /// Raised when the toast goes away without a click.
+        /// </summary>
+        public event EventHandler Dismissed;
+
+        private bool clicked;
+
         public void OnToastStart()
         {
         }
 
         public void OnToastComplete()
         {
+            if (!clicked && Dismissed != null)
+                Dismissed(this, EventArgs.Empty);
             Close();
         }
 
         private void OnClicked(object sender, EventArgs e)
         {
+            clicked = true;
+            if (Clicked != null)
+                Clicked(this, EventArgs.Empty);
             if (error != null)
                 new ErrorDialog(Program.Version, error.Message, Text, error, "").Show();
             else if (file != null && file.Exists)
