@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+using Fenrorix.Event;
+using Fenrorix.Ui;
+using Xunit;
+
+/// <summary>
+/// The library members the converter's core files call (issue 7): the completion hooks its
+/// windows wait on, and the error-report hand-off that Program registers.
+/// </summary>
+public class AppCoreTests
+{
+    [Fact]
+    public void OnCompletedGetsTheResultWhetherAttachedBeforeOrAfterDone()
+    {
+        Task<string> task = new Task<string>("page", false, null);
+        List<string> seen = new List<string>();
+        task.OnCompleted(result => seen.Add("before:" + result));
+        task.SetResult("news");
+        task.Done();
+        task.TaskDone(result => seen.Add("after:" + result));
+        Assert.Equal(new[] { "before:news", "after:news" }, seen);
+    }
+
+    [Fact]
+    public void CancelCompletesOnlyACancelableTask()
+    {
+        Task<bool> cancelable = new Task<bool>("build", true, null);
+        Task<bool> fixedTask = new Task<bool>("voucher", false, null);
+        cancelable.Cancel();
+        fixedTask.Cancel();
+        Assert.True(cancelable.Cancelled && cancelable.Complete);
+        Assert.False(fixedTask.Cancelled || fixedTask.Complete);
+    }
+
+    [Fact]
+    public void SubmittedReportReachesTheRegisteredHandler()
+    {
+        ErrorReport received = null;
+        ErrorReport.SetHandler(report => received = report);
+        ErrorReport sent = new ErrorReport("version=1.0", "crash");
+        sent.Submit();
+        Assert.Same(sent, received);
+    }
+}
