@@ -1048,6 +1048,14 @@ namespace Fenrorix
         }
 
         /// <summary>
+        /// Opens the site's home page, found at login, in the user's browser.
+        /// </summary>
+        public void OpenSupportWebpage()
+        {
+            System.Diagnostics.Process.Start(homeUri.AbsoluteUri);
+        }
+
+        /// <summary>
         /// Waits up to the given time for the one-time code e-mail to arrive. It returns early when
         /// the state leaves ValidatingOTP or the connection is disposed.
         /// </summary>
