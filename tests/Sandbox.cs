@@ -4,6 +4,9 @@ using System.IO;
 using System.Security;
 using System.Threading;
 
+// The tests share static settings (FenrorixSettings, the current directory), so they run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     /// <summary>

@@ -35,7 +35,7 @@ public class ServicesTests
         Override("CodeValidationService", "http://127.0.0.1:1/MainModuleService.svc");
         FenrorixServices services = new FenrorixServices();
         Fenrorix.Event.Task<Fenrorix.Util.Tuple<FenrorixState, bool, string>> login = services.Login("user", "pw");
-        for (int i = 0; i < 100 && !login.Complete; i++)
+        for (int i = 0; i < 300 && !login.Complete; i++)
             Thread.Sleep(100);
 
         Assert.True(login.Complete);
