@@ -143,12 +143,14 @@ namespace App
                     {
                         DialogResult versionResult = MessageBox.Show(ResourceStrings.GetString(24060), ResourceStrings.GetString(1597), (MessageBoxButtons)ConstantTable.GetConstant(8600), (MessageBoxIcon)ConstantTable.GetConstant(8604));
                         Shutdown();
+                        return;
                     }
                 }
                 catch
                 {
                     DialogResult versionError = MessageBox.Show(ResourceStrings.GetString(24408));
                     Shutdown();
+                    return;
                 }
 
                 int instanceId = InstanceHolder024.Invoke();
@@ -169,6 +171,7 @@ namespace App
                     {
                         DialogResult signalError = MessageBox.Show(ResourceStrings.GetString(24060), ResourceStrings.GetString(1597), (MessageBoxButtons)ConstantTable.GetConstant(8616), (MessageBoxIcon)ConstantTable.GetConstant(8620));
                         Shutdown();
+                        return;
                     }
                 }
 
@@ -200,6 +203,7 @@ namespace App
                         {
                             DialogResult processError = MessageBox.Show(ResourceStrings.GetString(24060), ResourceStrings.GetString(1597), (MessageBoxButtons)ConstantTable.GetConstant(8640), (MessageBoxIcon)ConstantTable.GetConstant(8644));
                             Shutdown();
+                            return;
                         }
                     }
                 }
