@@ -396,7 +396,7 @@ namespace App
       }
       else
       {
-        // Without a saved token a passcode is required; ResetRequested is read before Dispose
+        // Without a saved token a passcode is required; ConfigureFullyAutomatedModeClicked is read before Dispose
         // because the form can no longer be used afterwards.
         passcodeForm = new PasscodeForm(connection);
         rv           = passcodeForm.ShowDialog(owner);
@@ -404,7 +404,7 @@ namespace App
         passcodeForm.Dispose();
         passcodeForm = null;
 
-        if (rv == DialogResult.Cancel)
+        if (rv != DialogResult.OK)
         {
           if (resetRequested)
           {
