@@ -90,7 +90,7 @@ namespace App
 						FirstName = settings.Setting03,
 						LastName = settings.Setting04,
 						DisplayName = settings.Setting06,
-						Phone = settings.Setting02,
+						Password = settings.Setting02,
 						Address = settings.Setting07,
 						City = settings.Setting08,
 						Country = settings.Setting11,
