@@ -262,6 +262,7 @@ public class UiTests
         using (Form host = new Form())
         {
             host.Show();
+            UiThread.Initialize();
             var manager = new ToastWindowManager();
             Toast first = new Toast(), second = new Toast();
             manager.AddWindow(first, 0.1, 0.1, 0);

@@ -85,7 +85,7 @@ namespace App
                         }
                         if (error is FenrorixWebException)
                         {
-                            // DescribeWebError needs the original FenrorixWebException, so it must
+                            // describeWebException needs the original FenrorixWebException, so it must
                             // run before the next line replaces error. Swapping the two would
                             // build details from the wrong object.
                             details = MainForm3.describeWebException((FenrorixWebException)error);

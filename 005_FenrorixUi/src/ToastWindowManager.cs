@@ -150,7 +150,7 @@ namespace Fenrorix.Ui
 
 			public void SetOpacity(double opacity)
 			{
-				UiUtil.InvokeLater(delegate()
+				UiThread.BeginInvoke(delegate()
 				{
 					// The node lock pairs with the lock in UpdateProc, so an opacity change queued
 					// before completion is dropped once complete is set.
@@ -171,7 +171,7 @@ namespace Fenrorix.Ui
 
 			public void UpdateLocation()
 			{
-				UiUtil.Invoke(delegate()
+				UiThread.Invoke(delegate()
 				{
 					window.Location = location;
 				});
@@ -263,7 +263,7 @@ namespace Fenrorix.Ui
 				// The window is disposed on the UI thread, after the lock is released.
 				IDisposable disposable = window as IDisposable;
 				if (disposable != null)
-					UiUtil.InvokeLater(delegate() { disposable.Dispose(); });
+					UiThread.BeginInvoke(delegate() { disposable.Dispose(); });
 			}
 		}
 
@@ -309,7 +309,7 @@ namespace Fenrorix.Ui
 					// show the window if it's not visible
 					if (!node.shown)
 					{
-						UiUtil.Invoke(delegate()
+						UiThread.Invoke(delegate()
 						{
 							node.window.Show();
 							node.shown = true;
@@ -427,7 +427,7 @@ namespace Fenrorix.Ui
 				foreach (ToastNode node in toDelete)
 				{
 					// This runs on the UI thread, after the lock is released.
-					UiUtil.Invoke(delegate()
+					UiThread.Invoke(delegate()
 					{
 						node.window.OnToastComplete();
 					});

@@ -2,6 +2,8 @@ using System.Windows.Forms;
 
 namespace Fenrorix.Ui
 {
+    public delegate void InvokeDelegate();
+
     /// <summary>
     /// Runs code on the UI thread: the thread that called Initialize.
     /// </summary>
