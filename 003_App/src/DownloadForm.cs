@@ -35,7 +35,7 @@ namespace App
             this.downloading = IntConstants.GetConstant(0x1a9c) != 0;
             this.components = null;
             this.url = url;
-            this.file = new File();
+            this.file = File.CreateTemporary();
             this.InitializeComponent();
         }
 
@@ -68,10 +68,11 @@ namespace App
                 {
                     byte[] buffer = new byte[0x400];
                     int bytesRead = 0;
-                    // Bytes read are discarded; the loop only drains the stream until Read returns
-                    // zero.
+                    // The bytes read are written to the form's file until Read returns zero.
+                    using (FileOutputStream output = this.file.GetOutputStream(System.IO.FileMode.Create))
                     while ((bytesRead = stream.Read(buffer, 0, buffer.Length)) > 0)
                     {
+                        output.Write(buffer, 0, bytesRead);
                     }
                 }
                 finally

@@ -119,13 +119,13 @@ namespace App
 
             if (this.recordCount == 1)
             {
-                this.cancelRadioButton.Text = "Correct (Default)";
-                this.cancelRadioButton.Checked = true;
+                this.correctRadioButton.Text = "Correct (Default)";
+                this.correctRadioButton.Checked = true;
                 this.skipRadioButton.Text = "Skip Record";
             }
             else
             {
-                this.cancelRadioButton.Text = String.Format("Correct ({0} Applicable Records)", this.recordCount, this.recordCount == 1 ? "Record" : "Records");
+                this.correctRadioButton.Text = String.Format("Correct ({0} Applicable Records)", this.recordCount, this.recordCount == 1 ? "Record" : "Records");
                 this.skipRadioButton.Text = String.Format("Skip Records ({0})", this.recordCount);
             }
         }

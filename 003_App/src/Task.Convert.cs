@@ -31,9 +31,9 @@ namespace App
         }
 
         /// <summary>
-        /// Despite its name this appends the item to the end of the queue and wakes the worker.
+        /// Appends the item to the end of the queue and wakes the worker.
         /// </summary>
-        public void Remove(ToastMessage item)
+        public void Add(ToastMessage item)
         {
             lock (this)
             {
