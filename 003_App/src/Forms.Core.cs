@@ -108,13 +108,10 @@ namespace App
     }
 
     /// <summary>
-    /// Lists the user's settings; created and disposed by the user report link.
+    /// The user report link's window: the usage report (ReportForm).
     /// </summary>
-    internal class UserReport : IDisposable
+    internal class UserReport : ReportForm
     {
-        public void Dispose()
-        {
-        }
     }
 
     /// <summary>
