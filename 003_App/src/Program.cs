@@ -24,6 +24,7 @@ namespace App
         public static Fenrorix.Ui.ToastWindowManager Toasts;
         private static int statusCode;
         private static Mutex instanceMutex = null;
+        private static FileCacheWatcher fileCacheWatcher;
 
         #endregion
 
@@ -255,6 +256,8 @@ namespace App
                 Application.ThreadException += new ThreadExceptionEventHandler(applicationThreadExceptionEventHandler);
                 AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(applicationUnhandledExceptionEventHandler);
                 InstanceHolder031.Invoke();
+                if (Fenrorix.FenrorixSettings.AutoconvertSavedZips)
+                    fileCacheWatcher = new FileCacheWatcher();
                 DefaultHolder064.Invoke();
 
                 // When an alternate log location is available, the first logger is handed off and
