@@ -50,7 +50,7 @@ namespace App
 			if (StaticHolder074.Call(name, resourceName))
 			{
 				Stream stream = SingletonHolder072.Call(current, resourceName);
-				byte[] bytes = ByteReader.ReadAll(97L, stream);
+				byte[] bytes = App.Xml.StreamReaderUtil.GetBytes(97, stream);
 				return InstanceHolder125.Invoke(bytes);
 			}
 			return null;

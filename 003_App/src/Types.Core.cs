@@ -62,24 +62,6 @@ namespace App
             get;
         }
     }
-
-    /// <summary>
-    /// Reads a whole stream.
-    /// </summary>
-    internal static class ByteReader
-    {
-        public static byte[] ReadAll(long bufferSize, Stream stream)
-        {
-            using (MemoryStream memory = new MemoryStream())
-            {
-                byte[] buffer = new byte[bufferSize];
-                int read;
-                while ((read = stream.Read(buffer, 0, buffer.Length)) > 0)
-                    memory.Write(buffer, 0, read);
-                return memory.ToArray();
-            }
-        }
-    }
 }
 
 namespace App

@@ -71,9 +71,8 @@ namespace Fenrorix
         /// </summary>
         public void Reload()
         {
-            using (System.IO.Stream stream = Source.OpenStream(Location))
-            using (System.Drawing.Image image = System.Drawing.Image.FromStream(stream))
-                Count = image.GetFrameCount(System.Drawing.Imaging.FrameDimension.Page);
+            naturalImageCount = -1;
+            Count = NaturalImageCount;
         }
 
         public partial class FieldsCollection

@@ -2,7 +2,7 @@ using System.IO;
 
 namespace App.Xml
 {
-    internal static class StreamReaderUtil
+    public static class StreamReaderUtil
     {
         /// <summary>
         /// Reads the stream to its end, bufferSize bytes at a time.
