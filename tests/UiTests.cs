@@ -161,9 +161,9 @@ public class UiTests
     // ---- 3. case-file packages ----
 
     const string IndexPage =
-        "<filing type=\"{0}\" id=\"A-1\" ssn=\"123-45-6789\" name=\"Jane Doe\" submissiondate=\"2026-01-02\" oid=\"77\" disbursementdate=\"{1}\">\n" +
-        "<doc name=\"Medical Records\"><pages><page>src</page><page>Source</page><page>date</page><page>Date</page></pages>\n" +
-        "<entries><entry name=\"b2\" displayname=\"docs/b2.pdf\"><items><item>Clinic & Co</item><item>2025-12-01</item></items></entry>\n" +
+        "<filing type=\"{0}\" id=\"A-1\" ssn=\"123-45-6789\" name=\"Jos&eacute; Mart&#237;nez\" submissiondate=\"2026-01-02\" oid=\"77\" disbursementdate=\"{1}\">\n" +
+        "<doc name=\"Notice&nbsp;of&#160;Hearing\"><pages><page>src</page><page>Source</page><page>date</page><page>Date</page></pages>\n" +
+        "<entries><entry name=\"b2\" displayname=\"docs/b2.pdf\"><items><item>Cl\u00ednica & Co</item><item>2025-12-01</item></items></entry>\n" +
         "<entry name=\"a1\" displayname=\"docs/a1.pdf\"><items><item>Hospital</item><item>2025-11-01</item></items></entry></entries>\n" +
         "</doc></filing>\n";
 
@@ -198,12 +198,13 @@ public class UiTests
 
             Assert.Equal("A-1", index.Id);
             Assert.Equal("123-45-6789", index.Ssn.ToString());
-            Assert.Equal("Jane Doe", index.Name);
+            // Characters given as entities and as UTF-8 text both come through.
+            Assert.Equal("Jos\u00e9 Mart\u00ednez", index.Name);
             SSDocumentSection section = index.Sections.Single();
-            Assert.Equal("Medical Records", section.Title);
+            Assert.Equal("Notice\u00a0of\u00a0Hearing", section.Title);
             // Outside the context format the file order is kept.
             Assert.Equal(new[] { "b2", "a1" }, section.Entries.Select(e => e.Uri));
-            Assert.Equal("Clinic & Co", section.Entries[0].Fields["Source"]);
+            Assert.Equal("Cl\u00ednica & Co", section.Entries[0].Fields["Source"]);
             Assert.Equal("2025-11-01", section.Entries[1].Fields["date"]);
             Assert.Equal("docs/a1.pdf", section.Entries[1].DisplayName);
         }

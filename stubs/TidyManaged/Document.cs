@@ -64,8 +64,10 @@ namespace TidyManaged
         /// loads the result as XML: the page is read as XML too, which libtidy then writes as XML.</summary>
         public bool XmlDeclaration { set { Set("add-xml-decl", value); Set("input-xml", value); } }
         public bool UpperCaseAttrs { set => Set("uppercase-attributes", value); }
-        /// <summary>Pass characters above 127 through unchanged instead of reading them as UTF-8.</summary>
-        public bool Raw { set => options["char-encoding"] = value ? "raw" : "utf8"; }
+        /// <summary>Characters above 127 come out as characters, not entities. The document is
+        /// UTF-8 both ways, where libtidy already does so; its own raw mode would write a character
+        /// that an entity gave as one byte, which is not UTF-8.</summary>
+        public bool Raw { set { } }
         public DocTypeMode DocType { set => options["doctype"] = value.ToString().ToLowerInvariant(); }
 
         /// <summary>Turn backslashes in URLs into forward slashes.</summary>
