@@ -7,6 +7,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Xml;
 using App.Xml;
@@ -93,7 +94,8 @@ public class EreTests
         }
     }
 
-    // Answers one IMAP client: sign-in (accepted or refused), SELECT, SEARCH with two messages and
+    // Answers one IMAP client: sign-in (accepted when asked to and the XOAUTH2 string is well
+    // formed; refused as Gmail does, with a continuation first and NO after the client's answer), SELECT, SEARCH with two messages and
     // FETCH of the newest with the given date and text. It records the commands it gets.
     sealed class ImapServer : IDisposable
     {
@@ -117,7 +119,17 @@ public class EreTests
                         Commands.Add(line);
                         string[] words = line.Split(' ');
                         if (words[1] == "AUTHENTICATE")
-                            writer.WriteLine(words[0] + (acceptSignIn ? " OK signed in" : " NO [AUTHENTICATIONFAILED] Invalid credentials"));
+                        {
+                            string auth = Latin1.GetString(Convert.FromBase64String(words[3]));
+                            if (acceptSignIn && Regex.IsMatch(auth, "^user=[^\u0001]*\u0001auth=Bearer [^\u0001]*\u0001\u0001$"))
+                                writer.WriteLine(words[0] + " OK signed in");
+                            else
+                            {
+                                writer.WriteLine("+ " + Convert.ToBase64String(Encoding.ASCII.GetBytes("{\"status\":\"400\"}")));
+                                Commands.Add(reader.ReadLine());
+                                writer.WriteLine(words[0] + " NO [AUTHENTICATIONFAILED] Invalid credentials");
+                            }
+                        }
                         else if (words[1] == "SELECT")
                             writer.WriteLine("* 2 EXISTS\r\n" + words[0] + " OK [READ-WRITE] selected");
                         else if (words[1] == "SEARCH")
@@ -277,7 +289,7 @@ public class EreTests
             using (GmailMonitor monitor = new GmailMonitor { Host = "127.0.0.1", Port = imap.Port, Ssl = false, UserName = "clerk@example.com", GmailToken = "tok" })
                 Assert.Equal("482913", monitor.GetTodaysTempCode(35));
             string auth = Encoding.ASCII.GetString(Convert.FromBase64String(imap.Commands[0].Split(' ')[3]));
-            Assert.Equal("user=clerk@example.com\x01auth=Bearer tok\x01\x01", auth);
+            Assert.Equal("user=clerk@example.com\u0001auth=Bearer tok\u0001\u0001", auth);
             Assert.Equal("A3 SEARCH SINCE " + DateTime.Now.ToString("d-MMM-yyyy", CultureInfo.InvariantCulture), imap.Commands[2]);
             Assert.Equal("A4 FETCH 2 (INTERNALDATE BODY[TEXT])", imap.Commands[3]);
         }
@@ -290,7 +302,12 @@ public class EreTests
         using (GmailMonitor monitor = new GmailMonitor { Host = "127.0.0.1", Port = imap.Port, Ssl = false })
             Assert.Throws<TempCodeTimeoutException>(() => monitor.GetTodaysTempCode(35));
         using (ImapServer imap = new ImapServer(false, null, null))
-            Assert.Throws<InvalidGmailLoginException>(() => new GmailMonitor { Host = "127.0.0.1", Port = imap.Port, Ssl = false }.GetTodaysTempCode(35));
+        {
+            var signIn = System.Threading.Tasks.Task.Run(() => Record.Exception(() => new GmailMonitor { Host = "127.0.0.1", Port = imap.Port, Ssl = false }.GetTodaysTempCode(35)));
+            Assert.True(signIn.Wait(10000), "the refused sign-in returns");
+            Assert.IsType<InvalidGmailLoginException>(signIn.Result);
+            Assert.Equal("", imap.Commands[1]);
+        }
     }
 
     // ---- 4. App.Xml transforms ----

@@ -34,7 +34,7 @@ namespace Fenrorix.Gmail
             if (connection == null)
             {
                 ImapConnection imap = new ImapConnection(Host, Port, Ssl);
-                string auth = "user=" + UserName + "\x01auth=Bearer " + GmailToken + "\x01\x01";
+                string auth = "user=" + UserName + "\u0001auth=Bearer " + GmailToken + "\u0001\u0001";
                 if (!IsOk(imap.Command("AUTHENTICATE XOAUTH2 " + Convert.ToBase64String(Encoding.ASCII.GetBytes(auth)))))
                 {
                     imap.Dispose();

@@ -36,7 +36,9 @@ namespace Fenrorix.Misc
     }
 
     /// <summary>
-    /// The reply runs up to and including the line that starts with this command's tag.
+    /// The reply runs up to and including the line that starts with this command's tag. A
+    /// continuation request ("+ ...", as a refused XOAUTH2 sign-in sends) is answered with an
+    /// empty line, after which the server sends the tagged status.
     /// </summary>
     public string Command(string command)
     {
@@ -48,6 +50,11 @@ namespace Fenrorix.Misc
       do
       {
         line = ReadLine();
+        if (line.StartsWith("+"))
+        {
+          stream.Write(new byte[] { (byte)'\r', (byte)'\n' }, 0, 2);
+          continue;
+        }
         reply.Append(line);
       }
       while (!line.StartsWith(prefix));
