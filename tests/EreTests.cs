@@ -204,7 +204,8 @@ public class EreTests
         using (PageServer server = new PageServer(Site()))
         {
             List<Exception> errors = new List<Exception>();
-            foreach (string url in new[] { server.Url + "missing.bin", "http://127.0.0.1:" + FreePort() + "/x", server.Url + "error.txt" })
+            // The error address three times: each response is closed, so none waits for a connection.
+            foreach (string url in new[] { server.Url + "missing.bin", "http://127.0.0.1:" + FreePort() + "/x", server.Url + "error.txt", server.Url + "error.txt", server.Url + "error.txt" })
             {
                 FenrorixWebConnection connection = new FenrorixWebConnection(new Uri(url), new CookieContainer());
                 connection.MaxRetryAttempts = 1;
@@ -212,10 +213,11 @@ public class EreTests
                 connection.Completed += delegate { errors.Add(null); };
                 connection.DoDownload(new Fenrorix.IO.File(Path.GetTempFileName()));
             }
-            Assert.Equal(3, errors.Count);
+            Assert.Equal(5, errors.Count);
             Assert.Equal(HttpStatusCode.NotFound, ((HttpWebResponse)((WebException)errors[0]).Response).StatusCode);
             Assert.Equal(WebExceptionStatus.ConnectFailure, ((WebException)errors[1]).Status);
-            Assert.IsType<WebException>(errors[2]);
+            for (int i = 2; i < 5; i++)
+                Assert.Equal(WebExceptionStatus.UnknownError, Assert.IsType<WebException>(errors[i]).Status);
         }
     }
 

@@ -195,8 +195,10 @@ namespace Fenrorix.Web {
                         System.IO.Stream s = response.GetResponseStream();
                         // A response URI that contains "error" is treated as a failed attempt. The
                         // WebException is raised before the adapter takes the stream, so it is
-                        // handled below as an Error and followed by another attempt.
+                        // handled below as an Error and followed by another attempt. The response
+                        // is closed first, so that its connection goes back to the pool.
                         if (response.ResponseUri.AbsoluteUri.Contains("error")) {
+                            response.Close();
                             throw new WebException();
                         }
                         input = s.Adapt();
