@@ -274,17 +274,20 @@ public class UiTests
             Assert.Equal(new Point(area.Width - 206, area.Height - 66), first.Location);
             Assert.Equal(new Point(area.Width - 206, area.Height - 132), second.Location);
 
-            // A held window stays after deactivation; released, it fades out and completes.
-            first.ToastManager.Hold();
+            // The lower window fades out and completes; the one above slides down into its place.
             first.ToastManager.Deactivate();
+            Pump(() => first.Completed == 1);
+            Pump(() => second.Location.Y == area.Height - 66);
+
+            // A held window stays after deactivation; released, it fades out and completes.
+            second.ToastManager.Hold();
             second.ToastManager.Deactivate();
-            Pump(() => second.Completed == 1);
             Thread.Sleep(300);
             Application.DoEvents();
-            Assert.Equal(0, first.Completed);
-            Assert.Equal(1.0, first.Opacity);
-            first.ToastManager.Release();
-            Pump(() => first.Completed == 1);
+            Assert.Equal(0, second.Completed);
+            Assert.Equal(1.0, second.Opacity);
+            second.ToastManager.Release();
+            Pump(() => second.Completed == 1);
 
             // FreeWindow takes a window off the stack and disposes it.
             Toast third = new Toast();

@@ -358,10 +358,10 @@ namespace Fenrorix.Ui
 							else
 							{
 								node.stateValue -= changeAmount;
-								updated = true;
 							}
 
 							node.SetOpacity(node.stateValue);
+							updated = true;
 						}
 						else if (node.state == ToastState.Display && !node.active)
 						{
