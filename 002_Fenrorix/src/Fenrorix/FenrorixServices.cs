@@ -386,7 +386,7 @@ namespace Fenrorix
 						XmlDocument xmlVersion = new XmlDocument();
 						xmlVersion.LoadXml(status);
 						task.SetResult(xmlVersion);
-
+						task.Done();
 					}
 					else
 					{
