@@ -1,11 +1,10 @@
 using System.Collections.Generic;
 using Fenrorix.Event;
-using Fenrorix.Ui;
 using Xunit;
 
 /// <summary>
 /// The library members the converter's core files call (issue 7): the completion hooks its
-/// windows wait on, and the error-report hand-off that Program registers.
+/// windows wait on.
 /// </summary>
 public class AppCoreTests
 {
@@ -30,15 +29,5 @@ public class AppCoreTests
         fixedTask.Cancel();
         Assert.True(cancelable.Cancelled && cancelable.Complete);
         Assert.False(fixedTask.Cancelled || fixedTask.Complete);
-    }
-
-    [Fact]
-    public void SubmittedReportReachesTheRegisteredHandler()
-    {
-        ErrorReport received = null;
-        ErrorReport.SetHandler(report => received = report);
-        ErrorReport sent = new ErrorReport("version=1.0", "crash");
-        sent.Submit();
-        Assert.Same(sent, received);
     }
 }

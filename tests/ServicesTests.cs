@@ -7,9 +7,12 @@ using System.Reflection;
 using System.ServiceModel;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using System.Xml;
 using Fenrorix;
 using Fenrorix.FenrorixBusinessServices;
+using Fenrorix.Ui;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 public class ServicesTests
@@ -47,8 +50,9 @@ public class ServicesTests
         Assert.True(nextCheck - Environment.TickCount > 0, "the usage poll has run and scheduled its next check");
     }
 
-    [Fact]
-    public void SendErrorReportPostsToTheSettingsUrl()
+    // The JSON body that FenrorixServices.SendErrorReport posts to the stand-in at the
+    // ErrorReportingService address while send runs.
+    static JObject PostedReport(Action send)
     {
         TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
@@ -59,20 +63,52 @@ public class ServicesTests
         try
         {
             Override("ErrorReportingService", "http://127.0.0.1:" + port + "/");
-            new FenrorixServices().SendErrorReport("{\"os\":\"linux\"}", "\"boom\"");
+            App.Program.Services = new FenrorixServices();
+            send();
             Thread.Sleep(200);
 
             string came;
             lock (output)
                 came = output.ToString();
-            Assert.Contains("POST /ErrorReport.api application/json", came);
-            Assert.Contains("\"attributes\": {\"os\":\"linux\"}", came);
-            Assert.Contains("\"message\": \"boom\"", came);
+            Assert.StartsWith("POST /ErrorReport.api application/json", came);
+            return JObject.Parse(came.Substring(came.IndexOf('\n') + 1));
         }
         finally
         {
             server.Stop();
         }
+    }
+
+    [Fact]
+    public void ErrorDialogSendsItsReportThroughTheProgramsHandler()
+    {
+        App.InstanceHolder002.Invoke((Fenrorix.Util.Callback<ErrorReport>)Delegate.CreateDelegate(typeof(Fenrorix.Util.Callback<ErrorReport>),
+            typeof(App.Program).GetMethod("ReportSubmitted", BindingFlags.NonPublic | BindingFlags.Static)));
+        JObject report = PostedReport(() =>
+        {
+            using (ErrorDialog dialog = new ErrorDialog(new Version(1, 2, 3, 4), "It broke.", "Error", new InvalidOperationException("boom \"quoted\""), "step 2"))
+            {
+                dialog.Show();
+                ((Button)dialog.Controls["send"]).PerformClick();
+            }
+        });
+        Assert.Equal("1.2.3.4", (string)report["attributes"]["version"]);
+        Assert.Equal("step 2", (string)report["attributes"]["details"]);
+        Assert.StartsWith("System.InvalidOperationException: boom \"quoted\"", (string)report["message"]);
+    }
+
+    [Fact]
+    public void BuildReportGoesAsJson()
+    {
+        JObject report = PostedReport(() => App.ClientService.Instance.Send(new App.DownloadRequest
+        {
+            Ssn = new Fenrorix.SocialSecurity.Ssn("123-45-6789"), Name = "Jane \"JD\" Doe", PageCount = 12, Succeeded = true,
+            OutputFile = new Fenrorix.IO.File("/tmp/out; a.pdf")
+        }));
+        Assert.Equal("123-45-6789", (string)report["attributes"]["ssn"]);
+        Assert.Equal("Jane \"JD\" Doe", (string)report["attributes"]["name"]);
+        Assert.Equal(12, (int)report["attributes"]["pages"]);
+        Assert.Equal("built /tmp/out; a.pdf", (string)report["message"]);
     }
 
     [Fact]

@@ -7,6 +7,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using Fenrorix;
 using Fenrorix.SocialSecurity;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace App
 {
@@ -17,13 +19,19 @@ namespace App
     {
         public static readonly ClientService Instance = new ClientService();
 
+        /// <summary>
+        /// SendErrorReport puts both into its JSON body as they are, so both are JSON text.
+        /// </summary>
         public void Send(DownloadRequest request)
         {
-            string attributes = "ssn=" + request.Ssn + ";person=" + request.PersonNumber + ";name=" + (request.Name ?? request.DocumentName)
-                + ";pages=" + request.PageCount + ";documents=" + request.DocumentCount + ";tier=" + request.Tier
-                + ";version=" + request.ClientVersion + ";client=" + request.ClientInfo;
+            JObject attributes = new JObject
+            {
+                { "ssn", request.Ssn.ToString() }, { "person", request.PersonNumber.ToString() }, { "name", request.Name ?? request.DocumentName },
+                { "pages", request.PageCount }, { "documents", request.DocumentCount }, { "tier", request.Tier.ToString() },
+                { "version", Convert.ToString(request.ClientVersion) }, { "client", request.ClientInfo }
+            };
             string message = (request.Succeeded ? "built " : "failed ") + (request.OutputFile ?? request.SourceFile).FullName;
-            Program.Services.SendErrorReport(attributes, message);
+            Program.Services.SendErrorReport(attributes.ToString(Newtonsoft.Json.Formatting.None), JsonConvert.ToString(message));
         }
 
         public void Submit(DownloadRequest request)
