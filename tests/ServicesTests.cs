@@ -50,9 +50,9 @@ public class ServicesTests
         Assert.True(nextCheck - Environment.TickCount > 0, "the usage poll has run and scheduled its next check");
     }
 
-    // The JSON body that FenrorixServices.SendErrorReport posts to the stand-in at the
+    // The JSON bodies that FenrorixServices.SendErrorReport posts to the stand-in at the
     // ErrorReportingService address while send runs.
-    static JObject PostedReport(Action send)
+    static JObject[] PostedReports(Action send)
     {
         TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
@@ -70,8 +70,9 @@ public class ServicesTests
             string came;
             lock (output)
                 came = output.ToString();
-            Assert.StartsWith("POST /ErrorReport.api application/json", came);
-            return JObject.Parse(came.Substring(came.IndexOf('\n') + 1));
+            const string head = "POST /ErrorReport.api application/json";
+            Assert.StartsWith(head, came);
+            return Array.ConvertAll(came.Substring(head.Length).Split(new[] { head }, StringSplitOptions.None), JObject.Parse);
         }
         finally
         {
@@ -84,27 +85,39 @@ public class ServicesTests
     {
         App.InstanceHolder002.Invoke((Fenrorix.Util.Callback<ErrorReport>)Delegate.CreateDelegate(typeof(Fenrorix.Util.Callback<ErrorReport>),
             typeof(App.Program).GetMethod("ReportSubmitted", BindingFlags.NonPublic | BindingFlags.Static)));
-        JObject report = PostedReport(() =>
+        JObject report = PostedReports(() =>
         {
             using (ErrorDialog dialog = new ErrorDialog(new Version(1, 2, 3, 4), "It broke.", "Error", new InvalidOperationException("boom \"quoted\""), "step 2"))
             {
                 dialog.Show();
                 ((Button)dialog.Controls["send"]).PerformClick();
             }
-        });
+        })[0];
         Assert.Equal("1.2.3.4", (string)report["attributes"]["version"]);
         Assert.Equal("step 2", (string)report["attributes"]["details"]);
         Assert.StartsWith("System.InvalidOperationException: boom \"quoted\"", (string)report["message"]);
     }
 
     [Fact]
-    public void BuildReportGoesAsJson()
+    public void BuildReportsGoAsJsonOneAfterAnother()
     {
-        JObject report = PostedReport(() => App.ClientService.Instance.Send(new App.DownloadRequest
+        App.DownloadRequest request = new App.DownloadRequest
         {
             Ssn = new Fenrorix.SocialSecurity.Ssn("123-45-6789"), Name = "Jane \"JD\" Doe", PageCount = 12, Succeeded = true,
             OutputFile = new Fenrorix.IO.File("/tmp/out; a.pdf")
-        }));
+        };
+        // One report per built document, to one host: each must leave its connection free for the next.
+        JObject[] reports = PostedReports(() =>
+        {
+            System.Threading.Tasks.Task three = System.Threading.Tasks.Task.Run(() =>
+            {
+                for (int i = 0; i < 3; i++)
+                    App.ClientService.Instance.Send(request);
+            });
+            Assert.True(three.Wait(TimeSpan.FromSeconds(20)), "the third report was not sent");
+        });
+        Assert.Equal(3, reports.Length);
+        JObject report = reports[2];
         Assert.Equal("123-45-6789", (string)report["attributes"]["ssn"]);
         Assert.Equal("Jane \"JD\" Doe", (string)report["attributes"]["name"]);
         Assert.Equal(12, (int)report["attributes"]["pages"]);

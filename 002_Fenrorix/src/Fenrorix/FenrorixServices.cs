@@ -918,7 +918,7 @@ namespace Fenrorix
 				writer.Write(jObj.ToString(Newtonsoft.Json.Formatting.Indented));
 			}
 
-			HttpWebResponse resp = (HttpWebResponse)request.GetResponse();
+			using (HttpWebResponse resp = (HttpWebResponse)request.GetResponse())
 			if ((int)resp.StatusCode != 200)
 			{
 				throw new FenrorixException("A required service is not currently available.  Requested service returned an error code.  The error code was " + (int)resp.StatusCode);
