@@ -53,7 +53,9 @@ namespace App.Xml {
             try {
                 byte[] array = new byte[IntConstants.Get(4344)];
                 bool flag;
+                long headerStart = stream.Position;
                 ReadHeader(stream, out flag);
+                stream.Position = headerStart;
                 SeekToDirectory(stream, directoryIndex);
                 uint num = ReadUInt16(stream, flag);
                 Dictionary<ushort, DirectoryEntry> dictionary = new Dictionary<ushort, DirectoryEntry>();
