@@ -123,6 +123,10 @@ namespace Fenrorix
             bool flag = keepAliveThread == null;
             if (flag)
             {
+                lock (this)
+                {
+                    keepAliveDisabled = false;
+                }
                 keepAliveThread = new Thread(new ParameterizedThreadStart(KeepAlive));
                 keepAliveThread.Name = PropertyNameTable.GetString(6203);
                 keepAliveThread.IsBackground = true;
@@ -404,6 +408,7 @@ namespace Fenrorix
                     // With 3 attempts at the start, the third connect failure stops the retries.
                     if ((attemptsRemaining -= 1) <= 0)
                     {
+                        SetLoginState(EreLoginState.LoggedOff);
                         return EreLoginResult.Unknown;
                     }
                     if (statusCallback != null)
@@ -418,6 +423,7 @@ namespace Fenrorix
                 {
                     Common.Logger.WriteBlock(xmlDocument.OuterXml, "", PropertyNameTable.GetString(7883));
                 }
+                SetLoginState(EreLoginState.LoggedOff);
                 return EreLoginResult.Unknown;
             }
         }
@@ -521,6 +527,7 @@ namespace Fenrorix
                     {
                         statusCallback(string.Format(PropertyNameTable.GetString(8222), attemptsRemaining, (attemptsRemaining == 1) ? PropertyNameTable.GetString(8356) : PropertyNameTable.GetString(8339)));
                     }
+                    this.LoginState = EreLoginState.LoggingIn;
                     return InitiateOTPValidationImpl(statusCallback, attemptsRemaining);
                 }
                 Common.Logger.Write(ex, false);
@@ -701,6 +708,7 @@ namespace Fenrorix
                 bool forbidden = ex is WebException && ((WebException)ex).Response is HttpWebResponse && (int)((HttpWebResponse)((WebException)ex).Response).StatusCode == 403;
                 if (forbidden)
                 {
+                    this.LoginState = EreLoginState.ValidatingOTP;
                     return EreConnection.SubmitOneTimePasswordResult.Unsuccessful;
                 }
                 bool connectFailure = this.IsConnectFailure(ex);
