@@ -650,6 +650,8 @@ namespace Fenrorix
                         }
                     }
                     key = Registry.ClassesRoot.OpenSubKey(s, false);
+                    if (key == null)
+                        return s;
                     using (key)
                     {
                         RegistryKey inprocServer32Key = key.OpenSubKey("InprocServer32", false);
