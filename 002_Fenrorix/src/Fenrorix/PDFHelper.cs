@@ -153,6 +153,11 @@ namespace Fenrorix
 
         public void             Dispose         ()
         {
+            if (!_closed && null == pdfDoc)
+            {
+                _closed = true;
+                return;
+            }
             if (!_closed)
             {
                 // The last page never passes through NewPage's else branch, so its metadata is
@@ -208,7 +213,7 @@ namespace Fenrorix
             float offset = _leftToRight ? (float)(18 + 36) : (float)(36);
 
             // Page 1 is taken to be the index page that the link jumps to.
-            PdfAction                           goToAction                                  = iTextSharp.text.pdf.PdfAction.GotoLocalPage(1, PDFel.Dest(offset*72, (float)(PDFel.PageSize.Height*72-36)), writer);
+            PdfAction                           goToAction                                  = iTextSharp.text.pdf.PdfAction.GotoLocalPage(1, PDFel.Dest(offset, (float)(PDFel.PageSize.Height*72-36)), writer);
 
             // The clickable rectangle starts at the text origin, is as wide as the rendered
             // "Index", and runs from baseline plus ascent down by one font size.
