@@ -36,7 +36,7 @@ namespace Fenrorix
             if (val.IsString())
             {
                 PdfString pdfString = (PdfString)val;
-                return pdfString.ToString();
+                return pdfString.ToUnicodeString();
             }
             return dict.GetAsString(pdfName).ToString();
         }
