@@ -122,9 +122,9 @@ namespace Fenrorix
 
 		/// <summary>
 		/// Fills levelWidths with one width per column: the widest header-or-value measurement over
-		/// every entry in the section. An empty section leaves the list empty. The list is seeded
-		/// from the first entry's column count, so every entry must yield the same number of
-		/// columns. includeEmpty keeps absent columns as placeholders to make that true.
+		/// every entry in the section. An empty section leaves the list empty. The list grows to
+		/// the largest column count of any entry. includeEmpty keeps absent columns as
+		/// placeholders so every entry yields the same number of columns.
 		/// </summary>
 		private void GetSectionLevelWidths(SSDocumentSection section, List<float> levelWidths, BaseFont entryFont, BaseFont columnHeaderFont, bool includeEmpty)
 		{
@@ -141,14 +141,11 @@ namespace Fenrorix
 			foreach (SSDocumentEntry entry in section.Entries)
 			{
 				GetSectionEntryWidths(entry, entryFont, columnHeaderFont, titleStrings, valueStrings, maxLevelWidths, includeEmpty);
-				// Seeded only once, from the first entry. A later entry with more columns would
-				// index past the end of levelWidths.
-				if (levelWidths.Count == 0)
+				// Grown whenever an entry has more columns than seen so far, so every index
+				// below stays within levelWidths.
+				while (levelWidths.Count < maxLevelWidths.Count)
 				{
-					foreach (float width in maxLevelWidths)
-					{
-						levelWidths.Add(IntConstants.GetFloat(2128));
-					}
+					levelWidths.Add(IntConstants.GetFloat(2128));
 				}
 
 				for (int i = IntConstants.GetInt(2132); i < maxLevelWidths.Count; i += IntConstants.GetInt(2136))
