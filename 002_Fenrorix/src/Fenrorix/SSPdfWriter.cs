@@ -1021,8 +1021,12 @@ namespace Fenrorix
                     using (BitMiracle.LibTiff.Classic.Tiff image = BitMiracle.LibTiff.Classic.Tiff.Open(tif1, "r"))
                     {
                         // When the WPF step failed before writing, tif1 may still be the raw copy,
-                        // or null if no copy was made; in either case Open fails and the exception
-                        // is logged.
+                        // or null if no copy was made; a raw multi-page copy is read at the page's
+                        // own directory, and a null path makes Open fail and the exception is logged.
+                        if (image.NumberOfDirectories() > 1)
+                        {
+                            image.SetDirectory((short)imgIdx);
+                        }
                         using (BitMiracle.LibTiff.Classic.Tiff output = BitMiracle.LibTiff.Classic.Tiff.Open(tif2, "w"))
                         {
                             int width = image.GetField(BitMiracle.LibTiff.Classic.TiffTag.IMAGEWIDTH)[0].ToInt();
@@ -1704,6 +1708,7 @@ namespace Fenrorix
                 }
 
                 baseObj = PdfReader.GetPdfObject(indirectObj);
+                visited.Add(objRef, pdfWriter.PdfIndirectReference);
             }
 
             // Recurse objects
@@ -1748,8 +1753,7 @@ namespace Fenrorix
             {
                 // Only objects that were indirect in the source become indirect here. Direct ones
                 // stay inline in their parent.
-                PdfIndirectReference ir = pdfWriter.AddToBody(baseObj).IndirectReference;
-                visited.Add(objRef, ir);
+                PdfIndirectReference ir = pdfWriter.AddToBody(baseObj, visited[objRef]).IndirectReference;
                 baseObj = ir;
             }
 
