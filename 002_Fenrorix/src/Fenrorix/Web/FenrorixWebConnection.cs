@@ -195,10 +195,8 @@ namespace Fenrorix.Web {
                         System.IO.Stream s = response.GetResponseStream();
                         // A response URI that contains "error" is treated as a failed attempt. The
                         // WebException is raised before the adapter takes the stream, so it is
-                        // handled below as an Error and followed by another attempt. The response
-                        // is closed first, so that its connection goes back to the pool.
+                        // handled below as an Error and followed by another attempt.
                         if (response.ResponseUri.AbsoluteUri.Contains("error")) {
-                            response.Close();
                             throw new WebException();
                         }
                         input = s.Adapt();
@@ -227,6 +225,7 @@ namespace Fenrorix.Web {
                     } finally {
                         InputStreamAdapter.Dispose(input);
                         InputStreamAdapter.Dispose(t);
+                        response.Close();
                     }
                     // Completed and cancelled exclude each other. Once finished is set,
                     // CancelDownload does nothing. A cancel that arrived during the copy ends the
@@ -251,12 +250,13 @@ namespace Fenrorix.Web {
                     bool wasCancelled, wasDisposed;
                     // The flags are taken under the same lock CancelDownload uses, so one
                     // consistent state decides the outcome. Disposal raises nothing. A cancel
-                    // raises Cancelled. Any other failure marks the download finished, which
-                    // blocks later cancels, and then raises Error. The loop then tries again.
+                    // raises Cancelled. Any other failure raises Error; on the last attempt it
+                    // first marks the download finished, which blocks later cancels. Otherwise
+                    // the loop tries again.
                     lock (this) {
                         wasCancelled = cancelled;
                         wasDisposed = disposed;
-                        if (!wasCancelled && !wasDisposed) {
+                        if (!wasCancelled && !wasDisposed && CurrentRetryAttempt >= MaxRetryAttempts) {
                             finished = true;
                         }
                     }
@@ -264,6 +264,7 @@ namespace Fenrorix.Web {
                         return;
                     } else if (wasCancelled) {
                         OnCancelled();
+                        return;
                     } else {
                         logger.FineDebug(e, true);
                         OnError(e);
