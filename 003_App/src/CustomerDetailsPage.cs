@@ -64,7 +64,7 @@ namespace App
         }
 
         /// <summary>
-        /// Updates the wizard buttons and reloads the stored values into the page.
+        /// Updates the wizard buttons and fills the empty boxes with the stored values.
         /// </summary>
         /// <param name="sender">Object that is calling this method.</param>
         /// <param name="e">Validation details.</param>
@@ -72,13 +72,17 @@ namespace App
         {
             this.ValidateProject();
 
-            // These assignments overwrite the boxes unconditionally, unlike OnSetActive, so
-            // unsaved edits are lost.
-            this.authorBox.Text = this.document.Store.Author;
-            this.bodyBox.Text = this.document.Store.Body;
-            this.headerBox.Text = this.document.Store.Header;
-            this.notesBox.Text = this.document.Store.Notes;
-            this.footerBox.Text = this.document.Store.Footer;
+            // Like OnSetActive, only empty boxes are filled, so typed values are kept.
+            if (this.authorBox.Text.Trim() == "")
+                this.authorBox.Text = this.document.Store.Author;
+            if (this.bodyBox.Text.Trim() == "")
+                this.bodyBox.Text = this.document.Store.Body;
+            if (this.headerBox.Text.Trim() == "")
+                this.headerBox.Text = this.document.Store.Header;
+            if (this.notesBox.Text.Trim() == "")
+                this.notesBox.Text = this.document.Store.Notes;
+            if (this.footerBox.Text.Trim() == "")
+                this.footerBox.Text = this.document.Store.Footer;
         }
 
         /// <summary>
