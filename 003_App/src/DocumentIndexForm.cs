@@ -314,7 +314,9 @@ namespace App
                 System.IDisposable disposable = items as System.IDisposable;
                 if (disposable != null) disposable.Dispose();
             }
+            selectAllCheckBox.CheckedChanged -= new System.EventHandler(OnSelectAllCheckedChanged);
             selectAllCheckBox.Checked = allChecked;
+            selectAllCheckBox.CheckedChanged += new System.EventHandler(OnSelectAllCheckedChanged);
         }
         /// <summary>
         /// Applies the box's state to every item of the visible list. This also fires when the box
