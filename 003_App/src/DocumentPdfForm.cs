@@ -268,7 +268,9 @@ namespace App
       }
       // Called outside the lock because the writer may raise its aborted event, which posts back
       // to this form.
-      SingletonHolder005.InvokeVirtual(pdfWriter);
+      SSPdfWriter writer = pdfWriter;
+      if (writer != null)
+        SingletonHolder005.InvokeVirtual(writer);
     }
 
     private void OnFormClosed(object sender, FormClosedEventArgs e)
