@@ -145,9 +145,8 @@ namespace App
 				if (busy) {
 					return;
 				}
-				busy = true;
-
 				if (watchedEdibPacFiles.Count > 0) {
+					busy = true;
 					edibPacFile = watchedEdibPacFiles.First.Value;
 					watchedEdibPacFiles.RemoveFirst ();
 				}
@@ -195,7 +194,10 @@ namespace App
 							toast.Dismissed += new EventHandler (toast_Dismissed);
 							// Clicking the notice drops every queued entry for this file.
 							toast.Clicked += delegate {
-								watchedEdibPacFiles.Remove (edibPacFile);
+								lock (watchedEdibPacFiles) {
+									while (watchedEdibPacFiles.Remove (edibPacFile)) {
+									}
+								}
 								busy = false;
 								PostWorkerThreads ();
 							};
