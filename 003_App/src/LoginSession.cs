@@ -201,6 +201,7 @@ namespace App
         else if (LoginState == StepKind.LoggedIn)
         {
           connectionForm               = new ConnectionForm();
+          connectionForm.FormClosed   += (s, e) => { if (ReferenceEquals(s, connectionForm)) connectionForm = null; };
           connectionForm.StartPosition = FormStartPosition.CenterScreen;
           connectionForm.Show(null);
         }
@@ -236,6 +237,7 @@ namespace App
       {
         connectionForm               = new ConnectionForm();
         connectionForm.StartPosition = FormStartPosition.CenterScreen;
+        connectionForm.FormClosed   += (s, e) => { if (ReferenceEquals(s, connectionForm)) connectionForm = null; };
         connectionForm.Show(null);
       }
     }
@@ -482,7 +484,7 @@ namespace App
     public static void StartConnectionMonitor()
     {
       // The form is created once and reused, so repeated calls only show it again and focus it.
-      if (documentIndexForm == null)
+      if (documentIndexForm == null || documentIndexForm.IsDisposed)
       {
         documentIndexForm = new DocumentIndexForm();
       }
@@ -492,7 +494,7 @@ namespace App
 
     public static void StartListingMonitor()
     {
-      if (mainForm == null)
+      if (mainForm == null || mainForm.IsDisposed)
       {
         mainForm = new MainForm2();
       }
