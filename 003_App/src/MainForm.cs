@@ -26,9 +26,9 @@ namespace App
         /// </summary>
         public static new void Show()
         {
-            // The instance is never reset to null in this file, so after the first call every
-            // later call takes this branch, even once the form has been closed.
-            if (instance != null)
+            // The instance is never reset to null in this file; a form that has been closed and
+            // disposed is replaced by a new one.
+            if (instance != null && !instance.IsDisposed)
             {
                 InstanceHolder103.Invoke(instance);
             }
