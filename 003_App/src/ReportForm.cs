@@ -13,6 +13,7 @@ namespace App {
         bool updatingDates;
         bool endDateChangedByUser;
         bool? pendingState;
+        DateRangeState activeRange;
 
         public ReportForm() : base() {
             endDateChangedByUser = IntConstants.GetConstant(5732) != 0;
@@ -69,6 +70,8 @@ namespace App {
             // pendingState is shared with the worker path, so it is changed under the form's lock.
             lock (this) {
                 pendingState = IntConstants.GetConstant(5296) != 0;
+                if (activeRange != null)
+                    activeRange.Result = pendingState;
             }
 
             Visible = IntConstants.GetConstant(5300) != 0;
@@ -82,6 +85,8 @@ namespace App {
                 // are then checked again and a new run may start.
                 if (reportDisplayed) {
                     pendingState = IntConstants.GetConstant(5308) != 0;
+                    if (activeRange != null)
+                        activeRange.Result = pendingState;
 
                     pendingState = null;
                     reportDisplayed = IntConstants.GetConstant(5312) != 0;
@@ -110,11 +115,12 @@ namespace App {
                     (MessageBoxIcon)IntConstants.GetConstant(5336));
             }
             else {
-                // The same nullable value is stored on the form and copied into the range. A later
-                // change to pendingState does not reach range.Result, because bool? is a value
-                // type.
+                // The same nullable value is stored on the form and copied into the range. bool? is
+                // a value type, so a later cancel also sets Result on activeRange, the range that
+                // the worker reads.
                 pendingState = IntConstants.GetConstant(5340) != 0;
                 range.Result = pendingState;
+                activeRange = range;
 
                 reportDisplayed = IntConstants.GetConstant(5344) != 0;
                 statusLabel.Visible = IntConstants.GetConstant(5348) != 0;
