@@ -40,7 +40,7 @@ namespace App
             try
             {
                 // A null schema or a root outside "Response" throws SchemaNotFoundException, which
-                // only the outer caller can catch; only InvalidSSIndexException is handled here.
+                // reopens the dialog as a file that fails to parse does.
                 XmlDocument schema = Program.Services.ParseIndexSummary(document);
                 if (schema == null) throw new SchemaNotFoundException();
                 root = schema.DocumentElement;
@@ -49,6 +49,12 @@ namespace App
             catch (InvalidSSIndexException)
             {
                 MessageBox.Show(this, "קובץ שאינו מסגר, יש לבחור קובץ אחר", "הודעה");
+                return;
+            }
+            catch (SchemaNotFoundException)
+            {
+                MessageBox.Show(this, "יש לבחור קובץ אחר.", "הודעה");
+                LoadSourceFile(dialog);
                 return;
             }
             // Both XPath lookups assume the nodes exist; a Response lacking either node makes
@@ -134,6 +140,12 @@ namespace App
                 MessageBox.Show(this, "על התחיקה להיות מספר 175", "הודעה");
                 return;
             }
+            catch (SchemaNotFoundException)
+            {
+                MessageBox.Show(this, "יש לבחור קובץ אחר.", "הודעה");
+                LoadFromFolder(dialog);
+                return;
+            }
             identifier = root.SelectSingleNode("Message/Body/GovIL/Provider/Content/Identifier").InnerText;
             currentSsn = new Ssn(root.SelectSingleNode("Message/Body/GovIL/Provider/Content/SecondIdentifier").InnerText);
             isBusy = true;
@@ -214,6 +226,12 @@ namespace App
                 if (!string.Equals(root.Name, "Response")) throw new SchemaNotFoundException();
             }
             catch (InvalidSSIndexException)
+            {
+                MessageBox.Show(this, "על התחיקה להיות מספר 175", "הודעה");
+                ResetAfterFailedLoad();
+                return;
+            }
+            catch (SchemaNotFoundException)
             {
                 MessageBox.Show(this, "על התחיקה להיות מספר 175", "הודעה");
                 ResetAfterFailedLoad();
