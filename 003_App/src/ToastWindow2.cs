@@ -198,9 +198,8 @@ namespace App
             // centred in the resized window, not the designer size.
             Rectangle clientArea = this.ClientRectangle;
 
-            // In OK mode the cancel button is hidden but never shown again here, so a window
-            // reused for a confirm or question after an info message keeps the second button
-            // hidden.
+            // In OK mode the cancel button is hidden; the other modes show it again, so a window
+            // reused for a confirm or question after an info message shows the second button.
             if (hideCancelButton)
             {
                 this.mCancelButton.Visible = false;
@@ -209,6 +208,7 @@ namespace App
 
             else
             {
+                this.mCancelButton.Visible = true;
                 // Two buttons are centred as one group: both widths plus the gap between them.
                 int totalWidth = this.mOkButton.Width + IntConstants.GetConstant(16988) + this.mCancelButton.Width;
                 mOkButton.Left = (clientArea.Width - totalWidth) / 2;
