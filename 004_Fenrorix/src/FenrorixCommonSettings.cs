@@ -84,7 +84,9 @@ namespace Fenrorix
                 {
                     using (RegistrySettings registrySettings = RegistryMachineSettingsPathReadOnly)
                     {
-                        return registrySettings.GetString("InstalledVersion");
+                        string machineVersionString = registrySettings.GetString("InstalledVersion");
+                        if (machineVersionString != null)
+                            return machineVersionString;
                     }
                 }
                 catch
