@@ -75,7 +75,9 @@ namespace Fenrorix.Launcher
                 ProcessStartInfo start = new ProcessStartInfo();
                 start.Verb = "runas";
                 start.FileName = Application.ExecutablePath;
-                start.Arguments = $"-adminUpdate -encryptedFile \"{encryptedUpdatePackage.AbsolutePath}\" -key {updateKey}";
+                start.Arguments = encryptedUpdatePackage.IsNull
+                    ? "-adminUpdate"
+                    : $"-adminUpdate -encryptedFile \"{encryptedUpdatePackage.AbsolutePath}\" -key {updateKey}";
                 
                 try
                 {
