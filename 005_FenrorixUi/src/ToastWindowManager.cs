@@ -138,6 +138,7 @@ namespace Fenrorix.Ui
 			{
 				this.window = window;
 				this.state = double.IsNaN(fadeInRate) ? ToastState.Display : ToastState.FadeIn;
+				this.stateValue = this.state == ToastState.Display ? inactiveDisplayTime : 0;
 				this.fadeInRate = fadeInRate;
 				this.fadeOutRate = fadeOutRate;
 				this.inactiveDisplayTime = inactiveDisplayTime;
@@ -414,12 +415,15 @@ namespace Fenrorix.Ui
 
 
 				// no updates required, so stop the timer
-				if (!updated && !updateRequired)
+				lock (this)
 				{
-					// The timer restarts through StartTimer when a window is added, deactivated,
-					// closed or released.
-					timer.Change(Timeout.Infinite, Timeout.Infinite);
-					timerRunning = false;
+					if (!updated && !updateRequired)
+					{
+						// The timer restarts through StartTimer when a window is added, deactivated,
+						// closed or released.
+						timer.Change(Timeout.Infinite, Timeout.Infinite);
+						timerRunning = false;
+					}
 				}
 
 
