@@ -222,6 +222,22 @@ public class EreTests
     }
 
     [Fact]
+    public void WebConnection_CancelBetweenRetriesEndsTheDownload()
+    {
+        using (PageServer server = new PageServer(Site()))
+        {
+            FenrorixWebConnection connection = new FenrorixWebConnection(new Uri(server.Url + "page.xhtml"), new CookieContainer());
+            List<string> events = new List<string>();
+            // The output folder is missing, so every attempt fails; the user cancels after the first.
+            connection.Error += delegate { events.Add("error"); connection.CancelDownload(); };
+            connection.Cancelled += delegate { events.Add("cancelled"); };
+            connection.DoDownload(new Fenrorix.IO.File(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "out.bin")));
+            Assert.Equal(new[] { "error", "cancelled" }, events);
+            Assert.Equal(2, server.Hits);
+        }
+    }
+
+    [Fact]
     public void GetTextResponse_Retries418UntilTheAttemptsRunOut_But404Once()
     {
         using (PageServer server = new PageServer(Site()))

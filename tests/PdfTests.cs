@@ -79,6 +79,12 @@ public class PdfTests
         PdfDictionary action = (PdfDictionary)PdfUtil.Get(link, "A", reader);
         PdfArray dest = (PdfArray)PdfUtil.Get(action, "D", reader);
         Assert.Equal(reader.GetPageOrigRef(1).Number, ((PdfIndirectReference)dest[0]).Number);
+        Assert.Equal(36f, ((PdfNumber)dest[2]).FloatValue);
+
+        // A document disposed before its first page writes no file.
+        string none = TempPath("none.pdf");
+        new FenrorixPdfDocument(none, false, new FenrorixPdfInfo()).Dispose();
+        Assert.False(File.Exists(none));
 
         Process pdfinfo = Process.Start(new ProcessStartInfo("pdfinfo", path) { RedirectStandardOutput = true, UseShellExecute = false });
         string output = pdfinfo.StandardOutput.ReadToEnd();

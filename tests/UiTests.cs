@@ -70,7 +70,6 @@ public class UiTests
 
     // Mono reads HOME once, at process start (a change made in the process is not seen), so this
     // test uses the user's registry as it is, under a key of its own, and removes what it added.
-    // HKEY_CLASSES_ROOT is Mono's machine store (/etc/mono/registry unless MONO_REGISTRY_PATH).
     [Fact]
     public void Settings_LoadAndSaveThroughTheRegistry_OverrideFileWins()
     {
@@ -79,7 +78,6 @@ public class UiTests
         RegistryKey fenrorix = Registry.CurrentUser.CreateSubKey(@"Software\Fenrorix");
         object oldActive = fenrorix.GetValue("ActiveRegistrySubKey");
         fenrorix.SetValue("ActiveRegistrySubKey", name);
-        Registry.ClassesRoot.CreateSubKey(name).Close();
         string dir = TempDir();
         try
         {
@@ -118,7 +116,6 @@ public class UiTests
         finally
         {
             Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Fenrorix\" + name, false);
-            Registry.ClassesRoot.DeleteSubKeyTree(name, false);
             if (oldActive == null)
                 fenrorix.DeleteValue("ActiveRegistrySubKey", false);
             else
@@ -296,6 +293,16 @@ public class UiTests
             third.ToastManager.FreeWindow(third);
             Pump(() => third.IsDisposed);
             Assert.Equal(0, third.Completed);
+
+            // Without a fade-in a deactivated window still lingers for its display time.
+            Toast fourth = new Toast();
+            manager.AddWindow(fourth, double.NaN, double.NaN, 1);
+            Pump(() => fourth.Visible);
+            fourth.ToastManager.Deactivate();
+            Thread.Sleep(300);
+            Application.DoEvents();
+            Assert.Equal(0, fourth.Completed);
+            Pump(() => fourth.Completed == 1);
         }
     }
 
