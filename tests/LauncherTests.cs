@@ -171,6 +171,21 @@ namespace Tests
             }
         }
 
+        /// <summary>Without an encrypted file the rerun updates from the package already in Update.</summary>
+        [Fact]
+        public void PlainUpdateRerunsItselfWithThePackageInPlace()
+        {
+            using (Sandbox box = new Sandbox())
+            {
+                string inst = Install(box, "1.0.0.0", false);
+                File.WriteAllBytes(Path.Combine(inst, "Update", "fenrorix.zip"), UpdateZip("2.0.0.0"));
+
+                Assert.Equal(0, box.Run(Launcher, "-update"));
+
+                Assert.True(ConverterRan(box));
+            }
+        }
+
         [Fact]
         public void PackageRules()
         {
