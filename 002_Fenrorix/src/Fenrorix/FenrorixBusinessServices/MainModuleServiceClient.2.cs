@@ -57,12 +57,11 @@ namespace Fenrorix.FenrorixBusinessServices {
         /// <summary>
         /// This event, like DisableEREAccountCompleted, carries plain AsyncCompletedEventArgs
         /// because the operation reports only completion, error or cancellation, with no result
-        /// value. Its backing field is named plainOperationACompletedHandler rather than after the
-        /// event, so search by that field name when tracing where it is raised.
+        /// value.
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> RegisterNewEREAccountCompleted {
-            add { CombineCompletedHandler(ref plainOperationACompletedHandler, value); }
-            remove { RemoveCompletedHandler(ref plainOperationACompletedHandler, value); }
+            add { CombineCompletedHandler(ref registerNewEREAccountCompletedHandler, value); }
+            remove { RemoveCompletedHandler(ref registerNewEREAccountCompletedHandler, value); }
         }
         
         public event System.EventHandler<GetEREAccountInformationCompletedEventArgs> GetEREAccountInformationCompleted {

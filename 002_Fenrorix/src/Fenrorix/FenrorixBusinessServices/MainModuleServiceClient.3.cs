@@ -330,13 +330,13 @@ namespace Fenrorix.FenrorixBusinessServices {
         }
         
         /// <summary>
-        /// Raises the handler stored in plainOperationACompletedHandler; if it is null the outcome
+        /// Raises the handler stored in registerNewEREAccountCompletedHandler; if it is null the outcome
         /// of the registration, including any error, is dropped.
         /// </summary>
         private void OnRegisterNewEREAccountCompleted(object state) {
-            if ((this.plainOperationACompletedHandler != null)) {
+            if ((this.registerNewEREAccountCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<Fenrorix.FenrorixBusinessServices.IMainModuleService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<Fenrorix.FenrorixBusinessServices.IMainModuleService>.InvokeAsyncCompletedEventArgs)(state));
-                this.plainOperationACompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.registerNewEREAccountCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         

@@ -1,25 +1,25 @@
 namespace Fenrorix.FenrorixBusinessServices {
     public partial class MainModuleServiceClient : System.ServiceModel.ClientBase<IMainModuleService>, IMainModuleService {
         /// <summary>
-        /// Event-based registration: uses the plainOperationA delegate fields, which are created on
+        /// Event-based registration: uses the registerNewEREAccount delegate fields, which are created on
         /// first call and reused afterwards, so repeated calls allocate no new delegates.
         /// </summary>
         public void RegisterNewEREAccountAsync(EREAccountInformation ereAccountInformation, object userState) {
-            if ((this.beginPlainOperationA == null)) {
-                this.beginPlainOperationA = new System.ServiceModel.ClientBase<IMainModuleService>.BeginOperationDelegate(this.BeginRegisterNewEREAccountOperation);
+            if ((this.beginRegisterNewEREAccount == null)) {
+                this.beginRegisterNewEREAccount = new System.ServiceModel.ClientBase<IMainModuleService>.BeginOperationDelegate(this.BeginRegisterNewEREAccountOperation);
             }
-            if ((this.endPlainOperationA == null)) {
-                this.endPlainOperationA = new System.ServiceModel.ClientBase<IMainModuleService>.EndOperationDelegate(this.EndRegisterNewEREAccountOperation);
+            if ((this.endRegisterNewEREAccount == null)) {
+                this.endRegisterNewEREAccount = new System.ServiceModel.ClientBase<IMainModuleService>.EndOperationDelegate(this.EndRegisterNewEREAccountOperation);
             }
-            if ((this.plainOperationACompletedCallback == null)) {
-                this.plainOperationACompletedCallback = new System.Threading.SendOrPostCallback(this.OnRegisterNewEREAccountCompleted);
+            if ((this.registerNewEREAccountCompletedCallback == null)) {
+                this.registerNewEREAccountCompletedCallback = new System.Threading.SendOrPostCallback(this.OnRegisterNewEREAccountCompleted);
             }
             // InvokeAsync runs the begin delegate with the packed argument array, then the end
             // delegate, then posts the completed callback through the synchronization context
             // captured at call time, so event handlers run on the caller's context (such as the UI
             // thread) when one exists.
-            this.InvokeAsync(this.beginPlainOperationA, new object[] {
-                        ereAccountInformation}, this.endPlainOperationA, this.plainOperationACompletedCallback, userState);
+            this.InvokeAsync(this.beginRegisterNewEREAccount, new object[] {
+                        ereAccountInformation}, this.endRegisterNewEREAccount, this.registerNewEREAccountCompletedCallback, userState);
         }
 
         public EREAccountInformation GetEREAccountInformation(string username) {

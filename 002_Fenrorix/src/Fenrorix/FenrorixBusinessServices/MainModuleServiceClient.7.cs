@@ -175,13 +175,13 @@ namespace Fenrorix.FenrorixBusinessServices {
         }
         
         /// <summary>
-        /// Raises the event through plainOperationCCompletedHandler. Only Error, Cancelled and
+        /// Raises the event through deleteCompanyAttributeCompletedHandler. Only Error, Cancelled and
         /// UserState reach the caller, because there is no reply value.
         /// </summary>
         private void OnDeleteCompanyAttributeCompleted(object state) {
-            if ((this.plainOperationCCompletedHandler != null)) {
+            if ((this.deleteCompanyAttributeCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<IMainModuleService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IMainModuleService>.InvokeAsyncCompletedEventArgs)(state));
-                this.plainOperationCCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.deleteCompanyAttributeCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -201,21 +201,21 @@ namespace Fenrorix.FenrorixBusinessServices {
         /// <param name="key">name of attribute to delete</param>
         /// <param name="userState">attached to the async invocation to be completed.</param>
         public void DeleteCompanyAttributeAsync(int companyID, string key, object userState) {
-            // Uses the beginPlainOperationC, endPlainOperationC and
-            // plainOperationCCompletedCallback fields. These are paired with the delete methods
+            // Uses the beginDeleteCompanyAttribute, endDeleteCompanyAttribute and
+            // deleteCompanyAttributeCompletedCallback fields. These are paired with the delete methods
             // only, so pointing them at another operation would mix the calls.
-            if ((this.beginPlainOperationC == null)) {
-                this.beginPlainOperationC = new System.ServiceModel.ClientBase<IMainModuleService>.BeginOperationDelegate(this.BeginDeleteCompanyAttributeInvoke);
+            if ((this.beginDeleteCompanyAttribute == null)) {
+                this.beginDeleteCompanyAttribute = new System.ServiceModel.ClientBase<IMainModuleService>.BeginOperationDelegate(this.BeginDeleteCompanyAttributeInvoke);
             }
-            if ((this.endPlainOperationC == null)) {
-                this.endPlainOperationC = new System.ServiceModel.ClientBase<IMainModuleService>.EndOperationDelegate(this.EndDeleteCompanyAttributeInvoke);
+            if ((this.endDeleteCompanyAttribute == null)) {
+                this.endDeleteCompanyAttribute = new System.ServiceModel.ClientBase<IMainModuleService>.EndOperationDelegate(this.EndDeleteCompanyAttributeInvoke);
             }
-            if ((this.plainOperationCCompletedCallback == null)) {
-                this.plainOperationCCompletedCallback = new System.Threading.SendOrPostCallback(this.OnDeleteCompanyAttributeCompleted);
+            if ((this.deleteCompanyAttributeCompletedCallback == null)) {
+                this.deleteCompanyAttributeCompletedCallback = new System.Threading.SendOrPostCallback(this.OnDeleteCompanyAttributeCompleted);
             }
-            base.InvokeAsync(this.beginPlainOperationC, new object[] {
+            base.InvokeAsync(this.beginDeleteCompanyAttribute, new object[] {
                         companyID,
-                        key}, this.endPlainOperationC, this.plainOperationCCompletedCallback, userState);
+                        key}, this.endDeleteCompanyAttribute, this.deleteCompanyAttributeCompletedCallback, userState);
         }
         
         /// <summary>
@@ -257,13 +257,13 @@ namespace Fenrorix.FenrorixBusinessServices {
         }
         
         /// <summary>
-        /// Reported through plainOperationDCompletedHandler, with only error, cancellation and user
+        /// Reported through createUpdateCompanyAttributeCompletedHandler, with only error, cancellation and user
         /// state.
         /// </summary>
         private void OnCreateUpdateCompanyAttributeCompleted(object state) {
-            if ((this.plainOperationDCompletedHandler != null)) {
+            if ((this.createUpdateCompanyAttributeCompletedHandler != null)) {
                 System.ServiceModel.ClientBase<IMainModuleService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IMainModuleService>.InvokeAsyncCompletedEventArgs)(state));
-                this.plainOperationDCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.createUpdateCompanyAttributeCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -274,18 +274,18 @@ namespace Fenrorix.FenrorixBusinessServices {
         public void CreateUpdateCompanyAttributeAsync(int companyID, Attribute attribute, object userState) {
             // The D-suffixed fields belong to the create/update pair. They are set once per client
             // and reused afterwards.
-            if ((this.beginPlainOperationD == null)) {
-                this.beginPlainOperationD = new System.ServiceModel.ClientBase<IMainModuleService>.BeginOperationDelegate(this.BeginCreateUpdateCompanyAttributeInvoke);
+            if ((this.beginCreateUpdateCompanyAttribute == null)) {
+                this.beginCreateUpdateCompanyAttribute = new System.ServiceModel.ClientBase<IMainModuleService>.BeginOperationDelegate(this.BeginCreateUpdateCompanyAttributeInvoke);
             }
-            if ((this.endPlainOperationD == null)) {
-                this.endPlainOperationD = new System.ServiceModel.ClientBase<IMainModuleService>.EndOperationDelegate(this.EndCreateUpdateCompanyAttributeInvoke);
+            if ((this.endCreateUpdateCompanyAttribute == null)) {
+                this.endCreateUpdateCompanyAttribute = new System.ServiceModel.ClientBase<IMainModuleService>.EndOperationDelegate(this.EndCreateUpdateCompanyAttributeInvoke);
             }
-            if ((this.plainOperationDCompletedCallback == null)) {
-                this.plainOperationDCompletedCallback = new System.Threading.SendOrPostCallback(this.OnCreateUpdateCompanyAttributeCompleted);
+            if ((this.createUpdateCompanyAttributeCompletedCallback == null)) {
+                this.createUpdateCompanyAttributeCompletedCallback = new System.Threading.SendOrPostCallback(this.OnCreateUpdateCompanyAttributeCompleted);
             }
-            base.InvokeAsync(this.beginPlainOperationD, new object[] {
+            base.InvokeAsync(this.beginCreateUpdateCompanyAttribute, new object[] {
                         companyID,
-                        attribute}, this.endPlainOperationD, this.plainOperationDCompletedCallback, userState);
+                        attribute}, this.endCreateUpdateCompanyAttribute, this.createUpdateCompanyAttributeCompletedCallback, userState);
         }
         
         /// <summary>

@@ -17,13 +17,13 @@ namespace Fenrorix.FenrorixBusinessServices {
         }
 
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> DeleteCompanyAttributeCompleted {
-            add { CombineCompletedHandler(ref plainOperationCCompletedHandler, value); }
-            remove { RemoveCompletedHandler(ref plainOperationCCompletedHandler, value); }
+            add { CombineCompletedHandler(ref deleteCompanyAttributeCompletedHandler, value); }
+            remove { RemoveCompletedHandler(ref deleteCompanyAttributeCompletedHandler, value); }
         }
 
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CreateUpdateCompanyAttributeCompleted {
-            add { CombineCompletedHandler(ref plainOperationDCompletedHandler, value); }
-            remove { RemoveCompletedHandler(ref plainOperationDCompletedHandler, value); }
+            add { CombineCompletedHandler(ref createUpdateCompanyAttributeCompletedHandler, value); }
+            remove { RemoveCompletedHandler(ref createUpdateCompanyAttributeCompletedHandler, value); }
         }
 
         public event System.EventHandler<GetCompanyAttributesCompletedEventArgs> GetCompanyAttributesCompleted {

@@ -54,11 +54,11 @@ namespace Fenrorix.FenrorixBusinessServices {
         
         private System.Threading.SendOrPostCallback getUserDetailsCompletedCallback;
         
-        private BeginOperationDelegate beginPlainOperationA;
+        private BeginOperationDelegate beginRegisterNewEREAccount;
         
-        private EndOperationDelegate endPlainOperationA;
+        private EndOperationDelegate endRegisterNewEREAccount;
         
-        private System.Threading.SendOrPostCallback plainOperationACompletedCallback;
+        private System.Threading.SendOrPostCallback registerNewEREAccountCompletedCallback;
         
         private BeginOperationDelegate beginGetEREAccountInformation;
         
@@ -162,17 +162,17 @@ namespace Fenrorix.FenrorixBusinessServices {
         
         private System.Threading.SendOrPostCallback confirmEmailChangeCompletedCallback;
         
-        private BeginOperationDelegate beginPlainOperationC;
+        private BeginOperationDelegate beginDeleteCompanyAttribute;
         
-        private EndOperationDelegate endPlainOperationC;
+        private EndOperationDelegate endDeleteCompanyAttribute;
         
-        private System.Threading.SendOrPostCallback plainOperationCCompletedCallback;
+        private System.Threading.SendOrPostCallback deleteCompanyAttributeCompletedCallback;
         
-        private BeginOperationDelegate beginPlainOperationD;
+        private BeginOperationDelegate beginCreateUpdateCompanyAttribute;
         
-        private EndOperationDelegate endPlainOperationD;
+        private EndOperationDelegate endCreateUpdateCompanyAttribute;
         
-        private System.Threading.SendOrPostCallback plainOperationDCompletedCallback;
+        private System.Threading.SendOrPostCallback createUpdateCompanyAttributeCompletedCallback;
         
         private BeginOperationDelegate beginGetCompanyAttributes;
         
@@ -202,7 +202,7 @@ namespace Fenrorix.FenrorixBusinessServices {
         
         private System.EventHandler<GetUserDetailsCompletedEventArgs> getUserDetailsCompletedHandler;
         
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> plainOperationACompletedHandler;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> registerNewEREAccountCompletedHandler;
         
         private System.EventHandler<GetEREAccountInformationCompletedEventArgs> getEREAccountInformationCompletedHandler;
         
@@ -238,9 +238,9 @@ namespace Fenrorix.FenrorixBusinessServices {
         
         private System.EventHandler<ConfirmEmailChangeCompletedEventArgs> confirmEmailChangeCompletedHandler;
         
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> plainOperationCCompletedHandler;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> deleteCompanyAttributeCompletedHandler;
         
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> plainOperationDCompletedHandler;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> createUpdateCompanyAttributeCompletedHandler;
         
         private System.EventHandler<GetCompanyAttributesCompletedEventArgs> getCompanyAttributesCompletedHandler;
         
