@@ -1,6 +1,5 @@
-// Members of the generated client that none of the slices holds: the events after .2.cs, the
-// operations between .2.cs and .3.cs, and the tail of GetUsageHistory after .7.cs. Each group
-// follows the helper names of the slice it belongs next to.
+// The generated client's completed events of the email and company-attribute operations, its
+// user and company registration operations, and the end of GetUsageHistory.
 namespace Fenrorix.FenrorixBusinessServices {
     
     

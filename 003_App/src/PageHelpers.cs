@@ -1,4 +1,4 @@
-// Members the wizard pages call that no file of the sources defines, in their plainest form.
+// Helpers and types that the wizard pages call.
 using System.Windows.Forms;
 using Wizard.UI;
 
