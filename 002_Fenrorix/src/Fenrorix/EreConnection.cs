@@ -325,7 +325,7 @@ namespace Fenrorix
                 fields.Add(new KeyValuePair<string, string>(PropertyNameTable.GetString(7085), username));
                 // The password is sent only after passing through the two helper calls, never as
                 // given.
-                fields.Add(new KeyValuePair<string, string>(PropertyNameTable.GetString(7098), SingletonHolder1463.Invoke(InstanceHolder0722.Invoke(password), IntConstants.GetInt32(1144), IntConstants.GetInt32(1148))));
+                fields.Add(new KeyValuePair<string, string>(PropertyNameTable.GetString(7098), StringSubstringWithLength.Invoke(StringTrim.Invoke(password), IntConstants.GetInt32(1144), IntConstants.GetInt32(1148))));
                 fields.Add(new KeyValuePair<string, string>(PropertyNameTable.GetString(7115), PropertyNameTable.GetString(7128)));
                 SetFormData(webConnection, fields);
                 webConnection.ContentType = PropertyNameTable.GetString(7133);
@@ -875,7 +875,7 @@ namespace Fenrorix
             try
             {
                 // Progress is reported through Interpolate at fixed points of this method.
-                SingletonHolder0412.Invoke(this.Interpolate(IntConstants.GetInt32(1588), IntConstants.GetInt32(1592), IntConstants.GetInt32(1596)));
+                ThreadSleep.Invoke(this.Interpolate(IntConstants.GetInt32(1588), IntConstants.GetInt32(1592), IntConstants.GetInt32(1596)));
                 FenrorixWebConnection webConnection = GetConnection(documentListUri);
                 Common.Logger.WriteLine(PropertyNameTable.GetString(11924));
                 xmlDocument = webConnection.GetXhtmlResponse();
@@ -886,7 +886,7 @@ namespace Fenrorix
                 XmlElement xmlElement = (XmlElement)xmlDocument.SelectSingleNode(PropertyNameTable.GetString(10221));
                 Uri uri = new Uri(webConnection.ResponseUri, xmlElement.GetAttribute(PropertyNameTable.GetString(7896)));
                 string text = ((XmlElement)xmlElement.SelectSingleNode(PropertyNameTable.GetString(10234))).GetAttribute(PropertyNameTable.GetString(10249));
-                SingletonHolder0412.Invoke(this.Interpolate(IntConstants.GetInt32(1600), IntConstants.GetInt32(1604), IntConstants.GetInt32(1608)));
+                ThreadSleep.Invoke(this.Interpolate(IntConstants.GetInt32(1600), IntConstants.GetInt32(1604), IntConstants.GetInt32(1608)));
                 List<KeyValuePair<string, string>> list = new List<KeyValuePair<string, string>>();
                 list.Add(new KeyValuePair<string, string>(PropertyNameTable.GetString(10234), text));
                 list.Add(new KeyValuePair<string, string>(PropertyNameTable.GetString(10260), ssn.ToString()));
@@ -1363,14 +1363,14 @@ namespace Fenrorix
         /// <summary>
         /// Background loop behind EnableKeepAlive. It sleeps until the state is Authenticated, then
         /// sends one request per interval until the session length runs out. The length comes from
-        /// StaticHolder28 and is read once, in hours, when the thread starts. It exits as soon as
+        /// FenrorixConfigurationGetNextEreExpiration and is read once, in hours, when the thread starts. It exits as soon as
         /// disposed or keepAliveDisabled is seen. It exits after MarkExpired once the session end
         /// passes.
         /// </summary>
         private void KeepAlive(object state)
         {
             Random random = new Random();
-            int sessionHours = StaticHolder28.Invoke();
+            int sessionHours = FenrorixConfigurationGetNextEreExpiration.Invoke();
             DateTime start = DateTime.Now;
             // The session end is measured from when this thread started, not from when
             // authentication finished.

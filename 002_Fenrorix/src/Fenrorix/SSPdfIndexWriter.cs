@@ -382,7 +382,7 @@ namespace Fenrorix
 
 						// Must run for every entry, in order, so pageIndex stays equal to the
 						// start page of the next document.
-						pageIndex += Holder146.Invoke(entry);
+						pageIndex += SSDocumentEntryNaturalImageCount.Invoke(entry);
 						entryIndex += IntConstants.GetInt(2368);
 					}
 
@@ -432,7 +432,7 @@ namespace Fenrorix
 		/// </summary>
 		private float DrawText(string text, BaseFont font, float fontSize, BaseColor color, float scale, float x, float y, float writeHeight, out float textWidth, out float textHeight)
 		{
-			text = SingletonHolder0812.Invoke(text);
+			text = StringTrim.Invoke(text);
 			textWidth = font.GetWidthPoint(text, fontSize * scale) / IntConstants.GetFloat(2448);
 			textHeight = font.GetAscentPoint(PropertyNameTable.Get(14630), fontSize * scale) / IntConstants.GetFloat(2452);
 			this.mDoc.directContent.SaveState();
@@ -466,7 +466,7 @@ namespace Fenrorix
 					return IntConstants.GetFloat(2456);
 				}
 
-				string title = SingletonHolder0812.Invoke(section.Title);
+				string title = StringTrim.Invoke(section.Title);
 				float titleWidth = titleFont.GetWidthPoint(title, IntConstants.GetFloat(2460) * scale) / IntConstants.GetFloat(2464);
 				float titleHeight = titleFont.GetAscentPoint(PropertyNameTable.Get(14630), IntConstants.GetFloat(2468) * scale) / IntConstants.GetFloat(2472);
 				this.mDoc.directContent.SaveState();
@@ -528,19 +528,19 @@ namespace Fenrorix
 			string[] idKeys = new string[IntConstants.GetInt(2540)];
 			idKeys[IntConstants.GetInt(2544)] = PropertyNameTable.Get(14633);
 			idKeys[IntConstants.GetInt(2548)] = PropertyNameTable.Get(14646);
-			string idKey = InstanceHolder109.Invoke(entry.Fields, idKeys);
-			string idValue = SingletonHolder1104.Invoke(entry.Fields[idKey]);
+			string idKey = FindFirstKeyWithValue.Invoke(entry.Fields, idKeys);
+			string idValue = SSPdfWriterApplyAbbreviations.Invoke(entry.Fields[idKey]);
 			string firstName = entry.Fields[PropertyNameTable.Get(14669)];
 			string lastName = entry.Fields[PropertyNameTable.Get(14688)];
 			string headingValue = entry.Fields[PropertyNameTable.Get(14703)];
 			string[] officeKeys = new string[IntConstants.GetInt(2552)];
 			officeKeys[IntConstants.GetInt(2556)] = PropertyNameTable.Get(14730);
 			officeKeys[IntConstants.GetInt(2560)] = PropertyNameTable.Get(14757);
-			string officeValue = SingletonHolder0902.Invoke(entry.Fields, officeKeys);
+			string officeValue = FieldsCollectionTryGetValue.Invoke(entry.Fields, officeKeys);
 			string subjectValue = entry.Fields[PropertyNameTable.Get(14808)];
-			string prefix = SingletonHolder0882.Invoke(entry);
+			string prefix = GetEntryExhibitName.Invoke(entry);
 			string prefixText = prefix != null ? string.Format(PropertyNameTable.Get(14833), prefix) : "";
-			string description = string.Format(PropertyNameTable.Get(14846), prefixText, Holder047.Invoke(entry));
+			string description = string.Format(PropertyNameTable.Get(14846), prefixText, SSDocumentEntryFileType.Invoke(entry));
 
 			cells.Add(isHeader ? PropertyNameTable.Get(14859) : description);
 			if (idValue != null)
@@ -613,7 +613,7 @@ namespace Fenrorix
 			string pages;
 			if (!isHeader)
 			{
-				int pageCount = Holder146.Invoke(entry);
+				int pageCount = SSDocumentEntryNaturalImageCount.Invoke(entry);
 				pages = pageCount.ToString();
 			}
 			else
@@ -637,19 +637,19 @@ namespace Fenrorix
 			string[] idKeys = new string[IntConstants.GetInt(2564)];
 			idKeys[IntConstants.GetInt(2568)] = PropertyNameTable.Get(14633);
 			idKeys[IntConstants.GetInt(2572)] = PropertyNameTable.Get(14646);
-			string idKey = InstanceHolder109.Invoke(entry.Fields, idKeys);
-			string idValue = SingletonHolder1104.Invoke(entry.Fields[idKey]);
+			string idKey = FindFirstKeyWithValue.Invoke(entry.Fields, idKeys);
+			string idValue = SSPdfWriterApplyAbbreviations.Invoke(entry.Fields[idKey]);
 			string firstName = entry.Fields[PropertyNameTable.Get(14669)];
 			string lastName = entry.Fields[PropertyNameTable.Get(14688)];
 			string headingValue = entry.Fields[PropertyNameTable.Get(14703)];
 			string[] officeKeys = new string[IntConstants.GetInt(2576)];
 			officeKeys[IntConstants.GetInt(2580)] = PropertyNameTable.Get(14730);
 			officeKeys[IntConstants.GetInt(2584)] = PropertyNameTable.Get(14757);
-			string officeValue = SingletonHolder0902.Invoke(entry.Fields, officeKeys);
+			string officeValue = FieldsCollectionTryGetValue.Invoke(entry.Fields, officeKeys);
 			string subjectValue = entry.Fields[PropertyNameTable.Get(14808)];
-			string prefix = SingletonHolder0882.Invoke(entry);
+			string prefix = GetEntryExhibitName.Invoke(entry);
 			string prefixText = prefix != null ? string.Format(PropertyNameTable.Get(14833), prefix) : "";
-			string description = string.Format(PropertyNameTable.Get(14846), prefixText, Holder047.Invoke(entry));
+			string description = string.Format(PropertyNameTable.Get(14846), prefixText, SSDocumentEntryFileType.Invoke(entry));
 
 			titleStrings.Add(PropertyNameTable.Get(14859));
 			valueStrings.Add(description);
@@ -732,10 +732,10 @@ namespace Fenrorix
 			}
 
 			titleStrings.Add(PropertyNameTable.Get(14948));
-			int pageCount = Holder146.Invoke(entry);
+			int pageCount = SSDocumentEntryNaturalImageCount.Invoke(entry);
 			valueStrings.Add(pageCount.ToString());
 			titleWidth = columnHeaderFont.GetWidthPoint(PropertyNameTable.Get(14948), IntConstants.GetFloat(2632));
-			pageCount = Holder146.Invoke(entry);
+			pageCount = SSDocumentEntryNaturalImageCount.Invoke(entry);
 			valueWidth = entryFont.GetWidthPoint(pageCount.ToString(), IntConstants.GetFloat(2636));
 			levelWidths.Add(Math.Max(titleWidth, valueWidth) / IntConstants.GetFloat(2640));
 		}
@@ -788,18 +788,18 @@ namespace Fenrorix
 					while (entryIndex < section.Entries.Count)
 					{
 						SSDocumentEntry entry = section.Entries[entryIndex];
-						string prefix = SingletonHolder0882.Invoke(entry);
+						string prefix = GetEntryExhibitName.Invoke(entry);
 						string prefixText = prefix != null ? string.Format(PropertyNameTable.Get(14833), prefix) : "";
 						string format = PropertyNameTable.Get(14953);
 						object[] args = new object[IntConstants.GetInt(2716)];
 						args[IntConstants.GetInt(2720)] = prefixText;
-						args[IntConstants.GetInt(2724)] = Holder047.Invoke(entry);
-						args[IntConstants.GetInt(2728)] = Holder146.Invoke(entry);
+						args[IntConstants.GetInt(2724)] = SSDocumentEntryFileType.Invoke(entry);
+						args[IntConstants.GetInt(2728)] = SSDocumentEntryNaturalImageCount.Invoke(entry);
 						// The page-count word switches between singular and plural forms based on
 						// whether the count equals the compared constant.
-						args[IntConstants.GetInt(2732)] = Holder146.Invoke(entry) == IntConstants.GetInt(2736) ? PropertyNameTable.Get(14997) : PropertyNameTable.Get(14986);
+						args[IntConstants.GetInt(2732)] = SSDocumentEntryNaturalImageCount.Invoke(entry) == IntConstants.GetInt(2736) ? PropertyNameTable.Get(14997) : PropertyNameTable.Get(14986);
 						DrawText(string.Format(format, args), entryFont, IntConstants.GetFloat(2740), BaseColor.BLACK, ref lineHeight, IntConstants.GetFloat(2744), writeWidth, writeHeight, ref pageCount, pageIndex);
-						pageIndex += Holder146.Invoke(entry);
+						pageIndex += SSDocumentEntryNaturalImageCount.Invoke(entry);
 						entryIndex += IntConstants.GetInt(2748);
 					}
 				}
@@ -817,16 +817,16 @@ namespace Fenrorix
 		/// </summary>
 		private void DrawIndexHeader(ref float lineHeight, float writeWidth, float writeHeight, BaseFont labelFont, BaseFont valueFont)
 		{
-			DrawHeaderField(labelFont, IntConstants.GetFloat(2756), valueFont, IntConstants.GetFloat(2760), PropertyNameTable.Get(15006), StaticHolder138.Invoke(Holder014.Invoke(this.mIndex)), IntConstants.GetInt(2764), IntConstants.GetInt(2768) != 0, IntConstants.GetInt(2772) != 0, writeWidth, writeHeight);
+			DrawHeaderField(labelFont, IntConstants.GetFloat(2756), valueFont, IntConstants.GetFloat(2760), PropertyNameTable.Get(15006), CommonMapToDemoClaimantName.Invoke(SSDocumentIndexClaimantName.Invoke(this.mIndex)), IntConstants.GetInt(2764), IntConstants.GetInt(2768) != 0, IntConstants.GetInt(2772) != 0, writeWidth, writeHeight);
 
-			Ssn? ssn = InstanceHolder137.Invoke(this.mIndex);
-			DrawHeaderField(labelFont, IntConstants.GetFloat(2776), valueFont, IntConstants.GetFloat(2780), PropertyNameTable.Get(15029), StaticHolder081.Invoke(DefaultHolder019.Invoke(ref ssn)).ToString(), IntConstants.GetInt(2784), IntConstants.GetInt(2788) != 0, IntConstants.GetInt(2792) != 0, writeWidth, writeHeight);
+			Ssn? ssn = SSDocumentIndexSsn.Invoke(this.mIndex);
+			DrawHeaderField(labelFont, IntConstants.GetFloat(2776), valueFont, IntConstants.GetFloat(2780), PropertyNameTable.Get(15029), CommonMapToDemoSsn.Invoke(NullableSsnGetValueOrDefault.Invoke(ref ssn)).ToString(), IntConstants.GetInt(2784), IntConstants.GetInt(2788) != 0, IntConstants.GetInt(2792) != 0, writeWidth, writeHeight);
 
-			DrawHeaderField(labelFont, IntConstants.GetFloat(2796), valueFont, IntConstants.GetFloat(2800), PropertyNameTable.Get(15042), SingletonHolder145.Invoke(this.mIndex), IntConstants.GetInt(2804), IntConstants.GetInt(2808) != 0, IntConstants.GetInt(2812) != 0, writeWidth, writeHeight);
-			DrawHeaderField(labelFont, IntConstants.GetFloat(2816), valueFont, IntConstants.GetFloat(2820), PropertyNameTable.Get(15069), SingletonHolder12.Invoke(this.mIndex), IntConstants.GetInt(2824), IntConstants.GetInt(2828) != 0, IntConstants.GetInt(2832) != 0, writeWidth, writeHeight);
-			DrawHeaderField(labelFont, IntConstants.GetFloat(2836), valueFont, IntConstants.GetFloat(2840), PropertyNameTable.Get(15098), SingletonHolder38.Invoke(this.mIndex), IntConstants.GetInt(2844), IntConstants.GetInt(2848) != 0, IntConstants.GetInt(2852) != 0, writeWidth, writeHeight);
-			DrawHeaderField(labelFont, IntConstants.GetFloat(2856), valueFont, IntConstants.GetFloat(2860), PropertyNameTable.Get(15127), SingletonHolder1204.Invoke(this.mIndex), IntConstants.GetInt(2864), IntConstants.GetInt(2868) != 0, IntConstants.GetInt(2872) != 0, writeWidth, writeHeight);
-			DrawHeaderField(labelFont, IntConstants.GetFloat(2876), valueFont, IntConstants.GetFloat(2880), PropertyNameTable.Get(15160), Sentinel102.Invoke(this.mIndex), IntConstants.GetInt(2884), IntConstants.GetInt(2888) != 0, IntConstants.GetInt(2892) != 0, writeWidth, writeHeight);
+			DrawHeaderField(labelFont, IntConstants.GetFloat(2796), valueFont, IntConstants.GetFloat(2800), PropertyNameTable.Get(15042), SSDocumentIndexClaimType.Invoke(this.mIndex), IntConstants.GetInt(2804), IntConstants.GetInt(2808) != 0, IntConstants.GetInt(2812) != 0, writeWidth, writeHeight);
+			DrawHeaderField(labelFont, IntConstants.GetFloat(2816), valueFont, IntConstants.GetFloat(2820), PropertyNameTable.Get(15069), SSDocumentIndexLastChange.Invoke(this.mIndex), IntConstants.GetInt(2824), IntConstants.GetInt(2828) != 0, IntConstants.GetInt(2832) != 0, writeWidth, writeHeight);
+			DrawHeaderField(labelFont, IntConstants.GetFloat(2836), valueFont, IntConstants.GetFloat(2840), PropertyNameTable.Get(15098), SSDocumentIndexLastInsured.Invoke(this.mIndex), IntConstants.GetInt(2844), IntConstants.GetInt(2848) != 0, IntConstants.GetInt(2852) != 0, writeWidth, writeHeight);
+			DrawHeaderField(labelFont, IntConstants.GetFloat(2856), valueFont, IntConstants.GetFloat(2860), PropertyNameTable.Get(15127), SSDocumentIndexAllegedOnset.Invoke(this.mIndex), IntConstants.GetInt(2864), IntConstants.GetInt(2868) != 0, IntConstants.GetInt(2872) != 0, writeWidth, writeHeight);
+			DrawHeaderField(labelFont, IntConstants.GetFloat(2876), valueFont, IntConstants.GetFloat(2880), PropertyNameTable.Get(15160), SSDocumentIndexApplication.Invoke(this.mIndex), IntConstants.GetInt(2884), IntConstants.GetInt(2888) != 0, IntConstants.GetInt(2892) != 0, writeWidth, writeHeight);
 
 			lineHeight = lineHeight + IntConstants.GetFloat(2896);
 		}
@@ -839,7 +839,7 @@ namespace Fenrorix
 		/// </summary>
 		private void DrawText(string text, BaseFont font, float fontSize, BaseColor color, ref float lineHeight, float x, float writeWidth, float writeHeight, ref int pageCount, int linkPageIndex)
 		{
-			text = SingletonHolder0812.Invoke(text);
+			text = StringTrim.Invoke(text);
 			LineBreakIterator breakIterator = new LineBreakIterator(text, IntConstants.GetInt(2900) != 0, IntConstants.GetInt(2904) != 0, IntConstants.GetInt(2908) != 0);
 			int start = IntConstants.GetInt(2912);
 			int end = IntConstants.GetInt(2916);
@@ -1030,7 +1030,7 @@ namespace Fenrorix
 			}
 
 			this.mGeneratedPageNumber += IntConstants.GetInt(3108);
-			SharedHolder032.Invoke(this.mDoc, writeWidth, writeHeight, PropertyNameTable.Get(15191), string.Format(PropertyNameTable.Get(15198), this.mGeneratedPageNumber), null);
+			FenrorixPdfDocumentNewPage.Invoke(this.mDoc, writeWidth, writeHeight, PropertyNameTable.Get(15191), string.Format(PropertyNameTable.Get(15198), this.mGeneratedPageNumber), null);
 		}
 
 		private static float ToPdfY(float y, float writeHeight)

@@ -7,10 +7,10 @@ namespace App.Xml
 	{
 		public static XmlDocument TransformDocument(XmlDocument src, bool sentAsDraft)
 		{
-			XmlDocument result = DefaultHolder075.Call();
-			XmlElement invoice = SingletonHolder832.Invoke(result, PropertyNameTable.Get(23943));
-			XmlNode ublInvoice = SingletonHolder001.Invoke(result, invoice);
-			List<XmlElement> lines = CollectDescendants(Holder111.Call(SingletonHolder0252.Call(src,
+			XmlDocument result = NewXmlDocument.Call();
+			XmlElement invoice = XmlDocumentCreateElement.Invoke(result, PropertyNameTable.Get(23943));
+			XmlNode ublInvoice = XmlNodeAppendChild.Invoke(result, invoice);
+			List<XmlElement> lines = CollectDescendants(XmlUtilSelectElements.Call(XmlDocumentSelectSingleNode.Call(src,
 						PropertyNameTable.Get(10396)), PropertyNameTable.Get(10588))[IntConstants.Get(7184)]);
             string tel = null;
             string faks = null;
@@ -23,32 +23,32 @@ namespace App.Xml
 			// Lines are read in consecutive pairs: the element at i holds the field label and the
 			// element at i plus the next offset holds its value, so the step size and the pairing
 			// must stay in step with each other.
-			for (int i = IntConstants.Get(7188); i < InstanceHolder110.Invoke(lines); i += IntConstants.Get(7244))
+			for (int i = IntConstants.Get(7188); i < ListOfXmlElementCount.Invoke(lines); i += IntConstants.Get(7244))
 			{
-				string fields = SingletonHolder0812.Invoke(Holder013.Invoke(Holder135.Invoke(lines, i)));
-				string rawValue = SingletonHolder0812.Invoke(Holder013.Invoke(Holder135.Invoke(lines, i + IntConstants.Get(7192))));
-				int separator = InstanceHolder108.Invoke(fields, (char)IntConstants.Get(7196));
+				string fields = StringTrim.Invoke(XmlNodeInnerText.Invoke(ListOfXmlElementItem.Invoke(lines, i)));
+				string rawValue = StringTrim.Invoke(XmlNodeInnerText.Invoke(ListOfXmlElementItem.Invoke(lines, i + IntConstants.Get(7192))));
+				int separator = StringIndexOf.Invoke(fields, (char)IntConstants.Get(7196));
 				// A label with no separator is skipped; only the text before the separator is
 				// compared against the known field names.
 				if (separator > IntConstants.Get(7200))
 				{
-					string degistirilecekAlan = SingletonHolder1463.Invoke(fields, IntConstants.Get(7204), separator);
-					string degistirilecekDeger = SingletonHolder0812.Invoke(rawValue);
+					string degistirilecekAlan = StringSubstringWithLength.Invoke(fields, IntConstants.Get(7204), separator);
+					string degistirilecekDeger = StringTrim.Invoke(rawValue);
 					// Each recognised field keeps the last value seen, so a repeated label
 					// overwrites the earlier one without any error.
-					if (SingletonHolder124.Call(degistirilecekAlan, PropertyNameTable.Get(23958)))
+					if (StringEqualityOperator.Call(degistirilecekAlan, PropertyNameTable.Get(23958)))
 						tel = degistirilecekDeger;
-					else if (SingletonHolder124.Call(degistirilecekAlan, PropertyNameTable.Get(23975)))
+					else if (StringEqualityOperator.Call(degistirilecekAlan, PropertyNameTable.Get(23975)))
 						faks = degistirilecekDeger;
-					else if (SingletonHolder124.Call(degistirilecekAlan, PropertyNameTable.Get(24000)))
+					else if (StringEqualityOperator.Call(degistirilecekAlan, PropertyNameTable.Get(24000)))
 						email = degistirilecekDeger;
-					else if (SingletonHolder124.Call(degistirilecekAlan, PropertyNameTable.Get(24021)))
+					else if (StringEqualityOperator.Call(degistirilecekAlan, PropertyNameTable.Get(24021)))
 						web = degistirilecekDeger;
-					else if (SingletonHolder124.Call(degistirilecekAlan, PropertyNameTable.Get(24044)))
+					else if (StringEqualityOperator.Call(degistirilecekAlan, PropertyNameTable.Get(24044)))
 						vergiDairesi = degistirilecekDeger;
-					else if (SingletonHolder124.Call(degistirilecekAlan, PropertyNameTable.Get(24069)))
+					else if (StringEqualityOperator.Call(degistirilecekAlan, PropertyNameTable.Get(24069)))
 						vkn = degistirilecekDeger;
-					else if (SingletonHolder124.Call(degistirilecekAlan, PropertyNameTable.Get(75)))
+					else if (StringEqualityOperator.Call(degistirilecekAlan, PropertyNameTable.Get(75)))
 						bulunduguMahalle = degistirilecekDeger;
 				}
 			}
@@ -58,39 +58,39 @@ namespace App.Xml
 			if (tel == null)
 				return null;
 
-            InstanceHolder050.Call(invoice, PropertyNameTable.Get(5574), tel);
-			InstanceHolder050.Call(invoice, PropertyNameTable.Get(5599), faks ?? "");
-			InstanceHolder050.Call(invoice, PropertyNameTable.Get(5622), email ?? "");
-			InstanceHolder050.Call(invoice, PropertyNameTable.Get(5641), web ?? "");
-			InstanceHolder050.Call(invoice, PropertyNameTable.Get(5662), vergiDairesi ?? "");
-			InstanceHolder050.Call(invoice, PropertyNameTable.Get(5685), vkn ?? "");
-			InstanceHolder050.Call(invoice, PropertyNameTable.Get(5710), bulunduguMahalle ?? "");
+            SetAttributeAndReturnNode.Call(invoice, PropertyNameTable.Get(5574), tel);
+			SetAttributeAndReturnNode.Call(invoice, PropertyNameTable.Get(5599), faks ?? "");
+			SetAttributeAndReturnNode.Call(invoice, PropertyNameTable.Get(5622), email ?? "");
+			SetAttributeAndReturnNode.Call(invoice, PropertyNameTable.Get(5641), web ?? "");
+			SetAttributeAndReturnNode.Call(invoice, PropertyNameTable.Get(5662), vergiDairesi ?? "");
+			SetAttributeAndReturnNode.Call(invoice, PropertyNameTable.Get(5685), vkn ?? "");
+			SetAttributeAndReturnNode.Call(invoice, PropertyNameTable.Get(5710), bulunduguMahalle ?? "");
 			// The mode written here must agree with the mode detected from the column headers
 			// later, otherwise an exception is thrown for that group.
-			InstanceHolder050.Call(invoice, PropertyNameTable.Get(5542), sentAsDraft ? PropertyNameTable.Get(5565) : PropertyNameTable.Get(24096));
-			InstanceHolder050.Call(invoice, PropertyNameTable.Get(5733), PropertyNameTable.Get(24096));
+			SetAttributeAndReturnNode.Call(invoice, PropertyNameTable.Get(5542), sentAsDraft ? PropertyNameTable.Get(5565) : PropertyNameTable.Get(24096));
+			SetAttributeAndReturnNode.Call(invoice, PropertyNameTable.Get(5733), PropertyNameTable.Get(24096));
 
 			// The source section depends on the draft flag, so a document sent in the wrong mode
 			// finds a different root element or none at all.
-			XmlElement sourceRoot = Holder135.Invoke(Holder136.Call(src, sentAsDraft ? PropertyNameTable.Get(10639) : PropertyNameTable.Get(10614)),
+			XmlElement sourceRoot = ListOfXmlElementItem.Invoke(ExtensionsSelectElementsInDocument.Call(src, sentAsDraft ? PropertyNameTable.Get(10639) : PropertyNameTable.Get(10614)),
 				IntConstants.Get(7248));
 			// A null root is passed through to the check, so it decides the outcome for a missing
 			// section as well as for a present one.
 			if (!BoolElementIsTrue(sourceRoot))
 				return null;
 
-			XmlElement[] groups = StaticHolder89.Call(sourceRoot, PropertyNameTable.Get(10588), IntConstants.Get(7252));
-			List<XmlElement> created = SingletonHolder0552.Call();
+			XmlElement[] groups = SelectElementsWithMinimumCount.Call(sourceRoot, PropertyNameTable.Get(10588), IntConstants.Get(7252));
+			List<XmlElement> created = NewListOfXmlElement.Call();
 
 			for (int g = IntConstants.Get(7256); g < groups.Length; g += IntConstants.Get(7360))
 			{
-				XmlElement[] parts = StaticHolder89.Call(SingletonHolder0862.Call(groups[g], PropertyNameTable.Get(10588), IntConstants.Get(7260) != 0),
+				XmlElement[] parts = SelectElementsWithMinimumCount.Call(ExtensionsSelectSingleNode.Call(groups[g], PropertyNameTable.Get(10588), IntConstants.Get(7260) != 0),
 					PropertyNameTable.Get(10588), IntConstants.Get(7264));
 				XmlElement headerPart = parts[IntConstants.Get(7268)];
 				XmlElement bodyPart = parts[IntConstants.Get(7272)];
-				XmlElement[] headerFields = Holder111.Call(headerPart, PropertyNameTable.Get(10588));
-				string groupName = SingletonHolder0812.Invoke(Holder013.Invoke(Holder135.Invoke(
-					SingletonHolder18.Call(headerFields[IntConstants.Get(7276)], PropertyNameTable.Get(7990)), IntConstants.Get(7280))));
+				XmlElement[] headerFields = XmlUtilSelectElements.Call(headerPart, PropertyNameTable.Get(10588));
+				string groupName = StringTrim.Invoke(XmlNodeInnerText.Invoke(ListOfXmlElementItem.Invoke(
+					ExtensionsSelectElementsInElement.Call(headerFields[IntConstants.Get(7276)], PropertyNameTable.Get(7990)), IntConstants.Get(7280))));
 				string secondValue = null;
 				string firstValue = null;
 
@@ -98,20 +98,20 @@ namespace App.Xml
 				// document ambiguous and the method returns null instead of picking one.
 				for (int f = IntConstants.Get(7284); f < headerFields.Length; f += IntConstants.Get(7296))
 				{
-					string text = SingletonHolder0812.Invoke(Holder013.Invoke(headerFields[f]));
-					if (!SingletonHolder124.Call(text, ""))
+					string text = StringTrim.Invoke(XmlNodeInnerText.Invoke(headerFields[f]));
+					if (!StringEqualityOperator.Call(text, ""))
 					{
-						if (Holder106.Invoke(text, PropertyNameTable.Get(24107)))
+						if (StringStartsWith.Invoke(text, PropertyNameTable.Get(24107)))
 						{
 							if (firstValue != null)
 								return null;
-							firstValue = SingletonHolder0812.Invoke(SingletonHolder17.Invoke(text, IntConstants.Get(7288)));
+							firstValue = StringTrim.Invoke(StringSubstringToEnd.Invoke(text, IntConstants.Get(7288)));
 						}
-						else if (Holder106.Invoke(text, PropertyNameTable.Get(24120)))
+						else if (StringStartsWith.Invoke(text, PropertyNameTable.Get(24120)))
 						{
 							if (secondValue != null)
 								return null;
-							secondValue = SingletonHolder0812.Invoke(SingletonHolder17.Invoke(text, IntConstants.Get(7292)));
+							secondValue = StringTrim.Invoke(StringSubstringToEnd.Invoke(text, IntConstants.Get(7292)));
 						}
 					}
 				}
@@ -119,20 +119,20 @@ namespace App.Xml
 				// Entries are created against the result document but attached to the invoice only
 				// after every group has been processed, so an early null return leaves the invoice
 				// without any partial entries.
-				XmlElement entry = SingletonHolder832.Invoke(StaticHolder031.Invoke(invoice), PropertyNameTable.Get(5754));
-				SingletonHolder0042.Invoke(created, entry);
-				InstanceHolder050.Call(entry, PropertyNameTable.Get(5769), groupName);
+				XmlElement entry = XmlDocumentCreateElement.Invoke(XmlNodeOwnerDocument.Invoke(invoice), PropertyNameTable.Get(5754));
+				ListOfXmlElementAdd.Invoke(created, entry);
+				SetAttributeAndReturnNode.Call(entry, PropertyNameTable.Get(5769), groupName);
 				if (firstValue != null)
-					InstanceHolder050.Call(entry, PropertyNameTable.Get(24143), firstValue);
+					SetAttributeAndReturnNode.Call(entry, PropertyNameTable.Get(24143), firstValue);
 				if (secondValue != null)
-					InstanceHolder050.Call(entry, PropertyNameTable.Get(24162), secondValue);
+					SetAttributeAndReturnNode.Call(entry, PropertyNameTable.Get(24162), secondValue);
 
-				XmlElement body = Holder135.Invoke(SingletonHolder18.Call(bodyPart, PropertyNameTable.Get(12854)), IntConstants.Get(7300));
-				XmlElement columnsSource = SingletonHolder0862.Call(body, PropertyNameTable.Get(24181), IntConstants.Get(7304) != 0);
-				XmlElement rowsSource = SingletonHolder0862.Call(body, PropertyNameTable.Get(12865), IntConstants.Get(7308) != 0);
-				XmlElement[] columns = Holder111.Call(Holder111.Call(columnsSource, PropertyNameTable.Get(12876))[IntConstants.Get(7312)],
+				XmlElement body = ListOfXmlElementItem.Invoke(ExtensionsSelectElementsInElement.Call(bodyPart, PropertyNameTable.Get(12854)), IntConstants.Get(7300));
+				XmlElement columnsSource = ExtensionsSelectSingleNode.Call(body, PropertyNameTable.Get(24181), IntConstants.Get(7304) != 0);
+				XmlElement rowsSource = ExtensionsSelectSingleNode.Call(body, PropertyNameTable.Get(12865), IntConstants.Get(7308) != 0);
+				XmlElement[] columns = XmlUtilSelectElements.Call(XmlUtilSelectElements.Call(columnsSource, PropertyNameTable.Get(12876))[IntConstants.Get(7312)],
 					PropertyNameTable.Get(24192));
-				XmlElement columnsTarget = InstanceHolder0682.Call(entry, PropertyNameTable.Get(5780));
+				XmlElement columnsTarget = AppendNewChildElement.Call(entry, PropertyNameTable.Get(5780));
 				bool isDraft = IntConstants.Get(7316) != 0;
 				// This records which source column positions are copied; rows use the same flags
 				// by index, so a cell is copied only when its column header passed the check here.
@@ -140,18 +140,18 @@ namespace App.Xml
 
 				for (int c = IntConstants.Get(7320); c < columns.Length; c += IntConstants.Get(7328))
 				{
-					string columnName = SingletonHolder0812.Invoke(Holder013.Invoke(columns[c]));
-					usedColumns[c] = SingletonHolder53.Call(columnName, "");
+					string columnName = StringTrim.Invoke(XmlNodeInnerText.Invoke(columns[c]));
+					usedColumns[c] = StringInequalityOperator.Call(columnName, "");
 					if (usedColumns[c])
 					{
 						// A column with this particular name switches the detected mode and is
 						// written out under a different name.
-						if (SingletonHolder124.Call(columnName, PropertyNameTable.Get(2602)))
+						if (StringEqualityOperator.Call(columnName, PropertyNameTable.Get(2602)))
 						{
 							isDraft = IntConstants.Get(7324) != 0;
 							columnName = PropertyNameTable.Get(5813);
 						}
-						SingletonHolder0362.Call(columnsTarget, PropertyNameTable.Get(5795), columnName);
+						AppendNewChildElementWithText.Call(columnsTarget, PropertyNameTable.Get(5795), columnName);
 					}
 				}
 
@@ -159,30 +159,30 @@ namespace App.Xml
 				// mismatch is raised as an exception rather than a null result.
 				if (isDraft != sentAsDraft)
 				{
-					throw SingletonHolder074.Call(DefaultHolder022.Call(PropertyNameTable.Get(24197),
+					throw NewException.Call(StringFormatTwoArguments.Call(PropertyNameTable.Get(24197),
 						isDraft ? PropertyNameTable.Get(11295) : PropertyNameTable.Get(11261),
 						sentAsDraft ? PropertyNameTable.Get(11295) : PropertyNameTable.Get(11261)));
 				}
 
-				XmlElement rowsTarget = InstanceHolder0682.Call(entry, PropertyNameTable.Get(5892));
+				XmlElement rowsTarget = AppendNewChildElement.Call(entry, PropertyNameTable.Get(5892));
 				if (rowsSource != null)
 				{
-					XmlElement[] rows = Holder111.Call(rowsSource, PropertyNameTable.Get(12876));
+					XmlElement[] rows = XmlUtilSelectElements.Call(rowsSource, PropertyNameTable.Get(12876));
 					for (int r = IntConstants.Get(7332); r < rows.Length; r += IntConstants.Get(7356))
 					{
-						XmlElement[] cells = Holder111.Call(rows[r], PropertyNameTable.Get(12881));
+						XmlElement[] cells = XmlUtilSelectElements.Call(rows[r], PropertyNameTable.Get(12881));
 						if (cells.Length != 0)
 						{
 							// A row with exactly this number of cells whose checked cell is empty
 							// is skipped, not treated as a failure.
 							if (cells.Length == IntConstants.Get(7336))
 							{
-								if (SingletonHolder124.Call(SingletonHolder0812.Invoke(Holder013.Invoke(cells[IntConstants.Get(7340)])), ""))
+								if (StringEqualityOperator.Call(StringTrim.Invoke(XmlNodeInnerText.Invoke(cells[IntConstants.Get(7340)])), ""))
 									continue;
 							}
 							string rowKey = null;
-							XmlElement row = InstanceHolder0682.Call(rowsTarget, PropertyNameTable.Get(5907));
-							XmlElement rowValues = InstanceHolder0682.Call(row, PropertyNameTable.Get(5975));
+							XmlElement row = AppendNewChildElement.Call(rowsTarget, PropertyNameTable.Get(5907));
+							XmlElement rowValues = AppendNewChildElement.Call(row, PropertyNameTable.Get(5975));
 							// This indexes usedColumns with the cell position, so it relies on
 							// each row having no more cells than there are column headers.
 							for (int v = IntConstants.Get(7344); v < cells.Length; v += IntConstants.Get(7352))
@@ -190,8 +190,8 @@ namespace App.Xml
 								if (usedColumns[v])
 								{
 									XmlElement cell = cells[v];
-									XmlElement link = SingletonHolder0862.Call(cell, PropertyNameTable.Get(7990), IntConstants.Get(7348) != 0);
-									string cellText = SingletonHolder0812.Invoke(Holder013.Invoke(cell));
+									XmlElement link = ExtensionsSelectSingleNode.Call(cell, PropertyNameTable.Get(7990), IntConstants.Get(7348) != 0);
+									string cellText = StringTrim.Invoke(XmlNodeInnerText.Invoke(cell));
 									// Exactly one copied cell per row may carry a link; its target
 									// becomes the row key and its text the row name. Zero or
 									// several links make the whole result null.
@@ -199,15 +199,15 @@ namespace App.Xml
 									{
 										if (rowKey != null)
 											return null;
-										rowKey = SingletonHolder043.Invoke(Sentinel108.Invoke(SingletonHolder1382.Invoke(link), PropertyNameTable.Get(8020)));
-										InstanceHolder050.Call(row, PropertyNameTable.Get(5769), cellText);
+										rowKey = XmlAttributeValue.Invoke(XmlAttributeCollectionItemOf.Invoke(XmlElementAttributes.Invoke(link), PropertyNameTable.Get(8020)));
+										SetAttributeAndReturnNode.Call(row, PropertyNameTable.Get(5769), cellText);
 									}
-									SingletonHolder0362.Call(rowValues, PropertyNameTable.Get(5988), cellText);
+									AppendNewChildElementWithText.Call(rowValues, PropertyNameTable.Get(5988), cellText);
 								}
 							}
 							if (rowKey == null)
 								return null;
-							InstanceHolder050.Call(row, PropertyNameTable.Get(5918), rowKey);
+							SetAttributeAndReturnNode.Call(row, PropertyNameTable.Get(5918), rowKey);
 						}
 					}
 				}
@@ -215,7 +215,7 @@ namespace App.Xml
 
 			foreach (XmlElement entry in created)
 			{
-				SingletonHolder001.Invoke(invoice, entry);
+				XmlNodeAppendChild.Invoke(invoice, entry);
 			}
 			return result;
 		}
@@ -224,11 +224,11 @@ namespace App.Xml
 		{
 			if (elem == null)
 				return IntConstants.Get(7364) != 0;
-			foreach (XmlElement kodTuruElement in SingletonHolder18.Call(elem, PropertyNameTable.Get(10554)))
+			foreach (XmlElement kodTuruElement in ExtensionsSelectElementsInElement.Call(elem, PropertyNameTable.Get(10554)))
 			{
-				string kti = SingletonHolder1352.Invoke(kodTuruElement, PropertyNameTable.Get(11008));
-				if (SingletonHolder124.Call(kti, PropertyNameTable.Get(11017)) || SingletonHolder124.Call(kti, PropertyNameTable.Get(11056))
-					|| SingletonHolder124.Call(kti, PropertyNameTable.Get(11101)))
+				string kti = XmlElementGetAttribute.Invoke(kodTuruElement, PropertyNameTable.Get(11008));
+				if (StringEqualityOperator.Call(kti, PropertyNameTable.Get(11017)) || StringEqualityOperator.Call(kti, PropertyNameTable.Get(11056))
+					|| StringEqualityOperator.Call(kti, PropertyNameTable.Get(11101)))
 					return IntConstants.Get(7368) != 0;
 			}
 			return IntConstants.Get(7372) != 0;
@@ -236,7 +236,7 @@ namespace App.Xml
 
 		public static List<XmlElement> CollectDescendants(XmlElement invNode)
 		{
-			List<XmlElement> result = SingletonHolder0552.Call();
+			List<XmlElement> result = NewListOfXmlElement.Call();
 			_findMisplacedMalHizmets(invNode, result);
 			return result;
 		}
@@ -246,13 +246,13 @@ namespace App.Xml
 		/// </summary>
 		static void _findMisplacedMalHizmets(XmlElement elem, List<XmlElement> list)
 		{
-			XmlElement[] members = InstanceHolder138.Call(elem);
+			XmlElement[] members = GetChildElements.Call(elem);
 			for (int i = IntConstants.Get(7376); i < members.Length; i += IntConstants.Get(7380))
 			{
 				XmlElement member = members[i];
-				if (SingletonHolder124.Call(StaticHolder77.Invoke(member), PropertyNameTable.Get(24300)))
+				if (StringEqualityOperator.Call(XmlElementName.Invoke(member), PropertyNameTable.Get(24300)))
 				{
-					SingletonHolder0042.Invoke(list, member);
+					ListOfXmlElementAdd.Invoke(list, member);
 				}
 				else
 				{

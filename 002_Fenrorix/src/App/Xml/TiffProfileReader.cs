@@ -12,7 +12,7 @@ namespace App.Xml {
         /// </summary>
         public static int GetDirectoryCount(Stream stream) {
             byte[] array = new byte[IntConstants.Get(4288)];
-            SingletonHolder056.Invoke(stream, array, IntConstants.Get(4292), IntConstants.Get(4296));
+            StreamRead.Invoke(stream, array, IntConstants.Get(4292), IntConstants.Get(4296));
             bool littleEndian = (array[IntConstants.Get(4300)] != IntConstants.Get(4304)
                 ? IntConstants.Get(4316)
                 : array[IntConstants.Get(4308)] == IntConstants.Get(4312) ? 1 : 0) != 0;
@@ -20,27 +20,27 @@ namespace App.Xml {
             // The magic number after the byte-order mark must match, otherwise the stream is
             // rejected with an exception.
             if (num != IntConstants.Get(4320)) {
-                throw SingletonHolder074.Create(PropertyNameTable.GetString(18357));
+                throw NewException.Create(PropertyNameTable.GetString(18357));
             }
             uint num2 = ReadUInt32(stream, littleEndian);
-            StaticHolder76.Invoke(stream, num2);
+            SetStreamPosition.Invoke(stream, num2);
             for (int i = IntConstants.Get(4324); i < IntConstants.Get(4340); i += IntConstants.Get(4336)) {
                 ushort num3 = ReadUInt16(stream, littleEndian);
                 // The next-offset field follows the entry count and all fixed-size entries. The
                 // uint sum wraps silently if a corrupt count or offset overflows it.
                 uint num4 = num2 + (uint)IntConstants.Get(4328) + ((uint)num3) * (uint)IntConstants.Get(4332);
-                StaticHolder76.Invoke(stream, num4);
+                SetStreamPosition.Invoke(stream, num4);
                 num2 = ReadUInt32(stream, littleEndian);
                 // A zero offset ends the directory chain, so i is the number of directories
                 // walked.
                 if (num2 == 0U) {
                     return i;
                 }
-                StaticHolder76.Invoke(stream, num2);
+                SetStreamPosition.Invoke(stream, num2);
             }
             // Reaching the loop bound without a zero offset throws, which stops endless walks
             // through cyclic offset chains.
-            throw SingletonHolder074.Create(PropertyNameTable.GetString(18402));
+            throw NewException.Create(PropertyNameTable.GetString(18402));
         }
 
         /// <summary>
@@ -87,13 +87,13 @@ namespace App.Xml {
                 DirectoryEntry dataEntry = dictionary[(ushort)IntConstants.Get(4384)];
                 num = dataEntry.Value;
                 if (num2 < IntConstants.Get(4388)) {
-                    StaticHolder76.Invoke(stream, num);
-                    int num3 = Holder139.Invoke(stream);
+                    SetStreamPosition.Invoke(stream, num);
+                    int num3 = StreamReadByte.Invoke(stream);
                     // The scan reads bytes in pairs and counts until the stream ends or the
                     // terminating pair appears. A stream holding a single byte skips the second
                     // read.
                     int num4 = num3 > IntConstants.Get(4392)
-                        ? Holder139.Invoke(stream)
+                        ? StreamReadByte.Invoke(stream)
                         : IntConstants.Get(4396);
                     num2 = IntConstants.Get(4400);
                     while (num3 >= IntConstants.Get(4408) &&
@@ -101,12 +101,12 @@ namespace App.Xml {
                             (num3 != IntConstants.Get(4416) || num4 != IntConstants.Get(4420)))) {
                         num2 += IntConstants.Get(4404);
                         num3 = num4;
-                        num4 = Holder139.Invoke(stream);
+                        num4 = StreamReadByte.Invoke(stream);
                     }
                 }
 
                 // Rewind to the data offset, since measuring the length moved the stream forward.
-                StaticHolder76.Invoke(stream, num);
+                SetStreamPosition.Invoke(stream, num);
                 // Lengths above the cap return null before any buffer is allocated, so a hostile
                 // count cannot force a huge allocation.
                 if (num2 > IntConstants.Get(4424)) {
@@ -118,7 +118,7 @@ namespace App.Xml {
                 // Stream reads may return fewer bytes than asked, so keep reading until the buffer
                 // is full. A negative result ends the loop with null.
                 while (num5 < num2) {
-                    int num6 = SingletonHolder056.Invoke(stream, array, num5, num2 - num5);
+                    int num6 = StreamRead.Invoke(stream, array, num5, num2 - num5);
                     if (num6 < IntConstants.Get(4432)) {
                         return null;
                     }
@@ -142,7 +142,7 @@ namespace App.Xml {
 
         private static void ReadHeader(Stream stream, out bool littleEndian) {
             byte[] array = new byte[IntConstants.Get(4436)];
-            int num = SingletonHolder056.Invoke(stream, array, IntConstants.Get(4440), IntConstants.Get(4444));
+            int num = StreamRead.Invoke(stream, array, IntConstants.Get(4440), IntConstants.Get(4444));
             int num2;
             if (array[IntConstants.Get(4448)] == IntConstants.Get(4452)) {
                 num2 = (array[IntConstants.Get(4456)] == IntConstants.Get(4460) ? 1 : 0);
@@ -152,11 +152,11 @@ namespace App.Xml {
 
             littleEndian = num2 != 0;
             if (ReadUInt16(stream, littleEndian) != IntConstants.Get(4468)) {
-                throw SingletonHolder074.Create(PropertyNameTable.GetString(18459));
+                throw NewException.Create(PropertyNameTable.GetString(18459));
             }
 
             uint num3 = ReadUInt32(stream, littleEndian);
-            StaticHolder76.Invoke(stream, num3);
+            SetStreamPosition.Invoke(stream, num3);
         }
 
         /// <summary>
@@ -166,22 +166,22 @@ namespace App.Xml {
         /// </summary>
         private static void SeekToDirectory(Stream stream, int directoryIndex) {
             byte[] array = new byte[IntConstants.Get(4472)];
-            int num = SingletonHolder056.Invoke(stream, array, IntConstants.Get(4476), IntConstants.Get(4480));
+            int num = StreamRead.Invoke(stream, array, IntConstants.Get(4476), IntConstants.Get(4480));
             bool littleEndian = (array[IntConstants.Get(4484)] != IntConstants.Get(4488)
                 ? IntConstants.Get(4500)
                 : array[IntConstants.Get(4492)] == IntConstants.Get(4496) ? 1 : 0) != 0;
             if (ReadUInt16(stream, littleEndian) != IntConstants.Get(4504)) {
-                throw Holder006.Create(PropertyNameTable.GetString(18459));
+                throw NewException.Create(PropertyNameTable.GetString(18459));
             }
 
             uint num2 = ReadUInt32(stream, littleEndian);
-            StaticHolder76.Invoke(stream, num2);
+            SetStreamPosition.Invoke(stream, num2);
             for (int i = IntConstants.Get(4508); i < directoryIndex; i += IntConstants.Get(4520)) {
                 uint num3 = ReadUInt16(stream, littleEndian);
-                StaticHolder76.Invoke(stream,
+                SetStreamPosition.Invoke(stream,
                     (uint)((int)num2 + IntConstants.Get(4512) + (int)num3 * IntConstants.Get(4516)));
                 num2 = ReadUInt32(stream, littleEndian);
-                StaticHolder76.Invoke(stream, num2);
+                SetStreamPosition.Invoke(stream, num2);
             }
         }
 
@@ -202,14 +202,14 @@ namespace App.Xml {
         /// valid value.
         /// </summary>
         private static ushort ReadUInt16(Stream stream, bool littleEndian) {
-            int num = Holder139.Invoke(stream);
+            int num = StreamReadByte.Invoke(stream);
             if (num < IntConstants.Get(4536)) {
-                throw StaticHolder03.Create();
+                throw NewEndOfStreamException.Create();
             }
 
-            int num2 = Holder139.Invoke(stream);
+            int num2 = StreamReadByte.Invoke(stream);
             if (num2 < IntConstants.Get(4540)) {
-                throw StaticHolder03.Create();
+                throw NewEndOfStreamException.Create();
             }
 
             return ReadUInt16((byte)num, (byte)num2, littleEndian);
@@ -239,24 +239,24 @@ namespace App.Xml {
         }
 
         private static uint ReadUInt32(Stream stream, bool littleEndian) {
-            int num = Holder139.Invoke(stream);
+            int num = StreamReadByte.Invoke(stream);
             if (num < IntConstants.Get(4580)) {
-                throw StaticHolder03.Create();
+                throw NewEndOfStreamException.Create();
             }
 
-            int num2 = Holder139.Invoke(stream);
+            int num2 = StreamReadByte.Invoke(stream);
             if (num2 < IntConstants.Get(4584)) {
-                throw StaticHolder03.Create();
+                throw NewEndOfStreamException.Create();
             }
 
-            int num3 = Holder139.Invoke(stream);
+            int num3 = StreamReadByte.Invoke(stream);
             if (num3 < IntConstants.Get(4588)) {
-                throw StaticHolder03.Create();
+                throw NewEndOfStreamException.Create();
             }
 
-            int num4 = Holder139.Invoke(stream);
+            int num4 = StreamReadByte.Invoke(stream);
             if (num4 < IntConstants.Get(4592)) {
-                throw StaticHolder03.Create();
+                throw NewEndOfStreamException.Create();
             }
 
             return ReadUInt32((byte)num, (byte)num2, (byte)num3, (byte)num4, littleEndian);

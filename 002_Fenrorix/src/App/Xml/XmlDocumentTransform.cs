@@ -11,22 +11,22 @@ namespace App.Xml
         /// </summary>
         public XmlDocument Transform(XmlDocument xmlDoc)
         {
-            XmlElement oEnvelopeNode = SingletonHolder48.Invoke(xmlDoc);
+            XmlElement oEnvelopeNode = XmlDocumentDocumentElement.Invoke(xmlDoc);
 
-            XmlDocument xmlDoc2 = DefaultHolder075.Call();
-            XmlElement node = SingletonHolder832.Invoke(xmlDoc2, PropertyNameTable.Get(23943));
-            XmlNode newChild = SingletonHolder001.Invoke(xmlDoc2, node);
+            XmlDocument xmlDoc2 = NewXmlDocument.Call();
+            XmlElement node = XmlDocumentCreateElement.Invoke(xmlDoc2, PropertyNameTable.Get(23943));
+            XmlNode newChild = XmlNodeAppendChild.Invoke(xmlDoc2, node);
 
             try
             {
                 // The response element is found by following the envelope down through nested
                 // single children; its sections are expected to hold the instructions first and
                 // the results after them.
-                XmlElement responseNode = DescendSingleChild(Holder111.Call(SingletonHolder0862.Call(SingletonHolder0862.Call(oEnvelopeNode, PropertyNameTable.Get(24309), IntConstants.Get(7828) != 0), PropertyNameTable.Get(10588), IntConstants.Get(7832) != 0), PropertyNameTable.Get(10588))[IntConstants.Get(7836)]);
-                XmlElement[] sections = Holder111.Call(responseNode, PropertyNameTable.Get(10588));
-                string modeText = SingletonHolder0812.Invoke(Holder013.Invoke(SingletonHolder0862.Call(responseNode, PropertyNameTable.Get(24642), IntConstants.Get(7840) != 0)));
-                bool isFirstMode = SingletonHolder124.Call(modeText, PropertyNameTable.Get(24645));
-                bool isSecondMode = SingletonHolder124.Call(modeText, PropertyNameTable.Get(24609));
+                XmlElement responseNode = DescendSingleChild(XmlUtilSelectElements.Call(ExtensionsSelectSingleNode.Call(ExtensionsSelectSingleNode.Call(oEnvelopeNode, PropertyNameTable.Get(24309), IntConstants.Get(7828) != 0), PropertyNameTable.Get(10588), IntConstants.Get(7832) != 0), PropertyNameTable.Get(10588))[IntConstants.Get(7836)]);
+                XmlElement[] sections = XmlUtilSelectElements.Call(responseNode, PropertyNameTable.Get(10588));
+                string modeText = StringTrim.Invoke(XmlNodeInnerText.Invoke(ExtensionsSelectSingleNode.Call(responseNode, PropertyNameTable.Get(24642), IntConstants.Get(7840) != 0)));
+                bool isFirstMode = StringEqualityOperator.Call(modeText, PropertyNameTable.Get(24645));
+                bool isSecondMode = StringEqualityOperator.Call(modeText, PropertyNameTable.Get(24609));
                 XmlElement instructionsNode = sections[IntConstants.Get(7844)];
                 XmlElement resultsNode = sections[IntConstants.Get(7848)];
 
@@ -43,44 +43,44 @@ namespace App.Xml
                 // Instruction descendants are read in pairs, an instruction followed by its value;
                 // the value index is past the instruction index, so an odd count fails on the last
                 // pair and is caught.
-                while (i < InstanceHolder110.Invoke(userFragments))
+                while (i < ListOfXmlElementCount.Invoke(userFragments))
                 {
-                    string fragment = SingletonHolder0812.Invoke(Holder013.Invoke(Holder135.Invoke(userFragments, i)));
-                    string valueText = SingletonHolder0812.Invoke(Holder013.Invoke(Holder135.Invoke(userFragments, i + IntConstants.Get(7856))));
+                    string fragment = StringTrim.Invoke(XmlNodeInnerText.Invoke(ListOfXmlElementItem.Invoke(userFragments, i)));
+                    string valueText = StringTrim.Invoke(XmlNodeInnerText.Invoke(ListOfXmlElementItem.Invoke(userFragments, i + IntConstants.Get(7856))));
 
-                    int position = InstanceHolder108.Invoke(fragment, (char)IntConstants.Get(7860));
+                    int position = StringIndexOf.Invoke(fragment, (char)IntConstants.Get(7860));
                     // Only fragments containing the separator are treated as instructions, and the
                     // name is the text before it; unrecognised names are skipped.
                     if (position > IntConstants.Get(7864))
                     {
-                        string strInstruction = SingletonHolder1463.Invoke(fragment, IntConstants.Get(7868), position);
-                        string value = SingletonHolder0812.Invoke(valueText);
+                        string strInstruction = StringSubstringWithLength.Invoke(fragment, IntConstants.Get(7868), position);
+                        string value = StringTrim.Invoke(valueText);
                         // If a name repeats, the later value replaces the earlier one.
-                        if (SingletonHolder124.Call(strInstruction, PropertyNameTable.Get(23958)))
+                        if (StringEqualityOperator.Call(strInstruction, PropertyNameTable.Get(23958)))
                         {
                             strSimulation = value;
                         }
-                        else if (SingletonHolder124.Call(strInstruction, PropertyNameTable.Get(23975)))
+                        else if (StringEqualityOperator.Call(strInstruction, PropertyNameTable.Get(23975)))
                         {
                             drugTestVerificationStatus = value;
                         }
-                        else if (SingletonHolder124.Call(strInstruction, PropertyNameTable.Get(24000)))
+                        else if (StringEqualityOperator.Call(strInstruction, PropertyNameTable.Get(24000)))
                         {
                             traineeStatus = value;
                         }
-                        else if (SingletonHolder124.Call(strInstruction, PropertyNameTable.Get(24021)))
+                        else if (StringEqualityOperator.Call(strInstruction, PropertyNameTable.Get(24021)))
                         {
                             registrationVerificationStatus = value;
                         }
-                        else if (SingletonHolder124.Call(strInstruction, PropertyNameTable.Get(24044)))
+                        else if (StringEqualityOperator.Call(strInstruction, PropertyNameTable.Get(24044)))
                         {
                             verificationStatus = value;
                         }
-                        else if (SingletonHolder124.Call(strInstruction, PropertyNameTable.Get(24069)))
+                        else if (StringEqualityOperator.Call(strInstruction, PropertyNameTable.Get(24069)))
                         {
                             importResults = value;
                         }
-                        else if (SingletonHolder124.Call(strInstruction, PropertyNameTable.Get(75)))
+                        else if (StringEqualityOperator.Call(strInstruction, PropertyNameTable.Get(75)))
                         {
                             imprt = value;
                         }
@@ -93,40 +93,40 @@ namespace App.Xml
                 {
                     return null;
                 }
-                XmlAttribute attribute3 = InstanceHolder050.Call(node, PropertyNameTable.Get(5574), strSimulation);
-                XmlAttribute attribute4 = InstanceHolder050.Call(node, PropertyNameTable.Get(5599), drugTestVerificationStatus ?? "");
-                XmlAttribute attribute5 = InstanceHolder050.Call(node, PropertyNameTable.Get(5622), traineeStatus ?? "");
-                XmlAttribute attribute6 = InstanceHolder050.Call(node, PropertyNameTable.Get(5641), registrationVerificationStatus ?? "");
-                XmlAttribute attribute7 = InstanceHolder050.Call(node, PropertyNameTable.Get(5662), verificationStatus ?? "");
-                XmlAttribute attribute8 = InstanceHolder050.Call(node, PropertyNameTable.Get(5685), importResults ?? "");
-                XmlAttribute attribute9 = InstanceHolder050.Call(node, PropertyNameTable.Get(5710), imprt ?? "");
+                XmlAttribute attribute3 = SetAttributeAndReturnNode.Call(node, PropertyNameTable.Get(5574), strSimulation);
+                XmlAttribute attribute4 = SetAttributeAndReturnNode.Call(node, PropertyNameTable.Get(5599), drugTestVerificationStatus ?? "");
+                XmlAttribute attribute5 = SetAttributeAndReturnNode.Call(node, PropertyNameTable.Get(5622), traineeStatus ?? "");
+                XmlAttribute attribute6 = SetAttributeAndReturnNode.Call(node, PropertyNameTable.Get(5641), registrationVerificationStatus ?? "");
+                XmlAttribute attribute7 = SetAttributeAndReturnNode.Call(node, PropertyNameTable.Get(5662), verificationStatus ?? "");
+                XmlAttribute attribute8 = SetAttributeAndReturnNode.Call(node, PropertyNameTable.Get(5685), importResults ?? "");
+                XmlAttribute attribute9 = SetAttributeAndReturnNode.Call(node, PropertyNameTable.Get(5710), imprt ?? "");
                 // Both mode flags are written as one of two fixed strings, taken from the mode
                 // text of the response.
-                InstanceHolder050.Call(node, PropertyNameTable.Get(5542), isFirstMode ? PropertyNameTable.Get(5565) : PropertyNameTable.Get(24096));
-                InstanceHolder050.Call(node, PropertyNameTable.Get(5733), isSecondMode ? PropertyNameTable.Get(5565) : PropertyNameTable.Get(24096));
+                SetAttributeAndReturnNode.Call(node, PropertyNameTable.Get(5542), isFirstMode ? PropertyNameTable.Get(5565) : PropertyNameTable.Get(24096));
+                SetAttributeAndReturnNode.Call(node, PropertyNameTable.Get(5733), isSecondMode ? PropertyNameTable.Get(5565) : PropertyNameTable.Get(24096));
 
-                XmlElement[] oVerificationResult = Holder111.Call(resultsNode, PropertyNameTable.Get(10588));
-                List<XmlElement> childVerificationResults = SingletonHolder0552.Call();
+                XmlElement[] oVerificationResult = XmlUtilSelectElements.Call(resultsNode, PropertyNameTable.Get(10588));
+                List<XmlElement> childVerificationResults = NewListOfXmlElement.Call();
                 // Each pass handles one header and body pair; a null or differently sized child
                 // array ends the loop without error.
                 while (oVerificationResult != null && oVerificationResult.Length == IntConstants.Get(8012))
                 {
                     XmlElement headerNode = oVerificationResult[IntConstants.Get(7912)];
                     XmlElement bodyNode = oVerificationResult[IntConstants.Get(7916)];
-                    XmlElement[] oVerificationFieldData = Holder111.Call(DescendSingleChild(headerNode), PropertyNameTable.Get(10588));
-                    string code = SingletonHolder0812.Invoke(Holder013.Invoke(oVerificationFieldData[IntConstants.Get(7920)]));
+                    XmlElement[] oVerificationFieldData = XmlUtilSelectElements.Call(DescendSingleChild(headerNode), PropertyNameTable.Get(10588));
+                    string code = StringTrim.Invoke(XmlNodeInnerText.Invoke(oVerificationFieldData[IntConstants.Get(7920)]));
                     string secondaryValue = null;
                     string primaryValue = null;
                     // The loop starts after the code field, so that field is never tested as a
                     // primary or secondary value.
                     for (int j = IntConstants.Get(7924); j < oVerificationFieldData.Length; j += IntConstants.Get(7936))
                     {
-                        string field = SingletonHolder0812.Invoke(Holder013.Invoke(oVerificationFieldData[j]));
+                        string field = StringTrim.Invoke(XmlNodeInnerText.Invoke(oVerificationFieldData[j]));
                         // Empty header fields are ignored, so they neither set a value nor count
                         // as duplicates.
-                        if (!SingletonHolder124.Call(field, ""))
+                        if (!StringEqualityOperator.Call(field, ""))
                         {
-                            if (Holder106.Invoke(field, PropertyNameTable.Get(24107)))
+                            if (StringStartsWith.Invoke(field, PropertyNameTable.Get(24107)))
                             {
                                 // A repeated primary or secondary field in one header makes the
                                 // input malformed, so null is returned instead of keeping either
@@ -137,64 +137,64 @@ namespace App.Xml
                                 }
                                 // The prefix matched above is cut off and the remaining text is
                                 // trimmed before it is stored.
-                                primaryValue = SingletonHolder0812.Invoke(SingletonHolder17.Invoke(field, IntConstants.Get(7928)));
+                                primaryValue = StringTrim.Invoke(StringSubstringToEnd.Invoke(field, IntConstants.Get(7928)));
                             }
-                            else if (Holder106.Invoke(field, PropertyNameTable.Get(24120)))
+                            else if (StringStartsWith.Invoke(field, PropertyNameTable.Get(24120)))
                             {
                                 if (secondaryValue != null)
                                 {
                                     return null;
                                 }
-                                secondaryValue = SingletonHolder0812.Invoke(SingletonHolder17.Invoke(field, IntConstants.Get(7932)));
+                                secondaryValue = StringTrim.Invoke(StringSubstringToEnd.Invoke(field, IntConstants.Get(7932)));
                             }
                         }
                     }
 
                     // Result elements are created on the output document but only appended after
                     // all tables are parsed, so an early null return never leaves a partial node.
-                    XmlElement childFragment = SingletonHolder832.Invoke(StaticHolder031.Invoke(node), PropertyNameTable.Get(5754));
-                    SingletonHolder0042.Invoke(childVerificationResults, childFragment);
-                    XmlAttribute attribute10 = InstanceHolder050.Call(childFragment, PropertyNameTable.Get(5769), code);
+                    XmlElement childFragment = XmlDocumentCreateElement.Invoke(XmlNodeOwnerDocument.Invoke(node), PropertyNameTable.Get(5754));
+                    ListOfXmlElementAdd.Invoke(childVerificationResults, childFragment);
+                    XmlAttribute attribute10 = SetAttributeAndReturnNode.Call(childFragment, PropertyNameTable.Get(5769), code);
                     if (primaryValue != null)
                     {
-                        XmlAttribute attribute11 = InstanceHolder050.Call(childFragment, PropertyNameTable.Get(24143), primaryValue);
+                        XmlAttribute attribute11 = SetAttributeAndReturnNode.Call(childFragment, PropertyNameTable.Get(24143), primaryValue);
                     }
                     if (secondaryValue != null)
                     {
-                        InstanceHolder050.Call(childFragment, PropertyNameTable.Get(24162), secondaryValue);
+                        SetAttributeAndReturnNode.Call(childFragment, PropertyNameTable.Get(24162), secondaryValue);
                     }
 
-                    XmlElement[] bodyChildren = Holder111.Call(bodyNode, PropertyNameTable.Get(10588));
+                    XmlElement[] bodyChildren = XmlUtilSelectElements.Call(bodyNode, PropertyNameTable.Get(10588));
                     // bodyNode is reassigned here, so from this point it refers to the first body
                     // child, not the element taken from the result pair.
                     bodyNode = bodyChildren[IntConstants.Get(7940)];
                     // The next table is reached through the body's children, so tables form a
                     // chain; the loop ends when the body has too few children or the next level
                     // has a different child count.
-                    oVerificationResult = bodyChildren.Length > IntConstants.Get(7944) ? Holder111.Call(bodyChildren[IntConstants.Get(7948)], PropertyNameTable.Get(10588)) : null;
-                    XmlElement dataNode = SingletonHolder0862.Call(bodyNode, PropertyNameTable.Get(12854), IntConstants.Get(7952) != 0);
-                    XmlElement columnsNode = SingletonHolder0862.Call(dataNode, PropertyNameTable.Get(24181), IntConstants.Get(7956) != 0);
-                    XmlElement rowsNode = SingletonHolder0862.Call(dataNode, PropertyNameTable.Get(12865), IntConstants.Get(7960) != 0);
-                    XmlElement[] columns = Holder111.Call(Holder111.Call(columnsNode, PropertyNameTable.Get(12876))[IntConstants.Get(7964)], PropertyNameTable.Get(24192));
-                    XmlElement columnsElement = InstanceHolder0682.Call(childFragment, PropertyNameTable.Get(5780));
+                    oVerificationResult = bodyChildren.Length > IntConstants.Get(7944) ? XmlUtilSelectElements.Call(bodyChildren[IntConstants.Get(7948)], PropertyNameTable.Get(10588)) : null;
+                    XmlElement dataNode = ExtensionsSelectSingleNode.Call(bodyNode, PropertyNameTable.Get(12854), IntConstants.Get(7952) != 0);
+                    XmlElement columnsNode = ExtensionsSelectSingleNode.Call(dataNode, PropertyNameTable.Get(24181), IntConstants.Get(7956) != 0);
+                    XmlElement rowsNode = ExtensionsSelectSingleNode.Call(dataNode, PropertyNameTable.Get(12865), IntConstants.Get(7960) != 0);
+                    XmlElement[] columns = XmlUtilSelectElements.Call(XmlUtilSelectElements.Call(columnsNode, PropertyNameTable.Get(12876))[IntConstants.Get(7964)], PropertyNameTable.Get(24192));
+                    XmlElement columnsElement = AppendNewChildElement.Call(childFragment, PropertyNameTable.Get(5780));
                     bool hasMarkerColumn = IntConstants.Get(7968) != 0;
                     bool[] usedColumns = new bool[columns.Length];
                     for (int k = IntConstants.Get(7972); k < columns.Length; k += IntConstants.Get(7980))
                     {
-                        string columnName = SingletonHolder0812.Invoke(Holder013.Invoke(columns[k]));
+                        string columnName = StringTrim.Invoke(XmlNodeInnerText.Invoke(columns[k]));
                         // Columns with an empty header are recorded as unused so the matching
                         // cells in every row are dropped too.
-                        usedColumns[k] = SingletonHolder53.Call(columnName, "");
+                        usedColumns[k] = StringInequalityOperator.Call(columnName, "");
                         if (usedColumns[k])
                         {
                             // The marker column is written under a different name and sets the
                             // flag that is checked against the mode.
-                            if (SingletonHolder124.Call(columnName, PropertyNameTable.Get(2602)))
+                            if (StringEqualityOperator.Call(columnName, PropertyNameTable.Get(2602)))
                             {
                                 hasMarkerColumn = IntConstants.Get(7976) != 0;
                                 columnName = PropertyNameTable.Get(5813);
                             }
-                            XmlElement columnElement = SingletonHolder0362.Call(columnsElement, PropertyNameTable.Get(5795), columnName);
+                            XmlElement columnElement = AppendNewChildElementWithText.Call(columnsElement, PropertyNameTable.Get(5795), columnName);
                         }
                     }
                     // A table whose marker column presence disagrees with the mode read from the
@@ -202,25 +202,25 @@ namespace App.Xml
                     // like any other malformed input.
                     if (hasMarkerColumn != isFirstMode)
                     {
-                        throw SingletonHolder074.Call(DefaultHolder022.Call(PropertyNameTable.Get(24197), hasMarkerColumn ? PropertyNameTable.Get(11295) : PropertyNameTable.Get(11261), isFirstMode ? PropertyNameTable.Get(11295) : PropertyNameTable.Get(11261)));
+                        throw NewException.Call(StringFormatTwoArguments.Call(PropertyNameTable.Get(24197), hasMarkerColumn ? PropertyNameTable.Get(11295) : PropertyNameTable.Get(11261), isFirstMode ? PropertyNameTable.Get(11295) : PropertyNameTable.Get(11261)));
                     }
 
-                    XmlElement rowsElement = InstanceHolder0682.Call(childFragment, PropertyNameTable.Get(5892));
+                    XmlElement rowsElement = AppendNewChildElement.Call(childFragment, PropertyNameTable.Get(5892));
                     if (rowsNode != null)
                     {
-                        XmlElement[] rows = Holder111.Call(rowsNode, PropertyNameTable.Get(12876));
+                        XmlElement[] rows = XmlUtilSelectElements.Call(rowsNode, PropertyNameTable.Get(12876));
                         for (int r = IntConstants.Get(7984); r < rows.Length; r += IntConstants.Get(8008))
                         {
-                            XmlElement[] cells = Holder111.Call(rows[r], PropertyNameTable.Get(12881));
+                            XmlElement[] cells = XmlUtilSelectElements.Call(rows[r], PropertyNameTable.Get(12881));
                             if (cells.Length != 0)
                             {
                                 // A row holding a single empty cell is treated as filler and
                                 // skipped; rows with no cells are skipped as well.
-                                if (cells.Length != IntConstants.Get(7988) || !SingletonHolder124.Call(SingletonHolder0812.Invoke(Holder013.Invoke(cells[IntConstants.Get(7992)])), ""))
+                                if (cells.Length != IntConstants.Get(7988) || !StringEqualityOperator.Call(StringTrim.Invoke(XmlNodeInnerText.Invoke(cells[IntConstants.Get(7992)])), ""))
                                 {
                                     string rowKey = null;
-                                    XmlElement rowElement = InstanceHolder0682.Call(rowsElement, PropertyNameTable.Get(5907));
-                                    XmlElement valuesElement = InstanceHolder0682.Call(rowElement, PropertyNameTable.Get(5975));
+                                    XmlElement rowElement = AppendNewChildElement.Call(rowsElement, PropertyNameTable.Get(5907));
+                                    XmlElement valuesElement = AppendNewChildElement.Call(rowElement, PropertyNameTable.Get(5975));
                                     for (int c = IntConstants.Get(7996); c < cells.Length; c += IntConstants.Get(8004))
                                     {
                                         // Cells are matched to columns by position, so usedColumns
@@ -230,8 +230,8 @@ namespace App.Xml
                                         if (usedColumns[c])
                                         {
                                             XmlElement cell = cells[c];
-                                            XmlElement keyNode = SingletonHolder0862.Call(cell, PropertyNameTable.Get(7990), IntConstants.Get(8000) != 0);
-                                            string cellValue = SingletonHolder0812.Invoke(Holder013.Invoke(cell));
+                                            XmlElement keyNode = ExtensionsSelectSingleNode.Call(cell, PropertyNameTable.Get(7990), IntConstants.Get(8000) != 0);
+                                            string cellValue = StringTrim.Invoke(XmlNodeInnerText.Invoke(cell));
                                             if (keyNode != null)
                                             {
                                                 // A row may carry only one key cell; a second key
@@ -240,10 +240,10 @@ namespace App.Xml
                                                 {
                                                     return null;
                                                 }
-                                                rowKey = SingletonHolder043.Invoke(Sentinel108.Invoke(SingletonHolder1382.Invoke(keyNode), PropertyNameTable.Get(8020)));
-                                                InstanceHolder050.Call(rowElement, PropertyNameTable.Get(5769), cellValue);
+                                                rowKey = XmlAttributeValue.Invoke(XmlAttributeCollectionItemOf.Invoke(XmlElementAttributes.Invoke(keyNode), PropertyNameTable.Get(8020)));
+                                                SetAttributeAndReturnNode.Call(rowElement, PropertyNameTable.Get(5769), cellValue);
                                             }
-                                            XmlElement valueElement = SingletonHolder0362.Call(valuesElement, PropertyNameTable.Get(5988), cellValue);
+                                            XmlElement valueElement = AppendNewChildElementWithText.Call(valuesElement, PropertyNameTable.Get(5988), cellValue);
                                         }
                                     }
                                     // Every kept row must have a key cell among its used columns,
@@ -252,7 +252,7 @@ namespace App.Xml
                                     {
                                         return null;
                                     }
-                                    XmlAttribute attribute12 = InstanceHolder050.Call(rowElement, PropertyNameTable.Get(5918), rowKey);
+                                    XmlAttribute attribute12 = SetAttributeAndReturnNode.Call(rowElement, PropertyNameTable.Get(5918), rowKey);
                                 }
                             }
                         }
@@ -260,13 +260,13 @@ namespace App.Xml
                 }
 
                 // Children are appended in the order their tables were read.
-                List<XmlElement>.Enumerator enumerator = SingletonHolder1282.Invoke(childVerificationResults);
+                List<XmlElement>.Enumerator enumerator = ListOfXmlElementGetEnumerator.Invoke(childVerificationResults);
                 try
                 {
-                    while (SingletonHolder1393.Call(ref enumerator))
+                    while (ListOfXmlElementEnumeratorMoveNext.Call(ref enumerator))
                     {
-                        XmlElement childResult = SingletonHolder1013.Call(ref enumerator);
-                        SingletonHolder001.Invoke(node, childResult);
+                        XmlElement childResult = ListOfXmlElementEnumeratorCurrent.Call(ref enumerator);
+                        XmlNodeAppendChild.Invoke(node, childResult);
                     }
                 }
                 finally
@@ -288,11 +288,11 @@ namespace App.Xml
         /// </summary>
         private static XmlElement DescendSingleChild(XmlElement element)
         {
-            XmlElement[] children = Holder111.Call(element, PropertyNameTable.Get(10588));
+            XmlElement[] children = XmlUtilSelectElements.Call(element, PropertyNameTable.Get(10588));
             while (children.Length == IntConstants.Get(8020))
             {
                 element = children[IntConstants.Get(8016)];
-                children = Holder111.Call(element, PropertyNameTable.Get(10588));
+                children = XmlUtilSelectElements.Call(element, PropertyNameTable.Get(10588));
             }
             return element;
         }
