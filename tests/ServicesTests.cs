@@ -83,7 +83,7 @@ public class ServicesTests
     [Fact]
     public void ErrorDialogSendsItsReportThroughTheProgramsHandler()
     {
-        App.InstanceHolder002.Invoke((Fenrorix.Util.Callback<ErrorReport>)Delegate.CreateDelegate(typeof(Fenrorix.Util.Callback<ErrorReport>),
+        App.ErrorReportSetHandler.Invoke((Fenrorix.Util.Callback<ErrorReport>)Delegate.CreateDelegate(typeof(Fenrorix.Util.Callback<ErrorReport>),
             typeof(App.Program).GetMethod("ReportSubmitted", BindingFlags.NonPublic | BindingFlags.Static)));
         JObject report = PostedReports(() =>
         {

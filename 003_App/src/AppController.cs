@@ -46,7 +46,7 @@ namespace App
                 // The working name is fetched once, on first read, and the same value is returned
                 // afterwards for the life of this job.
                 if (workingName == null)
-                    workingName = VortexHolder.Invoke();
+                    workingName = CreateGuidDigitsString.Invoke();
                 return workingName;
             }
         }
@@ -80,7 +80,7 @@ namespace App
             // The index is reset during disposal as well, so a later document with the same image
             // ids still receives its own copy of each image.
             ResetIndex ();
-            ZoneResolver.Invoke(InstanceHolder127.Invoke(this));
+            DisposeEdibSourceIfNotNull.Invoke(AppControllerSource.Invoke(this));
         }
 
         //---------------------------------------------------------------------
@@ -96,18 +96,18 @@ namespace App
         public void SaveBuildVariables()
         {
             // Add all of the build variables to the settings file
-            RegistrySettings s = SingletonHolder027.Invoke();
+            RegistrySettings s = RegistrySettingsCreateWithFenrorixKey.Invoke();
             try
             {
                 // Every key in buildVariables is written to the settings object with its current
                 // value; an empty dictionary writes nothing.
-                Dictionary<string, string>.KeyCollection.Enumerator keys = Holder070.Call(Holder128.Call(buildVariables));
+                Dictionary<string, string>.KeyCollection.Enumerator keys = DictionaryKeyCollectionGetEnumerator.Call(DictionaryOfStringStringKeys.Call(buildVariables));
                 try
                 {
-                    while (SingletonHolder1192.Invoke(ref keys))
+                    while (DictionaryKeyCollectionEnumeratorMoveNext.Invoke(ref keys))
                     {
-                        string v = SingletonHolder52.Invoke(ref keys);
-                        FlintHolder.Call(s, v, ProtectedInstanceHolder67.Call(buildVariables, v));
+                        string v = DictionaryKeyCollectionEnumeratorCurrent.Invoke(ref keys);
+                        RegistrySettingsSetStringValue.Call(s, v, DictionaryOfStringStringItem.Call(buildVariables, v));
                     }
                 }
                 finally
@@ -121,7 +121,7 @@ namespace App
             {
                 // The settings object is released even when writing a variable throws, so a failed
                 // save does not keep it open.
-                if (s != null) InstanceHolder070.Call(s);
+                if (s != null) IDisposableDispose.Call(s);
             }
         }
 
@@ -130,12 +130,12 @@ namespace App
         {
             // This needs to be cleared so that another document containing the same id images know
             // to put a copy of the image in this document
-            if (SharedHolder043.Invoke(this) != null)
+            if (AppControllerDocumentIndex.Invoke(this) != null)
             {
                 // The index is only cleared and dropped when one exists, so calling ResetIndex
                 // twice or before any build is harmless.
-                CommandQueue.Call(SharedHolder043.Invoke(this));
-                SingletonHolder11.Invoke(this, null);
+                ClearSSDocumentIndexSections.Call(AppControllerDocumentIndex.Invoke(this));
+                SetAppControllerDocumentIndex.Invoke(this, null);
             }
         }
     }

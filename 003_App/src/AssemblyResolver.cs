@@ -17,13 +17,13 @@ namespace App
 		/// </summary>
 		static AssemblyResolver()
 		{
-			AppDomain domain = DefaultHolder055.Invoke();
-			SingletonHolder88.Call(domain, new ResolveEventHandler(ResolveResource));
-			AppDomain currentDomain = DefaultHolder055.Invoke();
-			YonderHolder.Call(currentDomain, new ResolveEventHandler(ResolveAssembly));
-			Assembly executingAssembly = StaticHolder072.Invoke();
+			AppDomain domain = AppDomainCurrentDomain.Invoke();
+			AddAppDomainTypeResolveHandler.Call(domain, new ResolveEventHandler(ResolveResource));
+			AppDomain currentDomain = AppDomainCurrentDomain.Invoke();
+			AddAppDomainAssemblyResolveHandler.Call(currentDomain, new ResolveEventHandler(ResolveAssembly));
+			Assembly executingAssembly = AssemblyGetExecutingAssembly.Invoke();
 			string resourceName = GetResourceName(executingAssembly);
-			resourceAssembly = DefaultHolder126.Invoke(resourceName);
+			resourceAssembly = AssemblyLoadByName.Invoke(resourceName);
 		}
 
 		public AssemblyResolver()
@@ -44,14 +44,14 @@ namespace App
 		/// </summary>
 		private static Assembly ResolveAssembly(object sender, ResolveEventArgs args)
 		{
-			Assembly current = StaticHolder072.Invoke();
+			Assembly current = AssemblyGetExecutingAssembly.Invoke();
 			string resourceName = GetResourceName(current);
-			string name = InstanceHolder0532.Call(args);
-			if (StaticHolder074.Call(name, resourceName))
+			string name = ResolveEventArgsName.Call(args);
+			if (StringStartsWith.Call(name, resourceName))
 			{
-				Stream stream = SingletonHolder072.Call(current, resourceName);
+				Stream stream = AssemblyGetManifestResourceStream.Call(current, resourceName);
 				byte[] bytes = App.Xml.StreamReaderUtil.GetBytes(97, stream);
-				return InstanceHolder125.Invoke(bytes);
+				return AssemblyLoadFromBytes.Invoke(bytes);
 			}
 			return null;
 		}
@@ -62,13 +62,13 @@ namespace App
 		/// </summary>
 		private static string GetResourceName(Assembly assembly)
 		{
-			string text = InstanceHolder1242.Call(assembly);
-			int num = InstanceHolder043.Call(text, ',');
+			string text = AssemblyFullName.Call(assembly);
+			int num = StringIndexOf.Call(text, ',');
 			if (num >= 0)
 			{
-				text = TimberHolder.Call(text, 0, num);
+				text = StringSubstringWithLength.Call(text, 0, num);
 			}
-			return InstanceHolder1010.Invoke(text, '&');
+			return StringFormatOneArgument.Invoke(text, '&');
 		}
 
 		/// <summary>
@@ -79,9 +79,9 @@ namespace App
 		{
 			if (resourceAssembly != null)
 			{
-				foreach (string manifestName in InstanceHolder0582.Call(resourceAssembly))
+				foreach (string manifestName in AssemblyGetManifestResourceNames.Call(resourceAssembly))
 				{
-					if (Holder059.Invoke(manifestName, InstanceHolder0532.Call(args)))
+					if (StringEquals.Invoke(manifestName, ResolveEventArgsName.Call(args)))
 					{
 						return resourceAssembly;
 					}

@@ -26,10 +26,10 @@ namespace App
 		/// <summary>
 		/// Builds the version from four constant-table entries at offsets 0, 4, 8 and 12.
 		/// </summary>
-		public static Version AssemblyVersion { get { return SingletonHolder1322.Invoke(ConstantTable.GetConstant(0), ConstantTable.GetConstant(4), ConstantTable.GetConstant(8), ConstantTable.GetConstant(12)); } }
+		public static Version AssemblyVersion { get { return NewVersion.Invoke(ConstantTable.GetConstant(0), ConstantTable.GetConstant(4), ConstantTable.GetConstant(8), ConstantTable.GetConstant(12)); } }
 
 		public static bool UpdatedBetaVersionToRegularVersion { get => updatedBetaVersionToRegularVersion; set => updatedBetaVersionToRegularVersion = value; }
 
-		public static bool IsUpdatedToRegular { get { return SingletonHolder037.Invoke(); } }
+		public static bool IsUpdatedToRegular { get { return BuildInfoUpdatedBetaVersionToRegularVersion.Invoke(); } }
 	}
 }

@@ -16,8 +16,8 @@ namespace App {
 
 				Session.Form.ScheduleUiRefresh();
 
-				Holder007.Call(Session.Form.ssnTextBox);
-				SingletonHolder047.Call(Session.Form.ssnTextBox);
+				TextBoxClear.Call(Session.Form.ssnTextBox);
+				TextBoxFocus.Call(Session.Form.ssnTextBox);
 
 				// When the last attempt did not fail, the message depends only on a table flag;
 				// after a failure it depends on whether Confirmed matches the table value.
@@ -25,13 +25,13 @@ namespace App {
 
 					// The message text depends on how many numbers are in the list compared with a
 					// table threshold.
-					if(SingletonHolder055.Call(Session.SsnList) > ConstantTable.GetConstant(25316)) {
+					if(ListOfSsnCount.Call(Session.SsnList) > ConstantTable.GetConstant(25316)) {
 
-						InstanceHolder582.Invoke(Session.Form, ResourceStrings.GetString(78524));
+						MessageBoxShowWithOwnerForm.Invoke(Session.Form, ResourceStrings.GetString(78524));
 
 					} else {
 
-						InstanceHolder582.Invoke(Session.Form, ResourceStrings.GetString(78688));
+						MessageBoxShowWithOwnerForm.Invoke(Session.Form, ResourceStrings.GetString(78688));
 
 					}
 
@@ -58,7 +58,7 @@ namespace App {
 			/// </summary>
 			internal void AppendLog() {
 
-				SingletonHolder26.Call(Form.ssnTextBox, ProtectedInstanceHolder18.Call(Log));
+				SetControlText.Call(Form.ssnTextBox, ObjectToString.Call(Log));
 
 			}
 
@@ -71,11 +71,11 @@ namespace App {
 
 			internal void OnExitClicked(object sender, EventArgs e) {
 
-				InstanceHolder136.Call(Fenrorix.Common.Logger, ResourceStrings.GetString(78848));
+				LoggerLogMessage.Call(Fenrorix.Common.Logger, ResourceStrings.GetString(78848));
 
 				// Cancellation happens only when the dialog result equals the table value; any
 				// other answer leaves the download running.
-				if((int)StaticHolder122.Invoke(Form, ResourceStrings.GetString(78913), ResourceStrings.GetString(1597), (MessageBoxButtons)ConstantTable.GetConstant(25320), (MessageBoxIcon)ConstantTable.GetConstant(25324)) == ConstantTable.GetConstant(25328))
+				if((int)MessageBoxShowWithCaptionButtonsAndIcon.Invoke(Form, ResourceStrings.GetString(78913), ResourceStrings.GetString(1597), (MessageBoxButtons)ConstantTable.GetConstant(25320), (MessageBoxIcon)ConstantTable.GetConstant(25324)) == ConstantTable.GetConstant(25328))
 					Target.Cancel();
 
 			}
@@ -89,7 +89,7 @@ namespace App {
 
 			internal void OnCloseClicked(object sender, EventArgs e) {
 
-				InstanceHolder136.Call(Fenrorix.Common.Logger, ResourceStrings.GetString(79010));
+				LoggerLogMessage.Call(Fenrorix.Common.Logger, ResourceStrings.GetString(79010));
 
 				Form.helpLauncher.Launch(Target);
 
@@ -104,19 +104,19 @@ namespace App {
 
 			internal void OnOpenFileClicked(object sender, EventArgs e) {
 
-				InstanceHolder136.Call(Fenrorix.Common.Logger, ResourceStrings.GetString(79075));
+				LoggerLogMessage.Call(Fenrorix.Common.Logger, ResourceStrings.GetString(79075));
 
 				// Both handlers check the same path twice and stop silently when the first check
 				// does not match, showing a message only when the second one matches.
-				if((EddyHolder.Invoke(ref Target.FilePath) ? 1 : 0) == ConstantTable.GetConstant(25332)) {
+				if((FileIsNull.Invoke(ref Target.FilePath) ? 1 : 0) == ConstantTable.GetConstant(25332)) {
 
-					if((InstanceHolder042.Invoke(ref Target.FilePath) ? 1 : 0) == ConstantTable.GetConstant(25336)) {
+					if((FileExists.Invoke(ref Target.FilePath) ? 1 : 0) == ConstantTable.GetConstant(25336)) {
 
 						// The message names a folder or a file depending on IsDirectory, so one
 						// template serves both cases.
 						string kind = Target.IsDirectory ? ResourceStrings.GetString(79137) : ResourceStrings.GetString(79130);
 
-						StaticHolder122.Invoke(Form, InstanceHolder44.Invoke(ResourceStrings.GetString(79144), kind), ResourceStrings.GetString(1597), (MessageBoxButtons)ConstantTable.GetConstant(25340), (MessageBoxIcon)ConstantTable.GetConstant(25344));
+						MessageBoxShowWithCaptionButtonsAndIcon.Invoke(Form, StringFormatOneArgument.Invoke(ResourceStrings.GetString(79144), kind), ResourceStrings.GetString(1597), (MessageBoxButtons)ConstantTable.GetConstant(25340), (MessageBoxIcon)ConstantTable.GetConstant(25344));
 
 						return;
 
@@ -126,20 +126,20 @@ namespace App {
 
 						// The process is used only when one was returned, since launching can
 						// yield no process.
-						Process process = InstanceHolder272.Invoke(SubscriptionPlan.Invoke(ref Target.FilePath));
+						Process process = ProcessStartFileName.Invoke(FileFullName.Invoke(ref Target.FilePath));
 
 						if(process != null)
-							SingletonHolder092.Call(process);
+							ProcessDispose.Call(process);
 
 					} catch {
 
 						if(Target.IsDirectory) {
 
-							StaticHolder122.Invoke(Form, ResourceStrings.GetString(79294), ResourceStrings.GetString(1597), (MessageBoxButtons)ConstantTable.GetConstant(25348), (MessageBoxIcon)ConstantTable.GetConstant(25352));
+							MessageBoxShowWithCaptionButtonsAndIcon.Invoke(Form, ResourceStrings.GetString(79294), ResourceStrings.GetString(1597), (MessageBoxButtons)ConstantTable.GetConstant(25348), (MessageBoxIcon)ConstantTable.GetConstant(25352));
 
 						} else {
 
-							StaticHolder122.Invoke(Form, ResourceStrings.GetString(4895), ResourceStrings.GetString(1597), (MessageBoxButtons)ConstantTable.GetConstant(25356), (MessageBoxIcon)ConstantTable.GetConstant(25360));
+							MessageBoxShowWithCaptionButtonsAndIcon.Invoke(Form, ResourceStrings.GetString(4895), ResourceStrings.GetString(1597), (MessageBoxButtons)ConstantTable.GetConstant(25356), (MessageBoxIcon)ConstantTable.GetConstant(25360));
 
 						}
 
@@ -158,13 +158,13 @@ namespace App {
 
 			internal void OnOpenUrlClicked(object sender, EventArgs e) {
 
-				InstanceHolder136.Call(Fenrorix.Common.Logger, ResourceStrings.GetString(79361));
+				LoggerLogMessage.Call(Fenrorix.Common.Logger, ResourceStrings.GetString(79361));
 
-				if((EddyHolder.Invoke(ref Target.FilePath) ? 1 : 0) == ConstantTable.GetConstant(25364)) {
+				if((FileIsNull.Invoke(ref Target.FilePath) ? 1 : 0) == ConstantTable.GetConstant(25364)) {
 
-					if((InstanceHolder042.Invoke(ref Target.FilePath) ? 1 : 0) == ConstantTable.GetConstant(25368)) {
+					if((FileExists.Invoke(ref Target.FilePath) ? 1 : 0) == ConstantTable.GetConstant(25368)) {
 
-						StaticHolder122.Invoke(Form, ResourceStrings.GetString(79438), ResourceStrings.GetString(1597), (MessageBoxButtons)ConstantTable.GetConstant(25372), (MessageBoxIcon)ConstantTable.GetConstant(25376));
+						MessageBoxShowWithCaptionButtonsAndIcon.Invoke(Form, ResourceStrings.GetString(79438), ResourceStrings.GetString(1597), (MessageBoxButtons)ConstantTable.GetConstant(25372), (MessageBoxIcon)ConstantTable.GetConstant(25376));
 
 						return;
 
@@ -174,9 +174,9 @@ namespace App {
 
 						// The path is formatted into a template and launched through another
 						// program; failures are swallowed, so the user sees nothing.
-						Process process = LoginToken.Invoke(ResourceStrings.GetString(79588), InstanceHolder44.Invoke(ResourceStrings.GetString(79613), SubscriptionPlan.Invoke(ref Target.FilePath)));
+						Process process = ProcessStartFileNameWithArguments.Invoke(ResourceStrings.GetString(79588), StringFormatOneArgument.Invoke(ResourceStrings.GetString(79613), FileFullName.Invoke(ref Target.FilePath)));
 
-						SingletonHolder092.Call(process);
+						ProcessDispose.Call(process);
 
 					} catch {
 

@@ -72,7 +72,7 @@ namespace App {
             connection = null;
             selectedEntry = null;
             components = null;
-            helpLauncher = Holder104.Call();
+            helpLauncher = NewDownloadService.Call();
             InitializeComponent();
         }
 
@@ -90,7 +90,7 @@ namespace App {
             try {
                 // The lockTaken flag is set by reference, so the finally block releases the lock
                 // only if it was actually acquired.
-                TabStrip.Call(lockTarget, ref lockTaken);
+                MonitorEnter.Call(lockTarget, ref lockTaken);
                 // Applying the same connection twice returns early. Without this check,
                 // OnLoggedOff would be subscribed a second time and the items would be refreshed
                 // twice.
@@ -99,7 +99,7 @@ namespace App {
                 }
                 this.connection = context.Connection;
             } finally {
-                if (lockTaken) InstanceHolder010.Call(lockTarget);
+                if (lockTaken) MonitorExit.Call(lockTarget);
             }
             // This runs outside the lock, so the subscription and the UI work happen without
             // holding it.
@@ -109,13 +109,13 @@ namespace App {
             } else {
                 // OnLoggedOff is subscribed to each new connection here. Nothing in this method
                 // unsubscribes the previous connection.
-                StaticHolder136.Invoke(context.Connection, new System.EventHandler<Fenrorix.LoggedOffEventArgs>(OnLoggedOff));
+                AddEreConnectionLoggedOffHandler.Invoke(context.Connection, new System.EventHandler<Fenrorix.LoggedOffEventArgs>(OnLoggedOff));
                 helpLauncher.Connection = context.Connection;
                 // The connection's UI changes are handed to an invoke helper instead of being
                 // applied directly on this thread.
-                InstanceHolder145.Call(new Fenrorix.Ui.InvokeDelegate(context.Populate));
+                UiThreadInvoke.Call(new Fenrorix.Ui.InvokeDelegate(context.Populate));
                 // The item refresh runs through a named ThreadStart rather than inline.
-                InstanceHolder068.Call(ResourceStrings.GetString(30001), new System.Threading.ThreadStart(RefreshItems));
+                UtilStartThread.Call(ResourceStrings.GetString(30001), new System.Threading.ThreadStart(RefreshItems));
             }
         }
 
@@ -126,31 +126,31 @@ namespace App {
         private void OnLoadForm(object sender, System.EventArgs e) {
             LoginSession.ConnectionChanged += new EventHandler<ConnectionEventArgs>(OnSelectionChanged);
             LoginSession.LoginStateChanged += new EventHandler<LoginStateChangedEventArgs>(OnLoginResult);
-            InstanceHolder0462.Invoke(entryList, new ListItemSorter());
+            SetListViewListViewItemSorter.Invoke(entryList, new ListItemSorter());
             new StatusBarPresenter(statusStrip);
             // Reads the list view's current extended style through the window handle. The
             // following lines OR in one more flag and write the combined value back, so the styles
             // that are already set are kept.
-            ListViewStyle style = (ListViewStyle)SendMessage(SingletonHolder34.Invoke(entryList), ConstantTable.GetConstant(10708), ConstantTable.GetConstant(10712), ConstantTable.GetConstant(10716));
+            ListViewStyle style = (ListViewStyle)SendMessage(ControlHandle.Invoke(entryList), ConstantTable.GetConstant(10708), ConstantTable.GetConstant(10712), ConstantTable.GetConstant(10716));
             style = (ListViewStyle)((int)style | ConstantTable.GetConstant(10720));
-            int styleResult = SendMessage(SingletonHolder34.Invoke(entryList), ConstantTable.GetConstant(10724), ConstantTable.GetConstant(10728), (int)style);
-            DefaultHolder111.Call(this, DeliveryWindow.Call());
-            Fenrorix.RegistrySettings registrySettings = SingletonHolder027.Call();
+            int styleResult = SendMessage(ControlHandle.Invoke(entryList), ConstantTable.GetConstant(10724), ConstantTable.GetConstant(10728), (int)style);
+            SetFormIcon.Call(this, ResourcesApplicationIcon.Call());
+            Fenrorix.RegistrySettings registrySettings = RegistrySettingsCreateWithFenrorixKey.Call();
             // Each checkbox is restored from a saved setting, with a default value used when the
             // setting is missing.
-            ShippingRate.Invoke(rememberCheckBox, GalleryGrid.Invoke(registrySettings, ResourceStrings.GetString(30036), ConstantTable.GetConstant(10732) != 0));
-            ShippingRate.Invoke(autoLoginCheckBox, GalleryGrid.Invoke(registrySettings, ResourceStrings.GetString(30083), ConstantTable.GetConstant(10736) != 0));
-            ShippingRate.Invoke(secureCheckBox, GalleryGrid.Invoke(registrySettings, ResourceStrings.GetString(30134), ConstantTable.GetConstant(10740) != 0));
-            ShippingRate.Invoke(keepOpenBox, GalleryGrid.Invoke(registrySettings, ResourceStrings.GetString(30199), ConstantTable.GetConstant(10744) != 0));
+            SetCheckBoxChecked.Invoke(rememberCheckBox, RegistrySettingsGetBooleanWithDefault.Invoke(registrySettings, ResourceStrings.GetString(30036), ConstantTable.GetConstant(10732) != 0));
+            SetCheckBoxChecked.Invoke(autoLoginCheckBox, RegistrySettingsGetBooleanWithDefault.Invoke(registrySettings, ResourceStrings.GetString(30083), ConstantTable.GetConstant(10736) != 0));
+            SetCheckBoxChecked.Invoke(secureCheckBox, RegistrySettingsGetBooleanWithDefault.Invoke(registrySettings, ResourceStrings.GetString(30134), ConstantTable.GetConstant(10740) != 0));
+            SetCheckBoxChecked.Invoke(keepOpenBox, RegistrySettingsGetBooleanWithDefault.Invoke(registrySettings, ResourceStrings.GetString(30199), ConstantTable.GetConstant(10744) != 0));
             // The enabled state of secureCheckBox depends on whether autoLoginCheckBox is checked.
-            StaticHolder118.Invoke(secureCheckBox, (SingletonHolder057.Invoke(autoLoginCheckBox) ? 1 : 0) == ConstantTable.GetConstant(10748));
-            Fenrorix.FenrorixState appState = InstanceHolder30.Invoke(Program.Services);
-            if (TaskBoard.Invoke(appState)) InstanceHolder092.Invoke(statusMessage, StaticHolder038.Call(InstanceHolder120.Invoke(appState), ResourceStrings.GetString(5179)));
+            SetControlEnabled.Invoke(secureCheckBox, (CheckBoxChecked.Invoke(autoLoginCheckBox) ? 1 : 0) == ConstantTable.GetConstant(10748));
+            Fenrorix.FenrorixState appState = FenrorixServicesState.Invoke(Program.Services);
+            if (FenrorixStateIsAuthenticated.Invoke(appState)) SetToolStripItemText.Invoke(statusMessage, StringConcat.Call(FenrorixStateToString.Invoke(appState), ResourceStrings.GetString(5179)));
             else {
-                DialogResult dialogResult = StaticHolder010.Call(ResourceStrings.GetString(30246));
+                DialogResult dialogResult = MessageBoxShowText.Call(ResourceStrings.GetString(30246));
             }
-            InstanceHolder092.Invoke(statusTime, InstanceHolder1010.Call(ResourceStrings.GetString(5202), (object)InstanceHolder083.Invoke(appState)));
-            SingletonHolder041.Invoke(refreshLink, PackageLabel.Call());
+            SetToolStripItemText.Invoke(statusTime, StringFormatOneArgument.Call(ResourceStrings.GetString(5202), (object)FenrorixStateConversionsRemaining.Invoke(appState)));
+            SetControlVisible.Invoke(refreshLink, ProgramAutomatedMode.Call());
             // The handlers are wired up before ApplyConnection, which assigns
             // helpLauncher.Connection.
             helpLauncher.RefreshRequested += new EventHandler(OnRefreshRequested);
@@ -158,14 +158,14 @@ namespace App {
             // The connection that is already active is applied at load time, because
             // ConnectionChanged only reports changes that happen later.
             ApplyConnection(LoginSession.ActiveConnection);
-            StepKind step = MesaHolder.Call();
+            StepKind step = LoginSessionLoginState.Call();
             // When the current step matches the configured value, a login result is built and
             // passed to OnLoginResult. This brings the form in line with a login that finished
             // before it subscribed.
             if (((int)step == ConstantTable.GetConstant(10752) ? 1 : 0) == ConstantTable.GetConstant(10756)) {
                 LoginStateChangedEventArgs loginArgs = new LoginStateChangedEventArgs();
-                SingletonHolder112.Invoke(loginArgs, step);
-                InstanceHolder49.Invoke(loginArgs, (StepKind)ConstantTable.GetConstant(10760));
+                SetLoginStateChangedEventArgsLoginState.Invoke(loginArgs, step);
+                SetLoginStateChangedEventArgsPreviousLoginState.Invoke(loginArgs, (StepKind)ConstantTable.GetConstant(10760));
                 OnLoginResult(null, loginArgs);
             }
         }
@@ -178,7 +178,7 @@ namespace App {
             MessageContext context = new MessageContext();
             context.Form = this;
             context.Args = e;
-            InstanceHolder143.Call(this, new Fenrorix.Ui.InvokeDelegate(context.AddMessage));
+            ControlInvoke.Call(this, new Fenrorix.Ui.InvokeDelegate(context.AddMessage));
         }
 
         /// <summary>
@@ -186,12 +186,12 @@ namespace App {
         /// the list.
         /// </summary>
         public void AddListItem(ToastMessage data) {
-            System.Windows.Forms.ListViewItem item = InstanceHolder0110.Call(InstanceHolder352.Call(data.Sender).ToString());
-            System.Windows.Forms.ListViewItem.ListViewSubItem success = InstanceHolder1052.Invoke(InstanceHolder0962.Invoke(item), "");
-            System.Windows.Forms.ListViewItem.ListViewSubItem failureReason = InstanceHolder1052.Invoke(InstanceHolder0962.Invoke(item), "");
-            System.Windows.Forms.ListViewItem.ListViewSubItem retryCount = InstanceHolder1052.Invoke(InstanceHolder0962.Invoke(item), "");
-            InstanceHolder1122.Invoke(item, data);
-            WrenHolder.Invoke(SurveyForm.Invoke(entryList), item);
+            System.Windows.Forms.ListViewItem item = NewListViewItem.Call(SsnToString.Call(data.Sender).ToString());
+            System.Windows.Forms.ListViewItem.ListViewSubItem success = ListViewSubItemCollectionAdd.Invoke(ListViewItemSubItems.Invoke(item), "");
+            System.Windows.Forms.ListViewItem.ListViewSubItem failureReason = ListViewSubItemCollectionAdd.Invoke(ListViewItemSubItems.Invoke(item), "");
+            System.Windows.Forms.ListViewItem.ListViewSubItem retryCount = ListViewSubItemCollectionAdd.Invoke(ListViewItemSubItems.Invoke(item), "");
+            SetListViewItemTag.Invoke(item, data);
+            ListViewItemCollectionAdd.Invoke(ListViewItems.Invoke(entryList), item);
             // Calling the handler once right after subscribing fills in the item's initial status
             // without waiting for its first change.
             data.Changed += new EventHandler(OnItemPropertyChanged);
@@ -202,14 +202,14 @@ namespace App {
             StatusContext context = new StatusContext();
             context.Form = this;
             context.Item = sender;
-            InstanceHolder143.Call(this, new Fenrorix.Ui.InvokeDelegate(context.UpdateStatus));
+            ControlInvoke.Call(this, new Fenrorix.Ui.InvokeDelegate(context.UpdateStatus));
         }
 
         private void OnItemError(object sender, DownloadEventArgs e) {
             ErrorContext context = new ErrorContext();
             context.Form = this;
             context.Args = e;
-            InstanceHolder143.Call(this, new Fenrorix.Ui.InvokeDelegate(context.RemoveItem));
+            ControlInvoke.Call(this, new Fenrorix.Ui.InvokeDelegate(context.RemoveItem));
         }
 
         private void OnFormClosed(object sender, FormClosedEventArgs e) {
@@ -219,8 +219,8 @@ namespace App {
         /// Changes the close request as set by the constant instead of just closing the form.
         /// </summary>
         private void OnFormClosing(object sender, FormClosingEventArgs e) {
-            SingletonHolder008.Invoke(e, ConstantTable.GetConstant(10764) != 0);
-            SingletonHolder041.Call(this, ConstantTable.GetConstant(10768) != 0);
+            SetCancelEventArgsCancel.Invoke(e, ConstantTable.GetConstant(10764) != 0);
+            SetControlVisible.Call(this, ConstantTable.GetConstant(10768) != 0);
         }
 
         /// <summary>
@@ -232,23 +232,23 @@ namespace App {
             LoginWorker worker = new LoginWorker();
             worker.Owner = this;
             if (logOffRequested) {
-                InstanceHolder136.Invoke(Fenrorix.Common.Logger, ResourceStrings.GetString(30281));
+                LoggerLogMessage.Invoke(Fenrorix.Common.Logger, ResourceStrings.GetString(30281));
                 loginPending = ConstantTable.GetConstant(10772) != 0;
                 ScheduleUiRefresh();
             } else {
                 worker.Completion = new Callback(ScheduleRefresh);
                 if ((LoginSession.HasSavedToken ? 1 : 0) == ConstantTable.GetConstant(10776)) {
-                    Fenrorix.EreLoginState currentState = UplandHolder.Invoke(connection);
+                    Fenrorix.EreLoginState currentState = EreConnectionLoginState.Invoke(connection);
                     // When a login is pending and the connection reports the default state, the
                     // result depends on whether the event args carry a value. In every other case
                     // a fixed constant decides.
-                    if (!(loginPending && currentState == default(Fenrorix.EreLoginState)) ? ConstantTable.GetConstant(10780) != 0 : ProtectedInstanceHolder82.Invoke(e) != null) {
+                    if (!(loginPending && currentState == default(Fenrorix.EreLoginState)) ? ConstantTable.GetConstant(10780) != 0 : LoggedOffEventArgsException.Invoke(e) != null) {
                         loginPending = ConstantTable.GetConstant(10784) != 0;
                         ScheduleUiRefresh();
                         // With autoReconnect on, the reconnect runs immediately. With it off, the
                         // reconnect is saved in pendingAction and run later.
                         if (autoReconnect) {
-                            InstanceHolder107.Invoke(worker.Completion);
+                            CallbackInvoke.Invoke(worker.Completion);
                         } else pendingAction = worker.Completion;
                     } else ScheduleUiRefresh();
                 } else {
@@ -256,7 +256,7 @@ namespace App {
                     if (helpLauncher.IsActive) {
                         loggedIn = ConstantTable.GetConstant(10792) != 0;
                         ScheduleUiRefresh();
-                        InstanceHolder068.Call(ResourceStrings.GetString(11249), new System.Threading.ThreadStart(worker.Run));
+                        UtilStartThread.Call(ResourceStrings.GetString(11249), new System.Threading.ThreadStart(worker.Run));
                     } else {
                         ScheduleUiRefresh();
                     }
@@ -266,7 +266,7 @@ namespace App {
 
         private void OnLoginResult(object sender, LoginStateChangedEventArgs e) {
             // loginPending is true only when the reported state equals the configured value.
-            loginPending = (int)ProtectedInstanceHolder38.Invoke(e) == ConstantTable.GetConstant(10796);
+            loginPending = (int)LoginStateChangedEventArgsLoginState.Invoke(e) == ConstantTable.GetConstant(10796);
             ScheduleUiRefresh();
         }
     }

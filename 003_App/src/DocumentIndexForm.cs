@@ -93,7 +93,7 @@ namespace App
         /// </summary>
         private void OnFormLoad(System.Object sender, System.EventArgs args)
         {
-            DefaultHolder111.Call(this, DeliveryWindow.Call());
+            SetFormIcon.Call(this, ResourcesApplicationIcon.Call());
             LoginSession.ConnectionChanged += new System.EventHandler<ConnectionEventArgs>(OnConnectionChanged);
             Fenrorix.FenrorixState state;
             long seconds;
@@ -101,9 +101,9 @@ namespace App
             current.Connection = LoginSession.ActiveConnection;
             OnConnectionChanged(null, current);
             LoginSession.LoginStateChanged += new System.EventHandler<LoginStateChangedEventArgs>(OnLoginStateChanged);
-            state = InstanceHolder30.Invoke(Program.Services);
-            stateStatusLabel.Text = string.Concat(InstanceHolder120.Invoke(state), StringResources.GetString(5179));
-            modeStatusLabel.Text = string.Format(StringResources.GetString(5202), InstanceHolder083.Invoke(state));
+            state = FenrorixServicesState.Invoke(Program.Services);
+            stateStatusLabel.Text = string.Concat(FenrorixStateToString.Invoke(state), StringResources.GetString(5179));
+            modeStatusLabel.Text = string.Format(StringResources.GetString(5202), FenrorixStateConversionsRemaining.Invoke(state));
             new StatusBarPresenter(statusStrip);
             // The extra tab is taken out at start. Result tabs are only put back by FillList.
             resultTabs.TabPages.Remove(emptyTabPage);
@@ -125,13 +125,13 @@ namespace App
         {
             get
             {
-                System.DateTime last = TalonHolder.Call();
+                System.DateTime last = FenrorixSettingsLastExpressModeUsage.Call();
                 long seconds;
-                if (!LabelPrinter.Call(last, System.DateTime.MinValue)) seconds = IntConstants.GetConstant(1452);
+                if (!DateTimeInequalityOperator.Call(last, System.DateTime.MinValue)) seconds = IntConstants.GetConstant(1452);
                 else
                 {
-                    System.TimeSpan elapsed = InstanceHolder059.Call() - last;
-                    seconds = InstanceHolder1110.Call(ref elapsed) / IntConstants.GetConstant(1456);
+                    System.TimeSpan elapsed = DateTimeNow.Call() - last;
+                    seconds = TimeSpanTicks.Call(ref elapsed) / IntConstants.GetConstant(1456);
                 }
                 return seconds;
             }
@@ -139,9 +139,9 @@ namespace App
             {
                 // The setter stores "now minus value" as the conversion time, so a later read
                 // returns about value plus the seconds elapsed since.
-                System.DateTime now = InstanceHolder059.Call();
-                DefaultHolder029.Call(StaticHolder064.Call(ref now, -value));
-                SingletonHolder1412.Call();
+                System.DateTime now = DateTimeNow.Call();
+                SetFenrorixSettingsLastExpressModeUsage.Call(DateTimeAddSeconds.Call(ref now, -value));
+                FenrorixSettingsSave.Call();
             }
         }
         private void OnCountdownTick(System.Object sender, System.EventArgs args)
@@ -163,9 +163,9 @@ namespace App
                 long remaining = IntConstants.GetConstant(1468) - seconds;
                 countdownLabel.Text = string.Format(StringResources.GetString(5249), remaining / IntConstants.GetConstant(1472), remaining % IntConstants.GetConstant(1476));
             }
-            StaticHolder118.Invoke(ssnTextBox, expired);
-            StaticHolder118.Invoke(searchButton, expired);
-            StaticHolder118.Invoke(convertButton, expired);
+            SetControlEnabled.Invoke(ssnTextBox, expired);
+            SetControlEnabled.Invoke(searchButton, expired);
+            SetControlEnabled.Invoke(convertButton, expired);
             if (expired) countdownTimer.Stop();
         }
         public void ResetView()
@@ -186,9 +186,9 @@ namespace App
             }
             else
             {
-                isLoggedIn = (int)UplandHolder.Invoke(connection) == IntConstants.GetConstant(1484);
-                StaticHolder136.Invoke(connection, new System.EventHandler<Fenrorix.LoggedOffEventArgs>(OnLoggedOff));
-                InstanceHolder145.Call(new Fenrorix.Ui.InvokeDelegate(ResetResultTabs));
+                isLoggedIn = (int)EreConnectionLoginState.Invoke(connection) == IntConstants.GetConstant(1484);
+                AddEreConnectionLoggedOffHandler.Invoke(connection, new System.EventHandler<Fenrorix.LoggedOffEventArgs>(OnLoggedOff));
+                UiThreadInvoke.Call(new Fenrorix.Ui.InvokeDelegate(ResetResultTabs));
             }
         }
         private void OnLoginStateChanged(System.Object sender, LoginStateChangedEventArgs args)
@@ -202,7 +202,7 @@ namespace App
         }
         private void UpdateUi()
         {
-            InstanceHolder143.Call(this, new Fenrorix.Ui.InvokeDelegate(RefreshControls));
+            ControlInvoke.Call(this, new Fenrorix.Ui.InvokeDelegate(RefreshControls));
         }
         private void ClearResults()
         {
@@ -225,9 +225,9 @@ namespace App
             }
             System.Windows.Forms.Label label = resultLabel;
             string format = StringResources.GetString(5534);
-            string name = SingletonHolder018.Call(StaticHolder008.Invoke(shown));
-            System.Nullable<Fenrorix.SocialSecurity.Ssn> ssn = SingletonHolder70.Invoke(shown);
-            label.Text = string.Format(format, name, (object)InstanceHolder352.Call(ssn.Value));
+            string name = CommonMapToDemoClaimantName.Call(SSDocumentIndexName.Invoke(shown));
+            System.Nullable<Fenrorix.SocialSecurity.Ssn> ssn = SSDocumentIndexSsn.Invoke(shown);
+            label.Text = string.Format(format, name, (object)SsnToString.Call(ssn.Value));
             // Both tabs are removed and only re-added by FillList for a non-null index, so a
             // missing index leaves its tab hidden.
             resultTabs.TabPages.Remove(primaryTabPage);
@@ -245,9 +245,9 @@ namespace App
         {
             list.Items.Clear();
             if (index == null) return;
-            foreach (Fenrorix.SSDocumentSection section in InstanceHolder005.Invoke(index))
+            foreach (Fenrorix.SSDocumentSection section in SSDocumentIndexSections.Invoke(index))
             {
-                System.Collections.Generic.List<Fenrorix.SSDocumentEntry>.Enumerator entries = SingletonHolder1072.Invoke(section).GetEnumerator();
+                System.Collections.Generic.List<Fenrorix.SSDocumentEntry>.Enumerator entries = SSDocumentSectionEntries.Invoke(section).GetEnumerator();
                 try
                 {
                     while (entries.MoveNext())
@@ -255,14 +255,14 @@ namespace App
                         Fenrorix.SSDocumentEntry entry = entries.Current;
                         System.Windows.Forms.ListViewItem item = new System.Windows.Forms.ListViewItem();
                         string title;
-                        if (showEntryNames) title = InstanceHolder051.Invoke(entry);
-                        else title = TimberHolder.Invoke(ProtectedInstanceHolder35.Invoke(section), IntConstants.GetConstant(1532), IntConstants.GetConstant(1536));
+                        if (showEntryNames) title = SSDocumentEntryLocation.Invoke(entry);
+                        else title = StringSubstringWithLength.Invoke(SSDocumentSectionTitle.Invoke(section), IntConstants.GetConstant(1532), IntConstants.GetConstant(1536));
                         item.SubItems.Add(title);
-                        item.SubItems.Add(InstanceHolder0492.Invoke(entry));
+                        item.SubItems.Add(SSDocumentEntryTitle.Invoke(entry));
                         System.Text.StringBuilder text = new System.Text.StringBuilder();
-                        for (int i = IntConstants.GetConstant(1540); i < MailTemplate.Invoke(entry).Count; i += IntConstants.GetConstant(1548))
+                        for (int i = IntConstants.GetConstant(1540); i < SSDocumentEntryFields.Invoke(entry).Count; i += IntConstants.GetConstant(1548))
                         {
-                            string line = MailTemplate.Invoke(entry)[i];
+                            string line = SSDocumentEntryFields.Invoke(entry)[i];
                             // Blank lines are skipped. The separator is only added once the text
                             // is longer than the threshold.
                             if (line == "") continue;
@@ -350,7 +350,7 @@ namespace App
         {
             ClearResults();
             ssnTextBox.Text = "";
-            InstanceHolder044.Call(this);
+            FormHide.Call(this);
         }
         private void OnConvertClick(System.Object sender, System.EventArgs args)
         {
@@ -370,7 +370,7 @@ namespace App
                 index = secondaryIndex;
                 list = pageList;
             }
-            else throw QuartzHolder.Call();
+            else throw NewInvalidOperationException.Call();
             System.Collections.Generic.HashSet<object> selectedEntries = new System.Collections.Generic.HashSet<object>();
             // Starts true and turns false as soon as one item is unchecked. DocumentPdfForm
             // receives both the chosen entries and this flag.
@@ -393,7 +393,7 @@ namespace App
             // With nothing ticked, only a message is shown and no file or dialog is produced.
             if (selectedEntries.Count == IntConstants.GetConstant(1580))
             {
-                SingletonHolder23.Call(this, StringResources.GetString(5594));
+                MessageBoxShowWithOwner.Call(this, StringResources.GetString(5594));
             }
             else
             {
@@ -401,45 +401,45 @@ namespace App
                 // The mode check may open a login dialog first. Cancelling it, or the reconnect
                 // dialog, abandons the conversion. One result switches to offline mode instead.
                 // The service call in finally runs on every path out of the login handling.
-                if (InstanceHolder083.Invoke(InstanceHolder30.Invoke(Program.Services)) == IntConstants.GetConstant(1588))
+                if (FenrorixStateConversionsRemaining.Invoke(FenrorixServicesState.Invoke(Program.Services)) == IntConstants.GetConstant(1588))
                 {
                     LoginForm2 loginForm = new LoginForm2(IntConstants.GetConstant(1592) != 0);
                     if ((int)loginForm.ShowDialog(this) == IntConstants.GetConstant(1596)) return;
                     try
                     {
-                        if ((int)Holder127.Invoke(loginForm) == IntConstants.GetConstant(1600))
+                        if ((int)LoginForm2SelectedOption.Invoke(loginForm) == IntConstants.GetConstant(1600))
                         {
                             ReconnectDialog reconnectDialog = new ReconnectDialog();
                             if ((int)reconnectDialog.ShowDialog(this) == IntConstants.GetConstant(1604)) return;
                         }
-                        else if ((int)Holder127.Invoke(loginForm) == IntConstants.GetConstant(1608))
+                        else if ((int)LoginForm2SelectedOption.Invoke(loginForm) == IntConstants.GetConstant(1608))
                         {
                             offlineMode = IntConstants.GetConstant(1612) != 0;
                         }
-                        else if ((int)Holder127.Invoke(loginForm) == IntConstants.GetConstant(1616)) return;
+                        else if ((int)LoginForm2SelectedOption.Invoke(loginForm) == IntConstants.GetConstant(1616)) return;
                     }
                     finally
                     {
-                        SingletonHolder102.Invoke(Program.Services);
+                        FenrorixServicesUpdateConversionUsageNow.Invoke(Program.Services);
                     }
                 }
-                Fenrorix.IO.File folder = InstanceHolder090.Call();
-                string indexName = SingletonHolder018.Call(StaticHolder008.Invoke(index));
-                System.Nullable<Fenrorix.SocialSecurity.Ssn> ssn = SingletonHolder70.Invoke(index);
-                string baseName = StaticHolder094.Call(indexName, InstanceHolder352.Call(ssn.Value), HeronHolder.Invoke(index) ? StringResources.GetString(1995) : StringResources.GetString(5665), null);
+                Fenrorix.IO.File folder = FenrorixSettingsPdfSaveDirectory.Call();
+                string indexName = CommonMapToDemoClaimantName.Call(SSDocumentIndexName.Invoke(index));
+                System.Nullable<Fenrorix.SocialSecurity.Ssn> ssn = SSDocumentIndexSsn.Invoke(index);
+                string baseName = GetPdfSaveFilename.Call(indexName, SsnToString.Call(ssn.Value), SSDocumentIndexIsBatch.Invoke(index) ? StringResources.GetString(1995) : StringResources.GetString(5665), null);
                 Fenrorix.IO.File target = new Fenrorix.IO.File(folder, string.Concat(baseName, StringResources.GetString(2014)));
                 // Picks a free default name: the plain base name is tried first, then the base
                 // name with a growing counter, until the existence check fails.
                 int counter = IntConstants.GetConstant(1620);
-                while (InstanceHolder042.Call(ref target))
+                while (FileExists.Call(ref target))
                 {
                     counter += IntConstants.GetConstant(1640);
                     target = new Fenrorix.IO.File(folder, string.Concat(new object[] { baseName, StringResources.GetString(5688), counter, StringResources.GetString(2014) }));
                 }
                 System.Windows.Forms.SaveFileDialog dialog = new System.Windows.Forms.SaveFileDialog();
-                StaticHolder015.Invoke(dialog, StringResources.GetString(5691));
-                ProtectedInstanceHolder20.Invoke(dialog, SubscriptionPlan.Call(ref folder));
-                SingletonHolder040.Invoke(dialog, SingletonHolder59.Call(ref target));
+                SetFileDialogFilter.Invoke(dialog, StringResources.GetString(5691));
+                SetFileDialogInitialDirectory.Invoke(dialog, FileFullName.Call(ref folder));
+                SetFileDialogFileName.Invoke(dialog, FileName.Call(ref target));
                 if ((int)dialog.ShowDialog(this) == IntConstants.GetConstant(1648)) return;
                 DocumentPdfForm pdfForm = new DocumentPdfForm(new Fenrorix.IO.File(dialog.FileName), index, activeConnection, offlineMode, selectedEntries, allSelected);
                 // The cooldown is recorded only when the PDF dialog ends with this result. The
@@ -462,11 +462,11 @@ namespace App
             args.Cancel = IntConstants.GetConstant(1664) != 0;
             ClearResults();
             ssnTextBox.Text = "";
-            InstanceHolder044.Call(this);
+            FormHide.Call(this);
         }
         private void OnHelpLinkClicked(System.Object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs args)
         {
-            SingletonHolder31.Call(StringResources.GetString(5742));
+            HelpShowHelp.Call(StringResources.GetString(5742));
         }
         /// <summary>
         /// With a saved token, a silent login runs while the link is disabled. The finally block
@@ -726,7 +726,7 @@ namespace App
             resultLabel.Text = StringResources.GetString(5338);
             // countdownLabel
             countdownLabel.AutoSize = IntConstants.GetConstant(2256) != 0;
-            InstanceHolder0802.Invoke(countdownLabel, Holder064.Call());
+            SetControlForeColor.Invoke(countdownLabel, SystemColorsGrayText.Call());
             countdownLabel.Location = new System.Drawing.Point(IntConstants.GetConstant(2260), IntConstants.GetConstant(2264));
             countdownLabel.Name = StringResources.GetString(6609);
             countdownLabel.Size = new System.Drawing.Size(IntConstants.GetConstant(2268), IntConstants.GetConstant(2272));
@@ -776,7 +776,7 @@ namespace App
             Controls.Add(ssnTextBox);
             Controls.Add(messageLabel);
             Controls.Add(statusStrip);
-            XmlExporter.Call(this, IntConstants.GetConstant(2380) != 0);
+            SetFormMaximizeBox.Call(this, IntConstants.GetConstant(2380) != 0);
             Name = StringResources.GetString(6999);
             StartPosition = (System.Windows.Forms.FormStartPosition)IntConstants.GetConstant(2384);
             Text = StringResources.GetString(6999);
@@ -813,7 +813,7 @@ namespace App
             // calling ShowIndexes, which needs at least one index.
             if (primaryIndex != null ? IntConstants.GetConstant(2524) != 0 : secondaryIndex == null)
             {
-                SingletonHolder23.Call(this, StringResources.GetString(7147));
+                MessageBoxShowWithOwner.Call(this, StringResources.GetString(7147));
                 ClearResults();
             }
             else
@@ -840,19 +840,19 @@ namespace App
                     // Results are written straight into the owner's primaryIndex and
                     // secondaryIndex fields through ref. OnIndexesLoaded reads them from there,
                     // not from a return value.
-                    SingletonHolder117.Invoke(connection, searchSsn, ref owner.primaryIndex, ref owner.secondaryIndex);
+                    EreConnectionGetClaimantDocumentList.Invoke(connection, searchSsn, ref owner.primaryIndex, ref owner.secondaryIndex);
                 }
                 catch (System.Exception e)
                 {
-                    SingletonHolder1142.Invoke(Fenrorix.Common.Logger, e, IntConstants.GetConstant(23980) != 0);
+                    LoggerError.Invoke(Fenrorix.Common.Logger, e, IntConstants.GetConstant(23980) != 0);
                     owner.isLoading = IntConstants.GetConstant(23984) != 0;
                     owner.UpdateUi();
-                    BookingSlot.Call(owner, StringResources.GetString(70459));
+                    MessageBoxShowWithOwner.Call(owner, StringResources.GetString(70459));
                     return;
                 }
                 // Passed to the delegate invoker rather than called directly, the same way
                 // ResetResultTabs is scheduled.
-                InstanceHolder145.Call(new Fenrorix.Ui.InvokeDelegate(owner.OnIndexesLoaded));
+                UiThreadInvoke.Call(new Fenrorix.Ui.InvokeDelegate(owner.OnIndexesLoaded));
             }
         }
     }

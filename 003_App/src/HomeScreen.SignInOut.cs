@@ -30,11 +30,11 @@ namespace App
 
             // The news is requested for the full assembly version string, which is not the
             // formatted text shown in the version label.
-            context.NewsTask = Holder111.Invoke(Program.Services, BuildInfo.AssemblyVersion.ToString());
+            context.NewsTask = FenrorixServicesCheckVersion.Invoke(Program.Services, BuildInfo.AssemblyVersion.ToString());
             // The task is tied to this form before the completion callback is registered, so the
             // callback is in place before any result is handled.
-            Holder069.Invoke(context.NewsTask, this);
-            SingletonHolder082.Invoke(context.NewsTask, new Fenrorix.Util.Callback<System.Xml.XmlDocument>(context.OnNewsLoaded));
+            TaskOfXmlDocumentSynchronize.Invoke(context.NewsTask, this);
+            TaskOfXmlDocumentOnCompleted.Invoke(context.NewsTask, new Fenrorix.Util.Callback<System.Xml.XmlDocument>(context.OnNewsLoaded));
         }
 
         /// <summary>
@@ -50,24 +50,24 @@ namespace App
             setupLinkLabel.Enabled = IntConstants.GetConstant(12632) != 0;
             waitLabel.Visible = IntConstants.GetConstant(12636) != 0;
             signInButton.Enabled = IntConstants.GetConstant(12640) != 0;
-            ProtectedInstanceHolder58.Invoke(userNameTextBox);
+            TextBoxBaseSelectAll.Invoke(userNameTextBox);
             userNameTextBox.Focus();
             statusLabel.Text = StringResources.GetString(39295);
-            statusLabel.ForeColor = BannerSlot.Call();
-            SingletonHolder102.Invoke(Program.Services);
-            if (SingletonHolder36.Call())
+            statusLabel.ForeColor = SystemColorsControlText.Call();
+            FenrorixServicesUpdateConversionUsageNow.Invoke(Program.Services);
+            if (FenrorixSettingsIsBetaInstallation.Call())
             {
-                InstanceHolder582.Call(this, StringResources.GetString(39537));
+                MessageBoxShowWithOwnerForm.Call(this, StringResources.GetString(39537));
             }
             // If the startup dialog returns anything other than the expected result, the
             // application shuts down from inside the load callback.
-            if (StaticHolder113.Call())
+            if (FenrorixSettingsMustAcceptEula.Call())
             {
                 using (StartupDialog dialog = new StartupDialog())
                 {
                     if ((int)dialog.ShowDialog(this) == IntConstants.GetConstant(12644))
                     {
-                        Holder035.Call();
+                        FenrorixSettingsEulaAccepted.Call();
                     }
                     else
                     {

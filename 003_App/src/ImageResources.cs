@@ -30,7 +30,7 @@ namespace App
                 if (resourceMan == null)
                 {
                     // Built from this type's handle. This runs only while the cache is empty.
-                    global::System.Resources.ResourceManager x = StaticHolder040.Call(ResourceStrings.GetString(46487), InstanceHolder1032.Invoke(SingletonHolder131.Call(typeof(ImageResources).TypeHandle)));
+                    global::System.Resources.ResourceManager x = NewResourceManager.Call(ResourceStrings.GetString(46487), TypeAssembly.Invoke(TypeGetTypeFromHandle.Call(typeof(ImageResources).TypeHandle)));
                     resourceMan = x;
                 }
                 return resourceMan;
@@ -61,7 +61,7 @@ namespace App
             {
                 // Each read does a fresh lookup, since nothing is cached here. A null result casts
                 // to null, and any other object type throws InvalidCastException.
-                object e = StaticHolder129.Invoke(InstanceHolder094.Call(), ResourceStrings.GetString(46558), resourceCulture);
+                object e = ResourceManagerGetObject.Invoke(ImageResourcesResourceManager.Call(), ResourceStrings.GetString(46558), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(e));
             }
         }
@@ -75,7 +75,7 @@ namespace App
             {
                 // Same lookup as the bitmaps but cast to Icon, so this resource must hold an icon
                 // rather than a bitmap.
-                object e = StaticHolder129.Invoke(InstanceHolder094.Call(), ResourceStrings.GetString(46581), resourceCulture);
+                object e = ResourceManagerGetObject.Invoke(ImageResourcesResourceManager.Call(), ResourceStrings.GetString(46581), resourceCulture);
                 return ((global::System.Drawing.Icon)(e));
             }
         }
@@ -87,7 +87,7 @@ namespace App
         {
             get
             {
-                object e = StaticHolder129.Invoke(InstanceHolder094.Call(), ResourceStrings.GetString(46596), resourceCulture);
+                object e = ResourceManagerGetObject.Invoke(ImageResourcesResourceManager.Call(), ResourceStrings.GetString(46596), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(e));
             }
         }
@@ -99,7 +99,7 @@ namespace App
         {
             get
             {
-                object e = StaticHolder129.Invoke(InstanceHolder094.Call(), ResourceStrings.GetString(46623), resourceCulture);
+                object e = ResourceManagerGetObject.Invoke(ImageResourcesResourceManager.Call(), ResourceStrings.GetString(46623), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(e));
             }
         }
@@ -111,7 +111,7 @@ namespace App
         {
             get
             {
-                object e = StaticHolder129.Invoke(InstanceHolder094.Call(), ResourceStrings.GetString(46660), resourceCulture);
+                object e = ResourceManagerGetObject.Invoke(ImageResourcesResourceManager.Call(), ResourceStrings.GetString(46660), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(e));
             }
         }
@@ -123,7 +123,7 @@ namespace App
         {
             get
             {
-                object e = StaticHolder129.Invoke(InstanceHolder094.Call(), ResourceStrings.GetString(46683), resourceCulture);
+                object e = ResourceManagerGetObject.Invoke(ImageResourcesResourceManager.Call(), ResourceStrings.GetString(46683), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(e));
             }
         }
@@ -135,7 +135,7 @@ namespace App
         {
             get
             {
-                object e = StaticHolder129.Invoke(InstanceHolder094.Call(), ResourceStrings.GetString(46712), resourceCulture);
+                object e = ResourceManagerGetObject.Invoke(ImageResourcesResourceManager.Call(), ResourceStrings.GetString(46712), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(e));
             }
         }

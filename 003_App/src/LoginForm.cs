@@ -64,9 +64,9 @@ namespace App
         public LoginForm()
         {
             EreConnection = new EreConnection();
-            SingletonHolder61.Invoke(this, ConstantTable.GetConstant(12508) != 0);
-            SingletonHolder45.Invoke(this, ConstantTable.GetConstant(12512) != 0);
-            SingletonHolder30.Invoke(this, ConstantTable.GetConstant(12516) != 0);
+            SetLoginFormInitiateOtp.Invoke(this, ConstantTable.GetConstant(12508) != 0);
+            SetLoginFormTestingFullyAutomatedMode.Invoke(this, ConstantTable.GetConstant(12512) != 0);
+            SetLoginFormFullyAutomatedModeEnabled.Invoke(this, ConstantTable.GetConstant(12516) != 0);
             ConfigureFullyAutomatedModeClicked = ConstantTable.GetConstant(12520) != 0;
             Password = null;
 
@@ -88,9 +88,9 @@ namespace App
             // Cleanup runs outside the lock so file deletion and the worker start do not hold the
             // form's monitor while other callbacks wait on it.
             SubmissionForm.DeleteTempFiles();
-            // The connection is released on a separate thread started through InstanceHolder068,
+            // The connection is released on a separate thread started through UtilStartThread,
             // so closing the dialog does not wait on the service.
-            InstanceHolder068.Invoke(ResourceStrings.GetString(37373), new ThreadStart(ReleaseConnection));
+            UtilStartThread.Invoke(ResourceStrings.GetString(37373), new ThreadStart(ReleaseConnection));
             DialogResult = (DialogResult)ConstantTable.GetConstant(11960);
         }
 
@@ -105,49 +105,49 @@ namespace App
 
         private void LoginForm_Load(object sender, EventArgs e)
         {
-            string lastUserName = SingletonHolder8.Invoke();
-            pwdPath = InstanceHolder542.Invoke();
-            InstanceHolder103.Invoke(this);
+            string lastUserName = FenrorixSettingsLastEreUsername.Invoke();
+            pwdPath = FenrorixSettingsLastErePassword.Invoke();
+            FormActivate.Invoke(this);
             // Setting Text here raises txtUserName_TextChanged, which may clear the password box,
             // so the placeholder is written only afterwards.
             txtUserName.Text = lastUserName;
-            ProtectedInstanceHolder58.Call(txtUserName);
+            TextBoxBaseSelectAll.Call(txtUserName);
             // When the saved user matches the last user name, the password box is filled with a
             // resource string rather than the real password; txtUserName_TextChanged clears that
             // placeholder as soon as the user name is edited, so it is never kept for a different
             // user.
-            if (StaticHolder066.Invoke() == lastUserName)
+            if (FenrorixSettingsEreUserId.Invoke() == lastUserName)
             {
                 txtPassword.Text = ResourceStrings.GetString(36989);
             }
             lblLoginError.Text = "";
-            ModuleHost.Invoke(this, ConstantTable.GetConstant(11964) != 0);
+            SetFormTopMost.Invoke(this, ConstantTable.GetConstant(11964) != 0);
             SetLoginState(ResourceStrings.GetString(37422), ConstantTable.GetConstant(11968) != 0);
-            DefaultHolder111.Invoke(this, DeliveryWindow.Invoke());
-            if (InstanceHolder05.Invoke(this))
+            SetFormIcon.Invoke(this, ResourcesApplicationIcon.Invoke());
+            if (LoginFormTestingFullyAutomatedMode.Invoke(this))
             {
                 lblInfo.Text = ResourceStrings.GetString(37493);
-                SingletonHolder041.Call(lblHint, ConstantTable.GetConstant(11972) != 0);
-                SingletonHolder041.Call(linkLabel1, ConstantTable.GetConstant(11976) != 0);
+                SetControlVisible.Call(lblHint, ConstantTable.GetConstant(11972) != 0);
+                SetControlVisible.Call(linkLabel1, ConstantTable.GetConstant(11976) != 0);
             }
             else if (LoginSession.HasSavedToken)
             {
                 lblInfo.Text = ResourceStrings.GetString(37568);
-                lblInfo.ForeColor = BannerSlot.Invoke();
+                lblInfo.ForeColor = SystemColorsControlText.Invoke();
                 linkLabel1.Enabled = ConstantTable.GetConstant(11980) != 0;
             }
-            // InstanceHolder077 is called twice; the second call supplies the value, so both calls
+            // FenrorixSettingsEreAC is called twice; the second call supplies the value, so both calls
             // must return the same string.
-            if ((object)InstanceHolder077.Invoke() != null)
-                txtPassword.Text = InstanceHolder077.Invoke();
+            if ((object)FenrorixSettingsEreAC.Invoke() != null)
+                txtPassword.Text = FenrorixSettingsEreAC.Invoke();
             // The one-time-code page loads in the background so the dialog can paint and accept
             // input meanwhile.
-            InstanceHolder068.Invoke(ResourceStrings.GetString(37631), new ThreadStart(LoadOtpPage));
+            UtilStartThread.Invoke(ResourceStrings.GetString(37631), new ThreadStart(LoadOtpPage));
         }
 
         private void LoginForm_Shown(object sender, EventArgs e)
         {
-            InstanceHolder262.Invoke(SingletonHolder34.Invoke(this));
+            User32SetForegroundWindow.Invoke(ControlHandle.Invoke(this));
         }
 
         private void LoginForm_FormClosed(object sender, FormClosedEventArgs e)
@@ -194,7 +194,7 @@ namespace App
             lblLoginStatus.Text = status;
             txtUserName.Enabled = enabled;
             txtPassword.Enabled = enabled;
-            SlateHolder.Call(webBrowser, enabled ? BeaconHolder.Invoke() : StaticHolder011.Invoke());
+            SetControlBackColor.Call(webBrowser, enabled ? SystemColorsWindow.Invoke() : SystemColorsWindow.Invoke());
             checkBox1.Enabled = enabled;
             EnableLogin();
         }
@@ -238,12 +238,12 @@ namespace App
 
         private void ReleaseConnection()
         {
-            ProtectedInstanceHolder37.Call(StaticHolder031.Invoke(this));
+            EreConnectionDispose.Call(LoginFormEreConnection.Invoke(this));
         }
 
         /// <summary>
         /// Runs on a worker thread started from LoginForm_Load; every control update is marshalled
-        /// back through InstanceHolder143 because the browser and text boxes may only be touched on
+        /// back through ControlInvoke because the browser and text boxes may only be touched on
         /// the UI thread.
         /// </summary>
         private void LoadOtpPage()
@@ -256,25 +256,25 @@ namespace App
                 // falls to the outer catch and AbortOtpPage.
                 try
                 {
-                    otpCode = Holder076.Call(StaticHolder031.Invoke(this));
+                    otpCode = EreConnectionGetAgreementHtml.Call(LoginFormEreConnection.Invoke(this));
                 }
                 catch
                 {
-                    InstanceHolder143.Invoke(this, new Fenrorix.Ui.InvokeDelegate(AbortOtpRequest));
+                    ControlInvoke.Invoke(this, new Fenrorix.Ui.InvokeDelegate(AbortOtpRequest));
                     return;
                 }
                 // otpCode is captured by the delegate; it is only assigned when the request
                 // returned without throwing, because the catch returns first.
-                InstanceHolder143.Invoke(this, new Fenrorix.Ui.InvokeDelegate(delegate
+                ControlInvoke.Invoke(this, new Fenrorix.Ui.InvokeDelegate(delegate
                 {
-                    Holder020.Call(webBrowser, otpCode);
+                    SetWebBrowserDocumentText.Call(webBrowser, otpCode);
                     SetLoginState(ResourceStrings.GetString(37683), ConstantTable.GetConstant(25460) != 0);
                     txtUserName.Focus();
                 }));
             }
             catch
             {
-                InstanceHolder143.Invoke(this, new Fenrorix.Ui.InvokeDelegate(AbortOtpPage));
+                ControlInvoke.Invoke(this, new Fenrorix.Ui.InvokeDelegate(AbortOtpPage));
             }
         }
 

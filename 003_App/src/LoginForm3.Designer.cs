@@ -26,11 +26,11 @@ namespace App
 
         public LoginForm3()
         {
-			string fieldVal = InstanceHolder462.Invoke();
+			string fieldVal = FenrorixServicesProxyUser.Invoke();
 
 			if (fieldVal == null)
-				using (var reg = SingletonHolder027.Invoke())
-					fieldVal = InstanceHolder51.Call(reg, StringResources.GetString(48094));
+				using (var reg = RegistrySettingsCreateWithFenrorixKey.Invoke())
+					fieldVal = RegistrySettingsGetStringValue.Call(reg, StringResources.GetString(48094));
 
 			Username = fieldVal;
 			this.StartPosition = (FormStartPosition)IntConstants.GetConstant(15464);
@@ -51,17 +51,17 @@ namespace App
 
         void LoginFormLoad(object sender, EventArgs e)
         {
-            if (InstanceHolder110.Invoke(this) != null)
+            if (LoginForm3Username.Invoke(this) != null)
             {
-				txtUsername.Text = InstanceHolder110.Invoke(this);
-				ProtectedInstanceHolder58.Call(txtUsername);
+				txtUsername.Text = LoginForm3Username.Invoke(this);
+				TextBoxBaseSelectAll.Call(txtUsername);
             }
         }
 
         void BtnLoginClick(object sender, EventArgs e)
         {
-			InstanceHolder18.Invoke(txtUsername.Text);
-			SingletonHolder120.Invoke(txtPassword.Text);
+			SetFenrorixServicesProxyUser.Invoke(txtUsername.Text);
+			SetFenrorixServicesProxyPassword.Invoke(txtPassword.Text);
 			this.DialogResult = (DialogResult)IntConstants.GetConstant(15252);
         }
 

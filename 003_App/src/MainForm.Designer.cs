@@ -66,7 +66,7 @@ namespace App
             this.waitLabel.Visible = IntConstants.GetConstant(12772) != 0;
             this.statusLabel.Anchor = (System.Windows.Forms.AnchorStyles)IntConstants.GetConstant(12776);
             this.statusLabel.Font = new System.Drawing.Font(StringResources.GetString(18463), IntConstants.GetFloat(12780), (System.Drawing.FontStyle)IntConstants.GetConstant(12784), (System.Drawing.GraphicsUnit)IntConstants.GetConstant(12788), (byte)IntConstants.GetConstant(12792));
-            this.statusLabel.ForeColor = BannerSlot.Call();
+            this.statusLabel.ForeColor = SystemColorsControlText.Call();
             this.statusLabel.Location = new System.Drawing.Point(IntConstants.GetConstant(12796), IntConstants.GetConstant(12800));
             this.statusLabel.Name = StringResources.GetString(9687);
             this.statusLabel.Size = new System.Drawing.Size(IntConstants.GetConstant(12804), IntConstants.GetConstant(12808));
@@ -119,7 +119,7 @@ namespace App
             this.messageLabel.TabIndex = IntConstants.GetConstant(13028);
             this.messageLabel.Text = StringResources.GetString(40272);
             this.logoPictureBox.BackgroundImageLayout = (System.Windows.Forms.ImageLayout)IntConstants.GetConstant(13032);
-            this.logoPictureBox.Image = Holder008.Call();
+            this.logoPictureBox.Image = ImageResourcesAwBigLogo.Call();
             this.logoPictureBox.Location = new System.Drawing.Point(IntConstants.GetConstant(13036), IntConstants.GetConstant(13040));
             this.logoPictureBox.Name = StringResources.GetString(40285);
             this.logoPictureBox.Size = new System.Drawing.Size(IntConstants.GetConstant(13044), IntConstants.GetConstant(13048));

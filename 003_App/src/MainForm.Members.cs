@@ -33,7 +33,7 @@ namespace App
                         : login.Exception != null ? login.Exception.Message : result != null && result.Item3 != null ? result.Item3 : statusLabel.Text;
                     return;
                 }
-                using (RegistrySettings settings = SingletonHolder027.Call())
+                using (RegistrySettings settings = RegistrySettingsCreateWithFenrorixKey.Call())
                 {
                     settings.SetStringValue(StringResources.GetString(39115), userName);
                     settings.SetStringValue(StringResources.GetString(39142), password);

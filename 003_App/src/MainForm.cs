@@ -30,16 +30,16 @@ namespace App
             // disposed is replaced by a new one.
             if (instance != null && !instance.IsDisposed)
             {
-                InstanceHolder103.Invoke(instance);
+                FormActivate.Invoke(instance);
             }
             else
             {
                 instance = new MainForm();
                 instance.StartPosition = (System.Windows.Forms.FormStartPosition)IntConstants.GetConstant(12524);
-                SingletonHolder84.Invoke(instance);
+                ControlShow.Invoke(instance);
                 // On the first call the form is created once and kept in the static field, so
                 // later calls reuse that same window instead of opening a second one.
-                InstanceHolder262.Call(SingletonHolder34.Invoke(instance));
+                User32SetForegroundWindow.Call(ControlHandle.Invoke(instance));
             }
         }
 
@@ -52,26 +52,26 @@ namespace App
         {
             Program.ShowForm(this);
 
-            DefaultHolder111.Call(this, DeliveryWindow.Call());
-            versionLabel.Text = StaticHolder038.Call(StringResources.GetString(39110), BuildInfo.AssemblyVersion.ToString(IntConstants.GetConstant(12580)));
+            SetFormIcon.Call(this, ResourcesApplicationIcon.Call());
+            versionLabel.Text = StringConcat.Call(StringResources.GetString(39110), BuildInfo.AssemblyVersion.ToString(IntConstants.GetConstant(12580)));
 
-            Fenrorix.RegistrySettings currentSettings = SingletonHolder027.Call();
+            Fenrorix.RegistrySettings currentSettings = RegistrySettingsCreateWithFenrorixKey.Call();
 
             string userName;
-            userName = InstanceHolder51.Invoke(currentSettings, StringResources.GetString(39115));
+            userName = RegistrySettingsGetStringValue.Invoke(currentSettings, StringResources.GetString(39115));
             // The stored password is read only when a user name was found; with no remembered
             // name, both boxes stay as the designer left them.
             if (userName != null)
             {
                 userNameTextBox.Text = userName;
                 string password;
-                password = InstanceHolder51.Invoke(currentSettings, StringResources.GetString(39142));
+                password = RegistrySettingsGetStringValue.Invoke(currentSettings, StringResources.GetString(39142));
 
                 if (password != null) passwordTextBox.Text = password;
             }
             // This runs after the registry values, so whenever this call returns a non-null value
             // it replaces any remembered password.
-            if (SingletonHolder086.Call() != null) passwordTextBox.Text = SingletonHolder086.Call();
+            if (FenrorixSettingsAwAC.Call() != null) passwordTextBox.Text = FenrorixSettingsAwAC.Call();
             // This runs last, after the boxes are filled, because it disables them while the news
             // request is running.
             LoadNews();
@@ -85,28 +85,28 @@ namespace App
         /// <returns>a friendly message for the user</returns>
         private string DescribeWebException(Fenrorix.FenrorixWebException ex)
         {
-            StringBuilder sb = InstanceHolder322.Call();
+            StringBuilder sb = NewStringBuilder.Call();
 
-            HttpWebRequest webReq = ProtectedInstanceHolder50.Invoke(ex);
-            HttpWebResponse webRsp = StaticHolder041.Invoke(ex);
-            IWebProxy proxy = ProtectedInstanceHolder65.Invoke(webReq);
+            HttpWebRequest webReq = FenrorixWebExceptionRequest.Invoke(ex);
+            HttpWebResponse webRsp = FenrorixWebExceptionResponse.Invoke(ex);
+            IWebProxy proxy = HttpWebRequestProxy.Invoke(webReq);
 
-            sb.AppendFormat(StringResources.GetString(27354), InstanceHolder046.Invoke(webReq));
+            sb.AppendFormat(StringResources.GetString(27354), HttpWebRequestRequestUri.Invoke(webReq));
             // A null proxy maps straight to one constant, and otherwise the bypass check gives 0
             // or 1. The proxy lines are written only when that result equals the second constant;
             // every other case falls through to the else branch.
-            if ((proxy == null ? IntConstants.GetConstant(12652) : (StaticHolder110.Invoke(proxy, SingletonHolder1022.Invoke(webReq)) ? 1 : 0)) == IntConstants.GetConstant(12648))
+            if ((proxy == null ? IntConstants.GetConstant(12652) : (IWebProxyIsBypassed.Invoke(proxy, HttpWebRequestAddress.Invoke(webReq)) ? 1 : 0)) == IntConstants.GetConstant(12648))
             {
-                sb.AppendFormat(StringResources.GetString(27385), SingletonHolder139.Invoke(ProtectedInstanceHolder65.Invoke(webReq), SingletonHolder1022.Invoke(webReq)));
-                sb.AppendFormat(StringResources.GetString(27426), (ProtectedInstanceHolder42.Invoke(proxy) != null) ? StringResources.GetString(27492) : StringResources.GetString(27479));
+                sb.AppendFormat(StringResources.GetString(27385), IWebProxyGetProxy.Invoke(HttpWebRequestProxy.Invoke(webReq), HttpWebRequestAddress.Invoke(webReq)));
+                sb.AppendFormat(StringResources.GetString(27426), (IWebProxyCredentials.Invoke(proxy) != null) ? StringResources.GetString(27492) : StringResources.GetString(27479));
             }
             else
             {
-                StaticHolder126.Invoke(sb, StringResources.GetString(27497));
+                StringBuilderAppendLine.Invoke(sb, StringResources.GetString(27497));
             }
             if (webRsp != null)
             {
-                sb.AppendFormat(StringResources.GetString(27532), ProtectedInstanceHolder63.Invoke(webRsp), Holder135.Invoke(webRsp));
+                sb.AppendFormat(StringResources.GetString(27532), HttpWebResponseStatusCode.Invoke(webRsp), HttpWebResponseStatusDescription.Invoke(webRsp));
             }
             else sb.AppendFormat(StringResources.GetString(27587), new object[IntConstants.GetConstant(12656)]);
 
@@ -124,7 +124,7 @@ namespace App
             Program.ActivateForm(this);
             // Temp files are deleted before shutdown, and both happen only when the result of this
             // check matches the constant.
-            if ((TaskBoard.Invoke(InstanceHolder30.Invoke(Program.Services)) ? 1 : 0) == IntConstants.GetConstant(12660))
+            if ((FenrorixStateIsAuthenticated.Invoke(FenrorixServicesState.Invoke(Program.Services)) ? 1 : 0) == IntConstants.GetConstant(12660))
             {
                 SubmissionForm.DeleteTempFiles();
                 Program.Shutdown();
@@ -158,7 +158,7 @@ namespace App
 
         private System.Reflection.Assembly ResolveAssembly(object sender, ResolveEventArgs args)
         {
-            System.Reflection.Assembly assembly = StaticHolder072.Call();
+            System.Reflection.Assembly assembly = AssemblyGetExecutingAssembly.Call();
             return assembly;
         }
 
@@ -183,15 +183,15 @@ namespace App
             string fileName;
             // The settings object is disposed before the process starts, so only the file name
             // string is carried out of this block.
-            using (Fenrorix.RegistrySettings rs = SingletonHolder027.Call())
+            using (Fenrorix.RegistrySettings rs = RegistrySettingsCreateWithFenrorixKey.Call())
             {
                 // The second string is passed along with the key, apparently as a fallback for
                 // when the setting is missing.
-                fileName = StaticHolder111.Call(rs, StringResources.GetString(39920), StringResources.GetString(39955));
+                fileName = RegistrySettingsGet.Call(rs, StringResources.GetString(39920), StringResources.GetString(39955));
             }
-            System.Diagnostics.ProcessStartInfo psi = InstanceHolder133.Call();
-            InstanceHolder33.Invoke(psi, fileName);
-            SingletonHolder125.Invoke(psi, IntConstants.GetConstant(12668) != 0);
+            System.Diagnostics.ProcessStartInfo psi = NewProcessStartInfo.Call();
+            SetProcessStartInfoFileName.Invoke(psi, fileName);
+            SetProcessStartInfoUseShellExecute.Invoke(psi, IntConstants.GetConstant(12668) != 0);
             System.Diagnostics.Process.Start(psi);
         }
 
@@ -211,7 +211,7 @@ namespace App
         {
             // The same call is made from Show when the form is first created, and again here every
             // time the form is shown.
-            InstanceHolder262.Call(SingletonHolder34.Call(this));
+            User32SetForegroundWindow.Call(ControlHandle.Call(this));
         }
 
         /// <summary>

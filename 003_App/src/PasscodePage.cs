@@ -51,7 +51,7 @@ namespace App
             }
             else
             {
-                SingletonHolder008.Apply( e, 0 != ConstantTable.GetConstant( 17416 ) );
+                SetCancelEventArgsCancel.Apply( e, 0 != ConstantTable.GetConstant( 17416 ) );
             }
         }
 
@@ -61,22 +61,22 @@ namespace App
             {
                 // Any exception from the check, including one from reading the text box, ends in
                 // the error handler instead of propagating to the wizard.
-                if (Program.MainForm.CheckTempPasscode( InstanceHolder1042.Apply( passcodeBox ) ))
+                if (Program.MainForm.CheckTempPasscode( ControlText.Apply( passcodeBox ) ))
                 {
-                    InstanceHolder143.Invoke( this, new Fenrorix.Ui.InvokeDelegate( OnPasscodeAccepted ) );
+                    ControlInvoke.Invoke( this, new Fenrorix.Ui.InvokeDelegate( OnPasscodeAccepted ) );
                 }
                 else
                 {
-                    InstanceHolder143.Invoke( this, new Fenrorix.Ui.InvokeDelegate( OnPasscodeRejected ) );
+                    ControlInvoke.Invoke( this, new Fenrorix.Ui.InvokeDelegate( OnPasscodeRejected ) );
                 }
             }
             catch
             {
-                InstanceHolder143.Invoke( this, new Fenrorix.Ui.InvokeDelegate( OnPasscodeError ) );
+                ControlInvoke.Invoke( this, new Fenrorix.Ui.InvokeDelegate( OnPasscodeError ) );
             }
             // The return value comes from this call, not from CheckTempPasscode's result, so it
             // reflects whatever state the handlers left behind.
-            return InstanceHolder130.Invoke( this );
+            return PasscodePageTempPasscodeSuccessful.Invoke( this );
         }
 
         /// <summary>
@@ -86,7 +86,7 @@ namespace App
         {
             bool e = 0 != ConstantTable.GetConstant( 17420 );
 
-            if (e) SingletonHolder116.Invoke( this, (Wizard.UI.WizardButtons)ConstantTable.GetConstant( 17424 ) );
+            if (e) GlobalStaticMembersEnableControlsForWizardPage.Invoke( this, (Wizard.UI.WizardButtons)ConstantTable.GetConstant( 17424 ) );
         }
 
         /// <summary>
@@ -97,7 +97,7 @@ namespace App
         {
             if (disposing ? (components != null) : (0 != ConstantTable.GetConstant( 17428 )))
             {
-                InstanceHolder070.Apply( components );
+                IDisposableDispose.Apply( components );
             }
             // The base dispose always runs, whether or not components were released.
             base.Dispose( disposing );
@@ -107,54 +107,54 @@ namespace App
         /// </summary>
         private void InitializeComponent()
         {
-            messageLabel = SingletonHolder145.Invoke();
-            passcodeBox = InstanceHolder202.Invoke();
-            caBox = SingletonHolder045.Invoke();
-            SingletonHolder1422.Apply( caBox );
-            StaticHolder069.Invoke( this );
-            SharedHolder110.Apply( Banner, new System.Drawing.Size( ConstantTable.GetConstant( 17432 ), ConstantTable.GetConstant( 17436 ) ) );
-            SingletonHolder108.Invoke( messageLabel, 0 != ConstantTable.GetConstant( 17440 ) );
-            InstanceHolder0522.Apply( messageLabel, new System.Drawing.Point( ConstantTable.GetConstant( 17444 ), ConstantTable.GetConstant( 17448 ) ) );
-            Holder096.Apply( messageLabel, ResourceStrings.GetString(2162) );
-            SharedHolder110.Apply( messageLabel, new System.Drawing.Size( ConstantTable.GetConstant( 17452 ), ConstantTable.GetConstant( 17456 ) ) );
-            InstanceHolder1142.Apply( messageLabel, ConstantTable.GetConstant( 17460 ) );
-            SingletonHolder26.Apply( messageLabel, ResourceStrings.GetString(52407) );
+            messageLabel = NewLabel.Invoke();
+            passcodeBox = NewTextBox.Invoke();
+            caBox = NewPictureBox.Invoke();
+            ISupportInitializeBeginInit.Apply( caBox );
+            ControlSuspendLayout.Invoke( this );
+            SetControlSize.Apply( Banner, new System.Drawing.Size( ConstantTable.GetConstant( 17432 ), ConstantTable.GetConstant( 17436 ) ) );
+            SetControlAutoSize.Invoke( messageLabel, 0 != ConstantTable.GetConstant( 17440 ) );
+            SetControlLocation.Apply( messageLabel, new System.Drawing.Point( ConstantTable.GetConstant( 17444 ), ConstantTable.GetConstant( 17448 ) ) );
+            SetControlName.Apply( messageLabel, ResourceStrings.GetString(2162) );
+            SetControlSize.Apply( messageLabel, new System.Drawing.Size( ConstantTable.GetConstant( 17452 ), ConstantTable.GetConstant( 17456 ) ) );
+            SetControlTabIndex.Apply( messageLabel, ConstantTable.GetConstant( 17460 ) );
+            SetControlText.Apply( messageLabel, ResourceStrings.GetString(52407) );
             // 
             // pasccodeBox
             // 
-            InstanceHolder0522.Apply(passcodeBox, new System.Drawing.Point(ConstantTable.GetConstant(17464), ConstantTable.GetConstant(17468)));
-            Holder096.Apply(passcodeBox, ResourceStrings.GetString(52442));
-            SharedHolder110.Apply(passcodeBox, new System.Drawing.Size(ConstantTable.GetConstant(17472), ConstantTable.GetConstant(17476)));
-            InstanceHolder1142.Apply(passcodeBox, ConstantTable.GetConstant(17480));
+            SetControlLocation.Apply(passcodeBox, new System.Drawing.Point(ConstantTable.GetConstant(17464), ConstantTable.GetConstant(17468)));
+            SetControlName.Apply(passcodeBox, ResourceStrings.GetString(52442));
+            SetControlSize.Apply(passcodeBox, new System.Drawing.Size(ConstantTable.GetConstant(17472), ConstantTable.GetConstant(17476)));
+            SetControlTabIndex.Apply(passcodeBox, ConstantTable.GetConstant(17480));
             // 
             // caBox
             // 
-            InstanceHolder35.Apply(caBox, DefaultHolder098.Invoke());
-            OpalHolder.Apply(caBox, DefaultHolder098.Invoke());
-            TaxSchedule.Apply(caBox, null);
-            InstanceHolder0522.Apply(caBox, new System.Drawing.Point(ConstantTable.GetConstant(17484), ConstantTable.GetConstant(17488)));
-            Holder096.Apply(caBox, ResourceStrings.GetString(40285));
-            SharedHolder110.Apply(caBox, new System.Drawing.Size(ConstantTable.GetConstant(17492), ConstantTable.GetConstant(17496)));
-            StaticHolder043.Apply(caBox, (System.Windows.Forms.PictureBoxSizeMode)ConstantTable.GetConstant(17500));
-            Holder046.Apply(caBox, ConstantTable.GetConstant(17504));
-            ProtectedInstanceHolder19.Apply(caBox, 0 != ConstantTable.GetConstant(17508));
+            SetPictureBoxErrorImage.Apply(caBox, ResourcesPasscodeBanner.Invoke());
+            SetPictureBoxImage.Apply(caBox, ResourcesPasscodeBanner.Invoke());
+            SetPictureBoxInitialImage.Apply(caBox, null);
+            SetControlLocation.Apply(caBox, new System.Drawing.Point(ConstantTable.GetConstant(17484), ConstantTable.GetConstant(17488)));
+            SetControlName.Apply(caBox, ResourceStrings.GetString(40285));
+            SetControlSize.Apply(caBox, new System.Drawing.Size(ConstantTable.GetConstant(17492), ConstantTable.GetConstant(17496)));
+            SetPictureBoxSizeMode.Apply(caBox, (System.Windows.Forms.PictureBoxSizeMode)ConstantTable.GetConstant(17500));
+            SetPictureBoxTabIndex.Apply(caBox, ConstantTable.GetConstant(17504));
+            SetPictureBoxTabStop.Apply(caBox, 0 != ConstantTable.GetConstant(17508));
             // 
             // PasscodePage
             // 
-            InstanceHolder049.Apply(SingletonHolder60.Invoke(this), passcodeBox);
-            InstanceHolder049.Apply(SingletonHolder60.Invoke(this), messageLabel);
-            InstanceHolder049.Apply(SingletonHolder60.Invoke(this), caBox);
-            Holder096.Invoke( this, ResourceStrings.GetString(52463) );
-            SharedHolder110.Invoke(this, new System.Drawing.Size(ConstantTable.GetConstant( 17512 ), ConstantTable.GetConstant( 17516 )));
-            RegionMap.Invoke(this, new System.ComponentModel.CancelEventHandler(PasscodePage_SetActive));
-            InstanceHolder124.Apply(SingletonHolder60.Invoke(this), caBox, ConstantTable.GetConstant(17520));
-            InstanceHolder124.Apply(SingletonHolder60.Invoke(this), messageLabel, ConstantTable.GetConstant(17524));
-            InstanceHolder124.Apply(SingletonHolder60.Invoke(this), passcodeBox, ConstantTable.GetConstant(17528));
-            InstanceHolder124.Apply(SingletonHolder60.Invoke(this), Banner, ConstantTable.GetConstant(17532));
-            ProtectedInstanceHolder75.Apply( caBox );
+            ControlCollectionAdd.Apply(ControlControls.Invoke(this), passcodeBox);
+            ControlCollectionAdd.Apply(ControlControls.Invoke(this), messageLabel);
+            ControlCollectionAdd.Apply(ControlControls.Invoke(this), caBox);
+            SetControlName.Invoke( this, ResourceStrings.GetString(52463) );
+            SetControlSize.Invoke(this, new System.Drawing.Size(ConstantTable.GetConstant( 17512 ), ConstantTable.GetConstant( 17516 )));
+            AddWizardPageSetActiveHandler.Invoke(this, new System.ComponentModel.CancelEventHandler(PasscodePage_SetActive));
+            ControlCollectionSetChildIndex.Apply(ControlControls.Invoke(this), caBox, ConstantTable.GetConstant(17520));
+            ControlCollectionSetChildIndex.Apply(ControlControls.Invoke(this), messageLabel, ConstantTable.GetConstant(17524));
+            ControlCollectionSetChildIndex.Apply(ControlControls.Invoke(this), passcodeBox, ConstantTable.GetConstant(17528));
+            ControlCollectionSetChildIndex.Apply(ControlControls.Invoke(this), Banner, ConstantTable.GetConstant(17532));
+            ISupportInitializeEndInit.Apply( caBox );
 
-            MetricGauge.Invoke( this, 0 != ConstantTable.GetConstant( 17536 ) );
-            NexusHolder.Invoke( this );
+            ControlResumeLayout.Invoke( this, 0 != ConstantTable.GetConstant( 17536 ) );
+            ControlPerformLayout.Invoke( this );
         }
 
         public bool TempPasscodeSuccessful { get; private set; }
@@ -167,7 +167,7 @@ namespace App
                 // The flag is passed by ref so the call can report whether it took hold. The
                 // finally block undoes it only in that case, including after the cancelled early
                 // return.
-                TabStrip.Invoke( this, ref x );
+                MonitorEnter.Invoke( this, ref x );
 
                 // A cancelled page returns here, so the validated flag is left unchanged and the
                 // following call is skipped.
@@ -177,7 +177,7 @@ namespace App
             }
             finally
             {
-                if (x) InstanceHolder010.Invoke( this );
+                if (x) MonitorExit.Invoke( this );
             }
             // This runs only when the page was not cancelled, after the finally block has already
             // run.
@@ -189,17 +189,17 @@ namespace App
             bool x = 0 != ConstantTable.GetConstant( 17552 );
             try
             {
-                TabStrip.Invoke( this, ref x );
+                MonitorEnter.Invoke( this, ref x );
                 
                 if (isCancelled) return;
             }
             finally
             {
-                if (x) InstanceHolder010.Invoke( this );
+                if (x) MonitorExit.Invoke( this );
             }
             // The rejection message is shown only after the finally block, and only when the page
             // was not cancelled.
-            DialogResult ab = DefaultHolder097.Invoke( this, ResourceStrings.GetString(45409) );
+            DialogResult ab = MessageBoxShowWithOwnerWindow.Invoke( this, ResourceStrings.GetString(45409) );
         }
 
         private void OnPasscodeError()
@@ -207,15 +207,15 @@ namespace App
             bool x = 0 != ConstantTable.GetConstant( 17556 );
             try
             {
-                TabStrip.Invoke( this, ref x );
+                MonitorEnter.Invoke( this, ref x );
                 
                 if (isCancelled) return;
             }
             finally
             {
-                if (x) InstanceHolder010.Invoke( this );
+                if (x) MonitorExit.Invoke( this );
             }
-            DialogResult ab = DefaultHolder097.Invoke( this, ResourceStrings.GetString(45224) );
+            DialogResult ab = MessageBoxShowWithOwnerWindow.Invoke( this, ResourceStrings.GetString(45224) );
 
         }
     }

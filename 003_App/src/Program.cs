@@ -44,12 +44,12 @@ namespace App
             {
                 return statusCode;
             }
-            // Every assignment is forwarded to AudioMixer, so setting the same value twice still
+            // Every assignment is forwarded to SetEnvironmentExitCode, so setting the same value twice still
             // triggers it twice.
             set
             {
                 statusCode = value;
-                AudioMixer.Invoke(value);
+                SetEnvironmentExitCode.Invoke(value);
             }
         }
 
@@ -110,24 +110,24 @@ namespace App
             // without starting the UI.
             if (enableSwitch | disableSwitch)
             {
-                if ((SingletonHolder90.Invoke(enableSwitch) ? 1 : 0) == ConstantTable.GetConstant(8580))
-                    InstanceHolder56.Invoke(ConstantTable.GetConstant(8584));
+                if ((FenrorixSettingsChangeExplorerIntegration.Invoke(enableSwitch) ? 1 : 0) == ConstantTable.GetConstant(8580))
+                    EnvironmentExit.Invoke(ConstantTable.GetConstant(8584));
                 return;
             }
 
             // The report callback is registered first so that reports raised during the rest of
             // startup have somewhere to go.
-            InstanceHolder002.Invoke(new Fenrorix.Util.Callback<Fenrorix.Ui.ErrorReport>(ReportSubmitted));
+            ErrorReportSetHandler.Invoke(new Fenrorix.Util.Callback<Fenrorix.Ui.ErrorReport>(ReportSubmitted));
             StatusCode = ConstantTable.GetConstant(8588);
-            ApplicationStartTime = InstanceHolder059.Invoke();
-            Fenrorix.IO.File dataFolder = SingletonHolder94.Invoke();
-            Fenrorix.IO.File extraFolder = SingletonHolder089.Invoke();
+            ApplicationStartTime = DateTimeNow.Invoke();
+            Fenrorix.IO.File dataFolder = FenrorixCommonSettingsAppDataDirectory.Invoke();
+            Fenrorix.IO.File extraFolder = UserTempFolder.Invoke();
             // Both file paths are built before the mutex is taken. The other-instance paths need
             // signalFile and the full-startup path needs both.
-            InstanceHolder372.Invoke(ref signalFile, dataFolder, ResourceStrings.GetString(23963));
-            InstanceHolder372.Invoke(ref versionFile, dataFolder, ResourceStrings.GetString(23972));
-            SingletonHolder1212.Invoke(ref dataFolder);
-            SingletonHolder1212.Invoke(ref extraFolder);
+            NewFile.Invoke(ref signalFile, dataFolder, ResourceStrings.GetString(23963));
+            NewFile.Invoke(ref versionFile, dataFolder, ResourceStrings.GetString(23972));
+            FileMkDirs.Invoke(ref dataFolder);
+            FileMkDirs.Invoke(ref extraFolder);
 
             // The named mutex decides which branch runs. One branch handles a launch that finds an
             // existing instance and only signals it; the other branch runs the full startup.
@@ -138,9 +138,9 @@ namespace App
                 {
                     // A stored version that is missing or unparsable throws and lands in the catch
                     // below, as does an unreadable file.
-                    Version storedVersion = new Version(DefaultHolder061.Invoke(SubscriptionPlan.Invoke(ref versionFile)));
-                    Version currentVersion = new Version(ProtectedInstanceHolder18.Call(BuildInfo.AssemblyVersion));
-                    if (Holder100.Invoke(storedVersion, currentVersion))
+                    Version storedVersion = new Version(FileReadAllText.Invoke(FileFullName.Invoke(ref versionFile)));
+                    Version currentVersion = new Version(ObjectToString.Call(BuildInfo.AssemblyVersion));
+                    if (VersionGreaterThan.Invoke(storedVersion, currentVersion))
                     {
                         DialogResult versionResult = MessageBox.Show(ResourceStrings.GetString(24060), ResourceStrings.GetString(1597), (MessageBoxButtons)ConstantTable.GetConstant(8600), (MessageBoxIcon)ConstantTable.GetConstant(8604));
                         Shutdown();
@@ -154,16 +154,16 @@ namespace App
                     return;
                 }
 
-                int instanceId = InstanceHolder024.Invoke();
+                int instanceId = CommonFindFenrorixProcess.Invoke();
                 if ((instanceId < ConstantTable.GetConstant(8608) ? 1 : 0) == ConstantTable.GetConstant(8612))
                 {
                     try
                     {
                         // The signal is written to the file the running instance watches. That
                         // instance's FileSystemWatcher sees the change and calls RefreshUi.
-                        bool allowed = PineHolder.Invoke((uint)instanceId);
-                        SingletonHolder1152.Invoke(SubscriptionPlan.Invoke(ref signalFile), ResourceStrings.GetString(23963));
-                        Holder090.Invoke(ref signalFile);
+                        bool allowed = NativeAllowSetForegroundWindow.Invoke((uint)instanceId);
+                        FileWriteAllText.Invoke(FileFullName.Invoke(ref signalFile), ResourceStrings.GetString(23963));
+                        FileDelete.Invoke(ref signalFile);
                         Shutdown();
                         Shutdown();
                         return;
@@ -193,9 +193,9 @@ namespace App
                     {
                         try
                         {
-                            PineHolder.Invoke((uint)process.Id);
-                            SingletonHolder1152.Invoke(SubscriptionPlan.Invoke(ref signalFile), ResourceStrings.GetString(23963));
-                            Holder090.Invoke(ref signalFile);
+                            NativeAllowSetForegroundWindow.Invoke((uint)process.Id);
+                            FileWriteAllText.Invoke(FileFullName.Invoke(ref signalFile), ResourceStrings.GetString(23963));
+                            FileDelete.Invoke(ref signalFile);
                             Shutdown();
                             Shutdown();
                             return;
@@ -213,26 +213,26 @@ namespace App
             {
                 if (BuildInfo.IsUpdatedToRegular)
                 {
-                    SingletonHolder78.Invoke();
-                    InstanceHolder492.Invoke(ConstantTable.GetConstant(8652) != 0);
+                    FenrorixSettingsUpdateToNonBeta.Invoke();
+                    SetBuildInfoUpdatedBetaVersionToRegularVersion.Invoke(ConstantTable.GetConstant(8652) != 0);
                 }
                 else
                 {
-                    InstanceHolder492.Invoke(ConstantTable.GetConstant(8656) != 0);
+                    SetBuildInfoUpdatedBetaVersionToRegularVersion.Invoke(ConstantTable.GetConstant(8656) != 0);
                 }
                 // The current version is written back, so the next launch compares against this
                 // build.
-                SingletonHolder1152.Invoke(SubscriptionPlan.Invoke(ref versionFile), ProtectedInstanceHolder18.Call(BuildInfo.AssemblyVersion));
+                FileWriteAllText.Invoke(FileFullName.Invoke(ref versionFile), ObjectToString.Call(BuildInfo.AssemblyVersion));
 
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(ConstantTable.GetConstant(8660) != 0);
-                Holder066.Invoke();
+                UiThreadInitialize.Invoke();
 
                 // This watcher is how later launches reach this instance: it fires on changes to
                 // the signal file in the data folder.
-                FileSystemWatcher watcher = new FileSystemWatcher(SubscriptionPlan.Invoke(ref dataFolder));
+                FileSystemWatcher watcher = new FileSystemWatcher(FileFullName.Invoke(ref dataFolder));
                 watcher.NotifyFilter = (NotifyFilters)ConstantTable.GetConstant(8664);
-                watcher.Filter = SingletonHolder59.Invoke(ref signalFile);
+                watcher.Filter = FileName.Invoke(ref signalFile);
                 // FileSystemWatcher raises Changed on a worker thread, since no
                 // SynchronizingObject is set. RefreshUi therefore marshals its work onto the UI
                 // before touching forms.
@@ -244,57 +244,57 @@ namespace App
 
                 // The logger is assigned before the exception handlers below are attached, because
                 // both handlers dereference it without a null check.
-                Fenrorix.Common.Logger = DefaultHolder062.Invoke(Holder108.Invoke(), ResourceStrings.GetString(24587), ResourceStrings.GetString(1597), null);
+                Fenrorix.Common.Logger = CreateLogger.Invoke(FenrorixCommonSettingsAppDataDirectory.Invoke(), ResourceStrings.GetString(24587), ResourceStrings.GetString(1597), null);
                 object[] startArgs = new object[ConstantTable.GetConstant(8672)];
-                startArgs[ConstantTable.GetConstant(8676)] = ProtectedInstanceHolder18.Call(BuildInfo.AssemblyVersion);
+                startArgs[ConstantTable.GetConstant(8676)] = ObjectToString.Call(BuildInfo.AssemblyVersion);
                 Fenrorix.Common.Logger.LogMessage(ResourceStrings.GetString(24616), startArgs);
 
                 Fenrorix.Common.FenrorixVersion = BuildInfo.AssemblyVersion;
-                SierraHolder.Invoke(Fenrorix.Common.Logger);
-                SearchIndex.Invoke(Fenrorix.Common.FenrorixVersion);
-                Holder112.Invoke(new Fenrorix.Util.Callback(Shutdown));
+                SetCommonLogger.Invoke(Fenrorix.Common.Logger);
+                SetCommonFenrorixVersion.Invoke(Fenrorix.Common.FenrorixVersion);
+                AddAppDomainProcessExitHandler.Invoke(new Fenrorix.Util.Callback(Shutdown));
                 Application.ThreadException += new ThreadExceptionEventHandler(applicationThreadExceptionEventHandler);
                 AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(applicationUnhandledExceptionEventHandler);
-                InstanceHolder031.Invoke();
+                FenrorixSettingsLoad.Invoke();
                 if (Fenrorix.FenrorixSettings.AutoconvertSavedZips)
                     fileCacheWatcher = new FileCacheWatcher();
-                DefaultHolder064.Invoke();
+                CommonLoadSsnMappings.Invoke();
 
                 // When an alternate log location is available, the first logger is handed off and
                 // replaced. The start message is then written again, so the new log also begins
                 // with the version.
-                if (Holder110.Invoke() != null)
+                if (FenrorixSettingsLogPath.Invoke() != null)
                 {
-                    SingletonHolder064.Call(Fenrorix.Common.Logger);
-                    Fenrorix.Common.Logger = DefaultHolder062.Invoke(new Fenrorix.IO.File(Holder110.Invoke()), ResourceStrings.GetString(24587), ResourceStrings.GetString(1597), null);
+                    WriteLogContinuationNotice.Call(Fenrorix.Common.Logger);
+                    Fenrorix.Common.Logger = CreateLogger.Invoke(new Fenrorix.IO.File(FenrorixSettingsLogPath.Invoke()), ResourceStrings.GetString(24587), ResourceStrings.GetString(1597), null);
                     object[] logArgs = new object[ConstantTable.GetConstant(8680)];
-                    logArgs[ConstantTable.GetConstant(8684)] = ProtectedInstanceHolder18.Call(BuildInfo.AssemblyVersion);
+                    logArgs[ConstantTable.GetConstant(8684)] = ObjectToString.Call(BuildInfo.AssemblyVersion);
                     Fenrorix.Common.Logger.LogMessage(ResourceStrings.GetString(24616), logArgs);
                 }
 
-                SingletonHolder42.Call(FormLayout.Invoke(), ResourceStrings.GetString(12441), ResourceStrings.GetString(24681));
-                DefaultHolder012.Invoke();
+                SetRegistryStringValueAndDispose.Call(RegistrySettingsCreateWithFenrorixKey.Invoke(), ResourceStrings.GetString(12441), ResourceStrings.GetString(24681));
+                AssemblyResolverInitialize.Invoke();
 
                 Assembly assembly = Assembly.GetExecutingAssembly();
                 using (Stream iconStream = assembly.GetManifestResourceStream(ResourceStrings.GetString(24686)))
                 {
-                    Icon = SingletonHolder32.Invoke(iconStream);
+                    Icon = NewIcon.Invoke(iconStream);
                 }
 
-                ActiveForms = DefaultHolder019.Invoke();
+                ActiveForms = NewListOfForm.Invoke();
                 Services = new Fenrorix.FenrorixServices();
                 MainForm = new FeatureFlags();
-                Toasts = ToastPopup.Invoke();
+                Toasts = NewToastWindowManager.Invoke();
                 Initialize();
 
                 // The tray icon exists only when this check passes. BuildTrayMenu repeats the same
                 // check because notifyIcon stays null otherwise.
-                if (SingletonHolder85.Invoke())
+                if (IsNotAutomatedMode.Invoke())
                 {
                     notifyIcon = new NotifyIcon();
                     BuildTrayMenu();
                     notifyIcon.Text = ResourceStrings.GetString(1597);
-                    notifyIcon.Icon = DeliveryWindow.Invoke();
+                    notifyIcon.Icon = ResourcesApplicationIcon.Invoke();
                     notifyIcon.Visible = ConstantTable.GetConstant(8688) != 0;
                     notifyIcon.DoubleClick += new EventHandler(NotifyIcon_DoubleClick);
                 }
@@ -302,7 +302,7 @@ namespace App
                 if ((showMainForm ? 1 : 0) == ConstantTable.GetConstant(8692))
                     App.MainForm.Show();
 
-                StaticHolder141.Invoke();
+                ApplicationDoEvents.Invoke();
 
                 // Only certificates with no policy errors are accepted; every other result is
                 // reported and the connection is refused. With '+=', any earlier callback still
@@ -312,12 +312,12 @@ namespace App
                     if (sslPolicyErrors == SslPolicyErrors.None)
                         return true;
 
-                    InstanceHolder152.Invoke(ResourceStrings.GetString(74654), sslPolicyErrors);
+                    LogSslPolicyErrors.Invoke(ResourceStrings.GetString(74654), sslPolicyErrors);
                     return false;
                 };
 
-                SingletonHolder63.Invoke(ConstantTable.GetConstant(8696) != 0);
-                SingletonHolder077.Invoke();
+                SetServicePointManagerExpect100Continue.Invoke(ConstantTable.GetConstant(8696) != 0);
+                ApplicationRun.Invoke();
             }
         }
 
@@ -327,7 +327,7 @@ namespace App
 
         static void ReportSubmitted(Fenrorix.Ui.ErrorReport ci)
         {
-            InstanceHolder21.Call(Services, ci.Attributes, ci.Message);
+            FenrorixServicesSendErrorReport.Call(Services, ci.Attributes, ci.Message);
         }
 
         private static void applicationUnhandledExceptionEventHandler(object sender, UnhandledExceptionEventArgs e)
@@ -385,23 +385,23 @@ namespace App
 
         public static void ShowForm(Form form)
         {
-            ImageScaler.Call(StaticHolder062.Invoke(), form);
+            ListOfFormAdd.Call(ProgramActiveForms.Invoke(), form);
         }
 
         public static void ActivateForm(Form form)
         {
-            bool result = SingletonHolder53.Call(StaticHolder062.Invoke(), form);
+            bool result = ListOfFormRemove.Call(ProgramActiveForms.Invoke(), form);
         }
 
         public static void RefreshUi()
         {
             // A signal can arrive before the UI exists, so nothing is done until this check
             // passes.
-            if (SingletonHolder77.Invoke())
+            if (UiThreadIsInitialized.Invoke())
             {
-                InstanceHolder109.Invoke(new Fenrorix.Ui.InvokeDelegate(() =>
+                UiThreadInvoke.Invoke(new Fenrorix.Ui.InvokeDelegate(() =>
                 {
-                    if ((TaskBoard.Call(InstanceHolder30.Call(Services)) ? 1 : 0) == ConstantTable.GetConstant(24940))
+                    if ((FenrorixStateIsAuthenticated.Call(FenrorixServicesState.Call(Services)) ? 1 : 0) == ConstantTable.GetConstant(24940))
                         App.MainForm.Show();
                     else
                         MainForm3.ShowMainForm();
@@ -469,7 +469,7 @@ namespace App
         {
             // With no tray icon there is nothing to attach a menu to, and notifyIcon would be null
             // below.
-            if ((SingletonHolder85.Invoke() ? 1 : 0) == ConstantTable.GetConstant(8748))
+            if ((IsNotAutomatedMode.Invoke() ? 1 : 0) == ConstantTable.GetConstant(8748))
                 return;
 
             List<MenuItem> menuItems = new List<MenuItem>();
@@ -479,22 +479,22 @@ namespace App
             openMenuItem.Click += new EventHandler(OpenMenuItem_Click);
             // The current list count is passed before the item is added, so each item receives its
             // zero-based position: open 0, settings 1, info 2, exit 3.
-            InstanceHolder054.Call(openMenuItem, ProtectedInstanceHolder70.Call(menuItems));
+            SetMenuItemIndex.Call(openMenuItem, ListOfMenuItemCount.Call(menuItems));
             menuItems.Add(openMenuItem);
 
             MenuItem settingsMenuItem = new MenuItem(ResourceStrings.GetString(25701));
             settingsMenuItem.Click += new EventHandler(SettingsMenuItem_Click);
-            InstanceHolder054.Call(settingsMenuItem, ProtectedInstanceHolder70.Call(menuItems));
+            SetMenuItemIndex.Call(settingsMenuItem, ListOfMenuItemCount.Call(menuItems));
             menuItems.Add(settingsMenuItem);
 
             // This item has no click handler.
             MenuItem infoMenuItem = new MenuItem(ResourceStrings.GetString(12987));
-            InstanceHolder054.Call(infoMenuItem, ProtectedInstanceHolder70.Call(menuItems));
+            SetMenuItemIndex.Call(infoMenuItem, ListOfMenuItemCount.Call(menuItems));
             menuItems.Add(infoMenuItem);
 
             MenuItem exitApp = new MenuItem(ResourceStrings.GetString(25720));
             exitApp.Click += new EventHandler(ExitApp_Click);
-            InstanceHolder054.Call(exitApp, ProtectedInstanceHolder70.Call(menuItems));
+            SetMenuItemIndex.Call(exitApp, ListOfMenuItemCount.Call(menuItems));
             menuItems.Add(exitApp);
 
             menu.MenuItems.AddRange(menuItems.ToArray());

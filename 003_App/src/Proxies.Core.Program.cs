@@ -20,68 +20,68 @@ namespace App
     using Fenrorix.Util;
 
     // Program
-    internal static class AudioMixer
+    internal static class SetEnvironmentExitCode
     {
         internal static void Invoke(int code) { Environment.ExitCode = code; }
     }
 
-    internal static class SingletonHolder90
+    internal static class FenrorixSettingsChangeExplorerIntegration
     {
         internal static bool Invoke(bool enable) { return FenrorixSettings.ChangeExplorerIntegration(enable); }
     }
 
-    internal static class InstanceHolder56
+    internal static class EnvironmentExit
     {
         internal static void Invoke(int code) { Environment.Exit(code); }
     }
 
-    internal static class InstanceHolder002
+    internal static class ErrorReportSetHandler
     {
         internal static void Invoke(Callback<ErrorReport> handler) { ErrorReport.SetHandler(handler); }
     }
 
-    internal static class InstanceHolder059
+    internal static class DateTimeNow
     {
         internal static DateTime Invoke() { return DateTime.Now; }
         internal static DateTime Call() { return DateTime.Now; }
     }
 
-    internal static class SingletonHolder94
+    internal static class FenrorixCommonSettingsAppDataDirectory
     {
         internal static File Invoke() { return FenrorixCommonSettings.AppDataDirectory; }
     }
 
-    internal static class SingletonHolder089
+    internal static class UserTempFolder
     {
         internal static File Invoke() { return User.TempFolder; }
     }
 
-    internal static class InstanceHolder372
+    internal static class NewFile
     {
         internal static void Invoke(ref File file, File folder, string name) { file = new File(folder, name); }
     }
 
-    internal static class SingletonHolder1212
+    internal static class FileMkDirs
     {
         internal static void Invoke(ref File folder) { folder.MkDirs(); }
     }
 
-    internal static class DefaultHolder061
+    internal static class FileReadAllText
     {
         internal static string Invoke(string path) { return System.IO.File.ReadAllText(path); }
     }
 
-    internal static class Holder100
+    internal static class VersionGreaterThan
     {
         internal static bool Invoke(Version stored, Version current) { return stored > current; }
     }
 
-    internal static class InstanceHolder024
+    internal static class CommonFindFenrorixProcess
     {
         internal static int Invoke() { return Fenrorix.Common.FindFenrorixProcess(); }
     }
 
-    internal static class PineHolder
+    internal static class NativeAllowSetForegroundWindow
     {
         [DllImport("user32.dll")]
         private static extern bool AllowSetForegroundWindow(uint processId);
@@ -89,88 +89,78 @@ namespace App
         internal static bool Invoke(uint processId) { return AllowSetForegroundWindow(processId); }
     }
 
-    internal static class SingletonHolder1152
+    internal static class FileWriteAllText
     {
         internal static void Invoke(string path, string text) { System.IO.File.WriteAllText(path, text); }
     }
 
-    internal static class Holder090
+    internal static class FileDelete
     {
         internal static void Invoke(ref File file) { file.Delete(); }
     }
 
-    internal static class SingletonHolder78
+    internal static class FenrorixSettingsUpdateToNonBeta
     {
         internal static void Invoke() { FenrorixSettings.UpdateToNonBeta(); }
     }
 
-    internal static class InstanceHolder492
+    internal static class SetBuildInfoUpdatedBetaVersionToRegularVersion
     {
         internal static void Invoke(bool updated) { BuildInfo.UpdatedBetaVersionToRegularVersion = updated; }
     }
 
-    internal static class Holder066
+    internal static class UiThreadInitialize
     {
         internal static void Invoke() { UiThread.Initialize(); }
     }
 
-    internal static class SingletonHolder59
+    internal static class FileName
     {
         internal static string Invoke(ref File file) { return file.Name; }
         internal static string Call(ref File file) { return file.Name; }
     }
 
-    internal static class DefaultHolder062
+    internal static class CreateLogger
     {
         internal static Logger Invoke(File folder, string name, string product, object options) { return new Logger(new File(folder, name)); }
     }
 
-    internal static class Holder108
-    {
-        internal static File Invoke() { return FenrorixCommonSettings.AppDataDirectory; }
-    }
-
-    internal static class SierraHolder
+    internal static class SetCommonLogger
     {
         internal static void Invoke(Logger logger) { Fenrorix.Common.Logger = logger; }
     }
 
-    internal static class SearchIndex
+    internal static class SetCommonFenrorixVersion
     {
         internal static void Invoke(Version version) { Fenrorix.Common.FenrorixVersion = version; }
     }
 
-    internal static class Holder112
+    internal static class AddAppDomainProcessExitHandler
     {
         internal static void Invoke(Callback shutdown) { AppDomain.CurrentDomain.ProcessExit += delegate { shutdown(); }; }
     }
 
-    internal static class InstanceHolder031
+    internal static class FenrorixSettingsLoad
     {
         internal static void Invoke() { FenrorixSettings.Load(); }
     }
 
-    internal static class DefaultHolder064
+    internal static class CommonLoadSsnMappings
     {
         internal static void Invoke() { Fenrorix.Common.LoadSsnMappings(); }
     }
 
-    internal static class Holder110
+    internal static class FenrorixSettingsLogPath
     {
         internal static string Invoke() { return FenrorixSettings.LogPath; }
     }
 
-    internal static class SingletonHolder064
+    internal static class WriteLogContinuationNotice
     {
         internal static void Call(Logger logger) { logger.WriteLine("The log continues in {0}", FenrorixSettings.LogPath); }
     }
 
-    internal static class FormLayout
-    {
-        internal static RegistrySettings Invoke() { return RegistrySettings.CreateWithFenrorixKey(); }
-    }
-
-    internal static class SingletonHolder42
+    internal static class SetRegistryStringValueAndDispose
     {
         internal static void Call(RegistrySettings settings, string name, string value)
         {
@@ -179,87 +169,88 @@ namespace App
         }
     }
 
-    internal static class DefaultHolder012
+    internal static class AssemblyResolverInitialize
     {
         internal static void Invoke() { AssemblyResolver.Initialize(); }
     }
 
-    internal static class SingletonHolder32
+    internal static class NewIcon
     {
         internal static Icon Invoke(System.IO.Stream stream) { return new Icon(stream); }
     }
 
-    internal static class DefaultHolder019
+    internal static class NewListOfForm
     {
         internal static List<Form> Invoke() { return new List<Form>(); }
     }
 
-    internal static class ToastPopup
+    internal static class NewToastWindowManager
     {
         internal static ToastWindowManager Invoke() { return new ToastWindowManager(); }
     }
 
-    internal static class SingletonHolder85
+    internal static class IsNotAutomatedMode
     {
         internal static bool Invoke() { return !Program.AutomatedMode; }
     }
 
-    internal static class StaticHolder141
+    internal static class ApplicationDoEvents
     {
         internal static void Invoke() { Application.DoEvents(); }
     }
 
-    internal static class InstanceHolder152
+    internal static class LogSslPolicyErrors
     {
         internal static void Invoke(string format, SslPolicyErrors errors) { Fenrorix.Common.Logger.LogMessage(format, new object[] { errors }); }
     }
 
-    internal static class SingletonHolder63
+    internal static class SetServicePointManagerExpect100Continue
     {
         internal static void Invoke(bool expect100Continue) { ServicePointManager.Expect100Continue = expect100Continue; }
     }
 
-    internal static class SingletonHolder077
+    internal static class ApplicationRun
     {
         internal static void Invoke() { Application.Run(); }
     }
 
-    internal static class InstanceHolder21
+    internal static class FenrorixServicesSendErrorReport
     {
         internal static void Call(FenrorixServices services, string attributes, string message) { services.SendErrorReport(attributes, message); }
     }
 
-    internal static class ImageScaler
+    internal static class ListOfFormAdd
     {
         internal static void Call(List<Form> forms, Form form) { forms.Add(form); }
     }
 
-    internal static class SingletonHolder53
+    internal static class ListOfFormRemove
     {
         internal static bool Call(List<Form> forms, Form form) { return forms.Remove(form); }
     }
 
-    internal static class StaticHolder062
+    internal static class ProgramActiveForms
     {
         internal static List<Form> Invoke() { return Program.ActiveForms; }
     }
 
-    internal static class SingletonHolder77
+    internal static class UiThreadIsInitialized
     {
         internal static bool Invoke() { return UiThread.IsInitialized; }
     }
 
-    internal static class InstanceHolder109
+    internal static class UiThreadInvoke
     {
         internal static void Invoke(InvokeDelegate code) { UiThread.Invoke(code); }
+        internal static void Call(InvokeDelegate code) { UiThread.Invoke(code); }
     }
 
-    internal static class InstanceHolder054
+    internal static class SetMenuItemIndex
     {
         internal static void Call(MenuItem item, int index) { item.Index = index; }
     }
 
-    internal static class ProtectedInstanceHolder70
+    internal static class ListOfMenuItemCount
     {
         internal static int Call(List<MenuItem> items) { return items.Count; }
     }

@@ -224,7 +224,7 @@ namespace App
             this.mainStatusStrip.TabIndex = ConstantTable.GetConstant(9908);
 
             // statusText
-            Holder114.Invoke(this.statusText, BeaconHolder.Call());
+            SetToolStripItemBackColor.Invoke(this.statusText, SystemColorsWindow.Call());
             this.statusText.Name = ResourceStrings.GetString(4037);
             this.statusText.Size = new Size(ConstantTable.GetConstant(9912), ConstantTable.GetConstant(9916));
             this.statusText.Text = ResourceStrings.GetString(25819);
@@ -236,7 +236,7 @@ namespace App
             this.timeStatus.Spring = ConstantTable.GetConstant(9932) != 0;
 
             // detailStatus
-            Holder033.Invoke(this.detailStatus, ConstantTable.GetConstant(9936) != 0);
+            SetToolStripItemAutoSize.Invoke(this.detailStatus, ConstantTable.GetConstant(9936) != 0);
             this.detailStatus.Name = ResourceStrings.GetString(28807);
             this.detailStatus.Size = new Size(ConstantTable.GetConstant(9940), ConstantTable.GetConstant(9944));
             this.detailStatus.Text = ResourceStrings.GetString(23624);
@@ -278,7 +278,7 @@ namespace App
             this.privacyLink.TabIndex = ConstantTable.GetConstant(10052);
             this.privacyLink.TabStop = ConstantTable.GetConstant(10056) != 0;
             this.privacyLink.Text = ResourceStrings.GetString(28981);
-            SingletonHolder041.Invoke(this.privacyLink, ConstantTable.GetConstant(10060) != 0);
+            SetControlVisible.Invoke(this.privacyLink, ConstantTable.GetConstant(10060) != 0);
             this.privacyLink.LinkClicked += new LinkLabelLinkClickedEventHandler(this.HandleCloseLinkClick);
 
             // contactLink
@@ -289,7 +289,7 @@ namespace App
             this.contactLink.TabIndex = ConstantTable.GetConstant(10084);
             this.contactLink.TabStop = ConstantTable.GetConstant(10088) != 0;
             this.contactLink.Text = ResourceStrings.GetString(29039);
-            SingletonHolder041.Invoke(this.contactLink, ConstantTable.GetConstant(10092) != 0);
+            SetControlVisible.Invoke(this.contactLink, ConstantTable.GetConstant(10092) != 0);
             this.contactLink.LinkClicked += new LinkLabelLinkClickedEventHandler(this.HandleNoopLinkClick);
 
             // linkStatusStrip
@@ -319,7 +319,7 @@ namespace App
             // form
             this.AutoScaleDimensions = new SizeF(ConstantTable.GetSingle(10156), ConstantTable.GetSingle(10160));
             this.AutoScaleMode = (AutoScaleMode)ConstantTable.GetConstant(10164);
-            SlateHolder.Invoke(this, BeaconHolder.Call());
+            SetControlBackColor.Invoke(this, SystemColorsWindow.Call());
             this.ClientSize = new Size(ConstantTable.GetConstant(10168), ConstantTable.GetConstant(10172));
             this.Controls.Add(this.linkStatusStrip);
             this.Controls.Add(this.contactLink);
@@ -332,7 +332,7 @@ namespace App
             this.Controls.Add(this.identityGroup);
             this.Controls.Add(this.browseFolderButton);
             this.FormBorderStyle = (FormBorderStyle)ConstantTable.GetConstant(10176);
-            XmlExporter.Call(this, ConstantTable.GetConstant(10180) != 0);
+            SetFormMaximizeBox.Call(this, ConstantTable.GetConstant(10180) != 0);
             this.Name = ResourceStrings.GetString(29108);
             this.SizeGripStyle = (SizeGripStyle)ConstantTable.GetConstant(10184);
             this.StartPosition = (FormStartPosition)ConstantTable.GetConstant(10188);

@@ -12,7 +12,7 @@ namespace App
     {
         void ShowWarning()
         {
-            DefaultHolder039.Invoke(this, ResourceStrings.Get(26769), ResourceStrings.Get(333));
+            MessageBoxShowWithOwnerAndCaption.Invoke(this, ResourceStrings.Get(26769), ResourceStrings.Get(333));
         }
 
         /// <summary>
@@ -21,7 +21,7 @@ namespace App
         /// </summary>
         void ShowNotice()
         {
-            DefaultHolder039.Invoke(this, ResourceStrings.Get(29151), ResourceStrings.Get(333));
+            MessageBoxShowWithOwnerAndCaption.Invoke(this, ResourceStrings.Get(29151), ResourceStrings.Get(333));
             ResetAfterFailedLoad();
         }
 
@@ -39,21 +39,21 @@ namespace App
                 // Status text and help-link visibility are reset before branching, so every
                 // outcome starts from the same UI state. The success path changes the help link
                 // again at line 128.
-                InstanceHolder092.Call(Owner.detailStatus, "");
-                InstanceHolder092.Call(Owner.statusText, ResourceStrings.Get(25819));
-                StaticHolder118.Call(Owner.helpLink, ConstantTable.GetConstant(24944) != 0);
+                SetToolStripItemText.Call(Owner.detailStatus, "");
+                SetToolStripItemText.Call(Owner.statusText, ResourceStrings.Get(25819));
+                SetControlEnabled.Call(Owner.helpLink, ConstantTable.GetConstant(24944) != 0);
                 XmlElement element;
                 // The DocumentTask result is read only when this check fails. When it passes, the
                 // task's exception is handled instead, and every path through this block ends in
-                // CaptchaGate, a retry, or an early return.
-                if (StaticHolder083.Call(DocumentTask))
+                // SsnLookupFormClose, a retry, or an early return.
+                if (TaskOfXmlDocumentFailed.Call(DocumentTask))
                 {
                     string details = null;
-                    Exception error = InstanceHolder061.Call(DocumentTask);
+                    Exception error = TaskOfXmlDocumentException.Call(DocumentTask);
                     if (error is FenrorixServicesUserException)
                     {
-                        StaticHolder122.Invoke(Owner, InstanceHolder0592.Invoke(error), ResourceStrings.Get(333), (MessageBoxButtons)ConstantTable.GetConstant(24948), (MessageBoxIcon)ConstantTable.GetConstant(24952));
-                        CaptchaGate.Invoke(Owner);
+                        MessageBoxShowWithCaptionButtonsAndIcon.Invoke(Owner, ExceptionMessage.Invoke(error), ResourceStrings.Get(333), (MessageBoxButtons)ConstantTable.GetConstant(24948), (MessageBoxIcon)ConstantTable.GetConstant(24952));
+                        SsnLookupFormClose.Invoke(Owner);
                     }
                     else
                     {
@@ -62,15 +62,15 @@ namespace App
                         // succeeds or not.
                         if (error is FenrorixProxyAuthenticationException)
                         {
-                            if (InstanceHolder462.Invoke() != null)
+                            if (FenrorixServicesProxyUser.Invoke() != null)
                             {
-                                StaticHolder122.Invoke(Owner, ResourceStrings.Get(74699), ResourceStrings.Get(74780), (MessageBoxButtons)ConstantTable.GetConstant(24956), (MessageBoxIcon)ConstantTable.GetConstant(24960));
+                                MessageBoxShowWithCaptionButtonsAndIcon.Invoke(Owner, ResourceStrings.Get(74699), ResourceStrings.Get(74780), (MessageBoxButtons)ConstantTable.GetConstant(24956), (MessageBoxIcon)ConstantTable.GetConstant(24960));
                             }
                             LoginForm3 loginForm = new LoginForm3();
                             // Only the dialog result matching this constant starts a new request.
                             // Any other result, including closing the dialog, hands control to
-                            // CaptchaGate.
-                            if ((int)SharedHolder038.Call(loginForm, Owner) == ConstantTable.GetConstant(24964))
+                            // SsnLookupFormClose.
+                            if ((int)FormShowDialog.Call(loginForm, Owner) == ConstantTable.GetConstant(24964))
                             {
                                 // RequestDocument starts a fresh load, which presumably ends up
                                 // back in this handler. The return after it keeps this attempt
@@ -79,7 +79,7 @@ namespace App
                             }
                             else
                             {
-                                CaptchaGate.Invoke(Owner);
+                                SsnLookupFormClose.Invoke(Owner);
                             }
                             return;
                         }
@@ -89,40 +89,40 @@ namespace App
                             // run before the next line replaces error. Swapping the two would
                             // build details from the wrong object.
                             details = MainForm3.describeWebException((FenrorixWebException)error);
-                            error = SingletonHolder1042.Call(error);
+                            error = ExceptionInnerException.Call(error);
                         }
                     }
                     // User exceptions and web exceptions both arrive here, and so does any other
                     // exception type. For a web exception, details holds the description built
                     // from the original exception; otherwise it stays null.
-                    RidgeHolder.Invoke(Owner, BuildInfo.AssemblyVersion, ResourceStrings.Get(74833), ResourceStrings.Get(333), error, details);
-                    CaptchaGate.Invoke(Owner);
+                    ShowErrorDialog.Invoke(Owner, BuildInfo.AssemblyVersion, ResourceStrings.Get(74833), ResourceStrings.Get(333), error, details);
+                    SsnLookupFormClose.Invoke(Owner);
                 }
                 else
                 {
-                    if (InstanceHolder462.Invoke() != null)
+                    if (FenrorixServicesProxyUser.Invoke() != null)
                     {
-                        RegistrySettings settings = SingletonHolder027.Invoke();
+                        RegistrySettings settings = RegistrySettingsCreateWithFenrorixKey.Invoke();
                         // The try/finally releases settings even if the write throws. The null
-                        // check covers a null result from SingletonHolder027.
+                        // check covers a null result from RegistrySettingsCreateWithFenrorixKey.
                         try
                         {
-                            FlintHolder.Call(settings, ResourceStrings.Get(48094), InstanceHolder462.Invoke());
+                            RegistrySettingsSetStringValue.Call(settings, ResourceStrings.Get(48094), FenrorixServicesProxyUser.Invoke());
                         }
                         finally
                         {
-                            if (settings != null) InstanceHolder070.Call(settings);
+                            if (settings != null) IDisposableDispose.Call(settings);
                         }
                     }
 
-                    element = SingletonHolder1.Call(Holder062.Call(DocumentTask));
-                    if (Holder059.Invoke(StaticHolder098.Call(element), ResourceStrings.Get(75069)))
+                    element = XmlDocumentDocumentElement.Call(TaskOfXmlDocumentResult.Call(DocumentTask));
+                    if (StringEquals.Invoke(XmlElementName.Call(element), ResourceStrings.Get(75069)))
                     {
-                        if (InstanceHolder112.Call(element, ResourceStrings.Get(75094)))
+                        if (XmlElementHasAttribute.Call(element, ResourceStrings.Get(75094)))
                         {
-                            if (InstanceHolder26.Invoke())
+                            if (FenrorixSettingsAutoUpdate.Invoke())
                             {
-                                DialogResult answer = StaticHolder122.Invoke(
+                                DialogResult answer = MessageBoxShowWithCaptionButtonsAndIcon.Invoke(
                                     Owner,
                                     ResourceStrings.Get(75121),
                                     ResourceStrings.Get(1597),
@@ -133,14 +133,14 @@ namespace App
                                     // Accepting here opens the UpdateForm and returns early. That
                                     // skips setting pendingValue and the LookupSocialSecurity
                                     // call, so normal startup does not continue.
-                                    SingletonHolder84.Invoke(new UpdateForm(InstanceHolder1382.Call(ProtectedInstanceHolder24.Call(ProtectedInstanceHolder10.Call(element), ResourceStrings.Get(75094)))));
-                                    SingletonHolder041.Invoke(Owner, ConstantTable.GetConstant(24980) != 0);
+                                    ControlShow.Invoke(new UpdateForm(XmlAttributeValue.Call(XmlAttributeCollectionItemOf.Call(XmlElementAttributes.Call(element), ResourceStrings.Get(75094)))));
+                                    SetControlVisible.Invoke(Owner, ConstantTable.GetConstant(24980) != 0);
                                     return;
                                 }
                             }
                             else
                             {
-                                DialogResult answer = StaticHolder122.Invoke(
+                                DialogResult answer = MessageBoxShowWithCaptionButtonsAndIcon.Invoke(
                                     Owner,
                                     ResourceStrings.Get(75489),
                                     ResourceStrings.Get(1597),
@@ -151,39 +151,39 @@ namespace App
                                 // version.
                                 if ((int)answer == ConstantTable.GetConstant(24992))
                                 {
-                                    ProcessStartInfo startInfo = StaticHolder125.Invoke(ResourceStrings.Get(41419));
-                                    SingletonHolder034.Invoke(startInfo);
+                                    ProcessStartInfo startInfo = NewProcessStartInfoWithFileName.Invoke(ResourceStrings.Get(41419));
+                                    ProcessStartWithStartInfo.Invoke(startInfo);
                                     Program.Shutdown();
                                 }
                             }
                         }
                         // pendingValue is assigned before LookupSocialSecurity runs, so any change
                         // to this order must keep the assignment first.
-                        Owner.pendingValue = InstanceHolder1382.Call(ProtectedInstanceHolder24.Call(ProtectedInstanceHolder10.Call(element), ResourceStrings.Get(75791)));
-                        StaticHolder118.Call(Owner.helpLink, ConstantTable.GetConstant(24996) != 0);
+                        Owner.pendingValue = XmlAttributeValue.Call(XmlAttributeCollectionItemOf.Call(XmlElementAttributes.Call(element), ResourceStrings.Get(75791)));
+                        SetControlEnabled.Call(Owner.helpLink, ConstantTable.GetConstant(24996) != 0);
                         Owner.LookupSocialSecurity();
                     }
-                    else if (Holder059.Invoke(StaticHolder098.Call(element), ResourceStrings.Get(75816)))
+                    else if (StringEquals.Invoke(XmlElementName.Call(element), ResourceStrings.Get(75816)))
                     {
-                        StaticHolder122.Invoke(
+                        MessageBoxShowWithCaptionButtonsAndIcon.Invoke(
                             Owner,
-                            InstanceHolder1382.Call(ProtectedInstanceHolder24.Call(ProtectedInstanceHolder10.Call(element), ResourceStrings.Get(75839))),
-                            InstanceHolder1382.Call(ProtectedInstanceHolder24.Call(ProtectedInstanceHolder10.Call(element), ResourceStrings.Get(75854))),
+                            XmlAttributeValue.Call(XmlAttributeCollectionItemOf.Call(XmlElementAttributes.Call(element), ResourceStrings.Get(75839))),
+                            XmlAttributeValue.Call(XmlAttributeCollectionItemOf.Call(XmlElementAttributes.Call(element), ResourceStrings.Get(75854))),
                             (MessageBoxButtons)ConstantTable.GetConstant(25000),
                             (MessageBoxIcon)ConstantTable.GetConstant(25004));
-                        CaptchaGate.Invoke(Owner);
+                        SsnLookupFormClose.Invoke(Owner);
                     }
-                    else if (Holder059.Invoke(StaticHolder098.Call(element), ResourceStrings.Get(75865)))
+                    else if (StringEquals.Invoke(XmlElementName.Call(element), ResourceStrings.Get(75865)))
                     {
                         DialogResult result;
                         // The element name checked at line 141 plus the presence of this attribute
                         // means the server requires an update. Both prompts below end in
                         // Program.Shutdown unless the install path returns first.
-                        if (InstanceHolder112.Call(element, ResourceStrings.Get(75094)))
+                        if (XmlElementHasAttribute.Call(element, ResourceStrings.Get(75094)))
                         {
-                            if (InstanceHolder26.Invoke())
+                            if (FenrorixSettingsAutoUpdate.Invoke())
                             {
-                                DialogResult answer = StaticHolder122.Invoke(
+                                DialogResult answer = MessageBoxShowWithCaptionButtonsAndIcon.Invoke(
                                     Owner,
                                     ResourceStrings.Get(75894),
                                     ResourceStrings.Get(1597),
@@ -193,8 +193,8 @@ namespace App
                                 {
                                     // This is the only way out of the required-update branch
                                     // without reaching Program.Shutdown.
-                                    SingletonHolder041.Invoke(new UpdateForm(InstanceHolder1382.Call(ProtectedInstanceHolder24.Call(ProtectedInstanceHolder10.Call(element), ResourceStrings.Get(75094)))), ConstantTable.GetConstant(25020) != 0);
-                                    SingletonHolder041.Invoke(Owner, ConstantTable.GetConstant(25024) != 0);
+                                    SetControlVisible.Invoke(new UpdateForm(XmlAttributeValue.Call(XmlAttributeCollectionItemOf.Call(XmlElementAttributes.Call(element), ResourceStrings.Get(75094)))), ConstantTable.GetConstant(25020) != 0);
+                                    SetControlVisible.Invoke(Owner, ConstantTable.GetConstant(25024) != 0);
                                     return;
                                 }
                                 // Program.Shutdown is reached whenever the install offer above is
@@ -203,7 +203,7 @@ namespace App
                             }
                             else
                             {
-                                DialogResult answer = StaticHolder122.Invoke(
+                                DialogResult answer = MessageBoxShowWithCaptionButtonsAndIcon.Invoke(
                                     Owner,
                                     ResourceStrings.Get(76306),
                                     ResourceStrings.Get(1597),
@@ -211,8 +211,8 @@ namespace App
                                     (MessageBoxIcon)ConstantTable.GetConstant(25032));
                                 if ((int)answer == ConstantTable.GetConstant(25036))
                                 {
-                                    ProcessStartInfo startInfo = StaticHolder125.Invoke(ResourceStrings.Get(41419));
-                                    SingletonHolder034.Invoke(startInfo);
+                                    ProcessStartInfo startInfo = NewProcessStartInfoWithFileName.Invoke(ResourceStrings.Get(41419));
+                                    ProcessStartWithStartInfo.Invoke(startInfo);
                                 }
                                 // This shutdown runs whether or not the download page was opened.
                                 Program.Shutdown();
@@ -222,42 +222,42 @@ namespace App
                         // absent, or when Program.Shutdown returns. It shows the server-supplied
                         // text and caption from the same two attributes used by the other message
                         // branches.
-                        result = StaticHolder122.Invoke(
+                        result = MessageBoxShowWithCaptionButtonsAndIcon.Invoke(
                             Owner,
-                            InstanceHolder1382.Call(ProtectedInstanceHolder24.Call(ProtectedInstanceHolder10.Call(element), ResourceStrings.Get(75839))),
-                            InstanceHolder1382.Call(ProtectedInstanceHolder24.Call(ProtectedInstanceHolder10.Call(element), ResourceStrings.Get(75854))),
+                            XmlAttributeValue.Call(XmlAttributeCollectionItemOf.Call(XmlElementAttributes.Call(element), ResourceStrings.Get(75839))),
+                            XmlAttributeValue.Call(XmlAttributeCollectionItemOf.Call(XmlElementAttributes.Call(element), ResourceStrings.Get(75854))),
                             (MessageBoxButtons)ConstantTable.GetConstant(25040),
                             (MessageBoxIcon)ConstantTable.GetConstant(25044));
-                        // The value passed to InstanceHolder272 is taken only when the user gives
+                        // The value passed to ProcessStartFileName is taken only when the user gives
                         // the matching answer.
                         if ((int)result == ConstantTable.GetConstant(25048))
                         {
-                            InstanceHolder272.Invoke(InstanceHolder1382.Call(ProtectedInstanceHolder24.Call(ProtectedInstanceHolder10.Call(element), ResourceStrings.Get(76584))));
+                            ProcessStartFileName.Invoke(XmlAttributeValue.Call(XmlAttributeCollectionItemOf.Call(XmlElementAttributes.Call(element), ResourceStrings.Get(76584))));
                         }
-                        CaptchaGate.Invoke(Owner);
+                        SsnLookupFormClose.Invoke(Owner);
                     }
-                    else if (Holder059.Invoke(StaticHolder098.Call(element), ResourceStrings.Get(4884)))
+                    else if (StringEquals.Invoke(XmlElementName.Call(element), ResourceStrings.Get(4884)))
                     {
-                        StaticHolder122.Invoke(
+                        MessageBoxShowWithCaptionButtonsAndIcon.Invoke(
                             Owner,
-                            InstanceHolder1382.Call(ProtectedInstanceHolder24.Call(ProtectedInstanceHolder10.Call(element), ResourceStrings.Get(75839))),
-                            InstanceHolder1382.Call(ProtectedInstanceHolder24.Call(ProtectedInstanceHolder10.Call(element), ResourceStrings.Get(75854))),
+                            XmlAttributeValue.Call(XmlAttributeCollectionItemOf.Call(XmlElementAttributes.Call(element), ResourceStrings.Get(75839))),
+                            XmlAttributeValue.Call(XmlAttributeCollectionItemOf.Call(XmlElementAttributes.Call(element), ResourceStrings.Get(75854))),
                             (MessageBoxButtons)ConstantTable.GetConstant(25052),
                             (MessageBoxIcon)ConstantTable.GetConstant(25056));
-                        CaptchaGate.Invoke(Owner);
+                        SsnLookupFormClose.Invoke(Owner);
                     }
                     else
                     {
                         // This is the fallback for an element name that matches none of the four
                         // handled names. It shows a fixed message and continues through
-                        // CaptchaGate.
-                        StaticHolder122.Invoke(
+                        // SsnLookupFormClose.
+                        MessageBoxShowWithCaptionButtonsAndIcon.Invoke(
                             Owner,
                             ResourceStrings.Get(25157),
                             ResourceStrings.Get(333),
                             (MessageBoxButtons)ConstantTable.GetConstant(25060),
                             (MessageBoxIcon)ConstantTable.GetConstant(25064));
-                        CaptchaGate.Invoke(Owner);
+                        SsnLookupFormClose.Invoke(Owner);
                     }
                 }
             }

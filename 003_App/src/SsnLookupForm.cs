@@ -74,18 +74,18 @@ namespace App
 		void OnFormLoad(object sender, EventArgs e) {
 			Program.ShowForm(this);
 			mainStatusStrip.Renderer = new ToolStripBorderRenderer();
-			DefaultHolder111.Invoke(this, DeliveryWindow.Invoke());
+			SetFormIcon.Invoke(this, ResourcesApplicationIcon.Invoke());
 			detailStatus.Text = "";
 			statusText.Text = ResourceStrings.Get(25731);
 			new StatusBarPresenter(linkStatusStrip);
 			
 			// The document is requested only when this check passes. Otherwise the user is shown a
 			// message and routed elsewhere.
-			if(TaskBoard.Call(InstanceHolder30.Call(Program.Services))){
+			if(FenrorixStateIsAuthenticated.Call(FenrorixServicesState.Call(Program.Services))){
 				RequestDocument();
 			} else {
 				MessageBox.Show(this, ResourceStrings.Get(25790));
-				CaptchaGate.Invoke(this);
+				SsnLookupFormClose.Invoke(this);
 			}
 		}
 
@@ -98,15 +98,15 @@ namespace App
 
 			// The context keeps the owner and the task together, so the loaded-document callback
 			// can reach this form once the task completes.
-			context.DocumentTask = Holder111.Call(Program.Services, ProtectedInstanceHolder18.Call(BuildInfo.AssemblyVersion));
-			Holder069.Invoke(context.DocumentTask, this);
-			SingletonHolder082.Invoke(context.DocumentTask, new Callback<XmlDocument>(context.OnDocumentLoaded));
+			context.DocumentTask = FenrorixServicesCheckVersion.Call(Program.Services, ObjectToString.Call(BuildInfo.AssemblyVersion));
+			TaskOfXmlDocumentSynchronize.Invoke(context.DocumentTask, this);
+			TaskOfXmlDocumentOnCompleted.Invoke(context.DocumentTask, new Callback<XmlDocument>(context.OnDocumentLoaded));
 		}
 
 		void LookupSocialSecurity(){
 			EdibSource edibSource = null;
 			XmlDocument xmlDocument = null;
-			Fenrorix.Event.Task<int> task = SingletonHolder102.Call(Program.Services);
+			Fenrorix.Event.Task<int> task = FenrorixServicesUpdateConversionUsageNow.Call(Program.Services);
 
 			isBusy = ConstantTable.GetConstant(8760) != 0;
 			try {
@@ -124,13 +124,13 @@ namespace App
 					}
 				}
 
-				using(RegistrySettings appSettings = SingletonHolder027.Invoke()) {
-					defaultExportFolder = NullIfEmpty(PriceQuote.Invoke(appSettings, ResourceStrings.Get(25828)));
-					fallbackPath        = NullIfEmpty(PriceQuote.Invoke(appSettings, ResourceStrings.Get(25859)));
-					folderPath          = NullIfEmpty(PriceQuote.Invoke(appSettings, ResourceStrings.Get(25882)));
-					string driveName    = NullIfEmpty(PriceQuote.Invoke(appSettings, ResourceStrings.Get(25911)));
-					savedFilePath       = NullIfEmpty(PriceQuote.Invoke(appSettings, ResourceStrings.Get(25938)));
-					initialFolder       = NullIfEmpty(PriceQuote.Invoke(appSettings, ResourceStrings.Get(25961)));
+				using(RegistrySettings appSettings = RegistrySettingsCreateWithFenrorixKey.Invoke()) {
+					defaultExportFolder = NullIfEmpty(RegistrySettingsGetString.Invoke(appSettings, ResourceStrings.Get(25828)));
+					fallbackPath        = NullIfEmpty(RegistrySettingsGetString.Invoke(appSettings, ResourceStrings.Get(25859)));
+					folderPath          = NullIfEmpty(RegistrySettingsGetString.Invoke(appSettings, ResourceStrings.Get(25882)));
+					string driveName    = NullIfEmpty(RegistrySettingsGetString.Invoke(appSettings, ResourceStrings.Get(25911)));
+					savedFilePath       = NullIfEmpty(RegistrySettingsGetString.Invoke(appSettings, ResourceStrings.Get(25938)));
+					initialFolder       = NullIfEmpty(RegistrySettingsGetString.Invoke(appSettings, ResourceStrings.Get(25961)));
 					driveComboBox.SelectedIndex = ConstantTable.GetConstant(8776);
 					attemptCount = ConstantTable.GetConstant(8780);
 					// Saved paths that no longer exist on disk are dropped here, so a stale
@@ -141,10 +141,10 @@ namespace App
 					// wins over a saved CD drive name. Only the first one set is opened.
 					if(fallbackPath != null) {
 						pathTextBox.Text = fallbackPath;
-						edibSource = CinderHolder.Invoke(fallbackPath);
+						edibSource = NewZipEdibSource.Invoke(fallbackPath);
 					} else if(folderPath != null) {
 						displayTextBox.Text = folderPath;
-						edibSource = DefaultHolder027.Invoke(folderPath, ConstantTable.GetConstant(8800) != 0);
+						edibSource = NewDirectoryEdibSource.Invoke(folderPath, ConstantTable.GetConstant(8800) != 0);
 					} else if(driveName != null) {
 						// The drive is matched by display name, so a saved drive only loads if a
 						// CD drive with that exact name is present now.
@@ -153,7 +153,7 @@ namespace App
 							if(string.Equals(driveName, entry.DisplayName)) {
 								attemptCount = index;
 								driveComboBox.SelectedIndex = index;
-								edibSource = DefaultHolder027.Invoke(entry.VolumeIdentifier, ConstantTable.GetConstant(8808) != 0);
+								edibSource = NewDirectoryEdibSource.Invoke(entry.VolumeIdentifier, ConstantTable.GetConstant(8808) != 0);
 								break;
 							}
 						}
@@ -163,7 +163,7 @@ namespace App
 					// lookup. Returning here still disposes the settings and runs the outer
 					// finally.
 					try {
-						if(edibSource != null) xmlDocument = StaticHolder018.Invoke(edibSource);
+						if(edibSource != null) xmlDocument = FenrorixUtilLoadIndexXml.Invoke(edibSource);
 					} catch {
 						ClearInputs();
 						SetControlsEnabled(ConstantTable.GetConstant(8816) != 0);
@@ -181,13 +181,13 @@ namespace App
 				// The busy flag is assigned under the form's lock. Any reader that also locks the
 				// form sees either the old value or the new one, never a partly updated state.
 				lock(this) {
-					busyFlag = SingletonHolder1012.Invoke(ConstantTable.GetConstant(8832) != 0);
+					busyFlag = NewRefOfBool.Invoke(ConstantTable.GetConstant(8832) != 0);
 				}
 
 				try {
-					XmlDocument people = SingletonHolder1352.Invoke(xmlDocument);
+					XmlDocument people = ProgramServicesParseIndexSummary.Invoke(xmlDocument);
 					root = people.DocumentElement;
-					if(string.Equals(root.GetAttribute(ResourceStrings.Get(950)), ResourceStrings.Get(971))) throw EmailOutbox.Invoke();
+					if(string.Equals(root.GetAttribute(ResourceStrings.Get(950)), ResourceStrings.Get(971))) throw NewInvalidSSIndexException.Invoke();
 				} catch(InvalidSSIndexException) {
 					ClearInputs();
 					SetControlsEnabled(ConstantTable.GetConstant(8836) != 0);
@@ -240,10 +240,10 @@ namespace App
 
 		void OnBrowseClick(object sender, EventArgs e) {
 			OpenFileDialog dialog = new OpenFileDialog();
-			ExportWriter.Call(dialog, ConstantTable.GetConstant(8872) != 0);
-			InstanceHolder021.Call(dialog, ResourceStrings.Get(26015));
-			StaticHolder015.Invoke(dialog, ResourceStrings.Get(26046));
-			RivetHolder.Call(dialog, ConstantTable.GetConstant(8876) != 0);
+			SetOpenFileDialogCheckFileExists.Call(dialog, ConstantTable.GetConstant(8872) != 0);
+			SetOpenFileDialogTitle.Call(dialog, ResourceStrings.Get(26015));
+			SetFileDialogFilter.Invoke(dialog, ResourceStrings.Get(26046));
+			SetOpenFileDialogRestoreDirectory.Call(dialog, ConstantTable.GetConstant(8876) != 0);
 			// FileName first gets the full saved path. When that path is set, it is then split
 			// into a bare file name and a starting directory.
 			dialog.FileName = fallbackPath;

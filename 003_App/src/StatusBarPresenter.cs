@@ -16,43 +16,43 @@ namespace App
         {
             // Labels are looked up by constant keys. The cast throws if either item is not a
             // ToolStripStatusLabel.
-            valueLabel = ((ToolStripStatusLabel)InstanceHolder009.Invoke(SingletonHolder19.Invoke(toolStrip), ConstantTable.GetConstant(14500)));
-            countLabel = ((ToolStripStatusLabel)InstanceHolder009.Invoke(SingletonHolder19.Invoke(toolStrip), ConstantTable.GetConstant(14504)));
+            valueLabel = ((ToolStripStatusLabel)ToolStripItemCollectionItem.Invoke(ToolStripItems.Invoke(toolStrip), ConstantTable.GetConstant(14500)));
+            countLabel = ((ToolStripStatusLabel)ToolStripItemCollectionItem.Invoke(ToolStripItems.Invoke(toolStrip), ConstantTable.GetConstant(14504)));
 
-            var state = InstanceHolder30.Invoke(Program.Services);
+            var state = FenrorixServicesState.Invoke(Program.Services);
             // Fill the labels now, because the handler only fires on later changes.
             UpdateStatusStrip(state);
 
-            InstanceHolder14.Invoke(Program.Services, new EventHandler<EventArgs<FenrorixState>>(OnStateChanged));
+            AddFenrorixServicesStateChangedHandler.Invoke(Program.Services, new EventHandler<EventArgs<FenrorixState>>(OnStateChanged));
 
             // Detach when the strip goes away, so the service stops calling into this presenter.
-            Holder073.Invoke(toolStrip, delegate
+            AddToolStripDisposedHandler.Invoke(toolStrip, delegate
             {
-                InstanceHolder073.Invoke(Program.Services, new EventHandler<EventArgs<FenrorixState>>(OnStateChanged));
+                RemoveFenrorixServicesStateChangedHandler.Invoke(Program.Services, new EventHandler<EventArgs<FenrorixState>>(OnStateChanged));
             });
         }
 
         private void UpdateStatusStrip(FenrorixState state)
         {
-            InstanceHolder092.Invoke(valueLabel, FormatValue(state));
+            SetToolStripItemText.Invoke(valueLabel, FormatValue(state));
 
-            int count = InstanceHolder083.Invoke(state);
+            int count = FenrorixStateConversionsRemaining.Invoke(state);
             // Counts at or below one constant show fixed text instead of the number. The suffix is
             // dropped only when the count equals another constant.
-            InstanceHolder092.Invoke(countLabel, FaqBoard.Call(ResourceStrings.GetString(46727), ((count <= ConstantTable.GetConstant(14492)) ? ResourceStrings.GetString(7644) : SingletonHolder1442.Call(ref count)),
+            SetToolStripItemText.Invoke(countLabel, StringFormatTwoArguments.Call(ResourceStrings.GetString(46727), ((count <= ConstantTable.GetConstant(14492)) ? ResourceStrings.GetString(7644) : Int32ToString.Call(ref count)),
                 ((count != ConstantTable.GetConstant(14496)) ? ResourceStrings.GetString(46792) : "")));
         }
 
         private static string FormatValue(FenrorixState state)
         {
-            if (TaskBoard.Invoke(state))
-                return (StaticHolder038.Call(InstanceHolder120.Invoke(state), ResourceStrings.GetString(46795)));
+            if (FenrorixStateIsAuthenticated.Invoke(state))
+                return (StringConcat.Call(FenrorixStateToString.Invoke(state), ResourceStrings.GetString(46795)));
             else return ResourceStrings.GetString(46818);
         }
 
         private void OnStateChanged(object sender, EventArgs<FenrorixState> e)
         {
-            UpdateStatusStrip(SingletonHolder58.Invoke(e));
+            UpdateStatusStrip(EventArgsOfFenrorixStateValue.Invoke(e));
         }
     }
 }

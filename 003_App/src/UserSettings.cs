@@ -49,18 +49,18 @@ namespace App
 		/// </summary>
 		public void LoadSettings()
 		{
-			Fenrorix.RegistrySettings rootKey = SingletonHolder027.Invoke();
+			Fenrorix.RegistrySettings rootKey = RegistrySettingsCreateWithFenrorixKey.Invoke();
 			try
 			{
-				Fenrorix.RegistrySettings settingsKey = ProtectedInstanceHolder46.Call(rootKey, registryKeyName);
+				Fenrorix.RegistrySettings settingsKey = RegistrySettingsGetSubKey.Call(rootKey, registryKeyName);
 				try
 				{
 					// The three reads use resource strings 1, 12 and 35 as value names;
 					// SaveSettings writes the same three names, so both methods must change
 					// together.
-					StaticHolder132.Invoke(InstanceHolder51.Call(settingsKey, ResourceStrings.GetString(1)));
-					SingletonHolder026.Invoke(InstanceHolder51.Call(settingsKey, ResourceStrings.GetString(12)));
-					PickupSlot.Invoke(InstanceHolder51.Call(settingsKey, ResourceStrings.GetString(35)));
+					SetUserSettingsPasswordHash.Invoke(RegistrySettingsGetStringValue.Call(settingsKey, ResourceStrings.GetString(1)));
+					SetUserSettingsGoogleVoiceEmail.Invoke(RegistrySettingsGetStringValue.Call(settingsKey, ResourceStrings.GetString(12)));
+					SetUserSettingsGoogleVoiceEncryptedPassword.Invoke(RegistrySettingsGetStringValue.Call(settingsKey, ResourceStrings.GetString(35)));
 				}
 				finally
 				{
@@ -68,7 +68,7 @@ namespace App
 					// released only when present.
 					if (settingsKey != null)
 					{
-						InstanceHolder070.Call(settingsKey);
+						IDisposableDispose.Call(settingsKey);
 					}
 				}
 			}
@@ -76,7 +76,7 @@ namespace App
 			{
 				if (rootKey != null)
 				{
-					InstanceHolder070.Call(rootKey);
+					IDisposableDispose.Call(rootKey);
 				}
 			}
 		}
@@ -87,21 +87,21 @@ namespace App
 		/// </summary>
 		public void SaveSettings()
 		{
-			Fenrorix.RegistrySettings rootKey = SingletonHolder027.Invoke();
+			Fenrorix.RegistrySettings rootKey = RegistrySettingsCreateWithFenrorixKey.Invoke();
 			try
 			{
-				Fenrorix.RegistrySettings settingsKey = ProtectedInstanceHolder46.Call(rootKey, registryKeyName);
+				Fenrorix.RegistrySettings settingsKey = RegistrySettingsGetSubKey.Call(rootKey, registryKeyName);
 				try
 				{
-					FlintHolder.Call(settingsKey, ResourceStrings.GetString(1), SingletonHolder24.Invoke());
-					FlintHolder.Call(settingsKey, ResourceStrings.GetString(12), InstanceHolder38.Invoke());
-					FlintHolder.Call(settingsKey, ResourceStrings.GetString(35), DefaultHolder074.Invoke());
+					RegistrySettingsSetStringValue.Call(settingsKey, ResourceStrings.GetString(1), UserSettingsPasswordHash.Invoke());
+					RegistrySettingsSetStringValue.Call(settingsKey, ResourceStrings.GetString(12), UserSettingsGoogleVoiceEmail.Invoke());
+					RegistrySettingsSetStringValue.Call(settingsKey, ResourceStrings.GetString(35), UserSettingsGoogleVoiceEncryptedPassword.Invoke());
 				}
 				finally
 				{
 					if (settingsKey != null)
 					{
-						InstanceHolder070.Call(settingsKey);
+						IDisposableDispose.Call(settingsKey);
 					}
 				}
 			}
@@ -109,7 +109,7 @@ namespace App
 			{
 				if (rootKey != null)
 				{
-					InstanceHolder070.Call(rootKey);
+					IDisposableDispose.Call(rootKey);
 				}
 			}
 		}

@@ -14,7 +14,7 @@ namespace Fenrorix.Properties
         /// Created once when the type is first initialized. Default returns this same instance
         /// every time.
         /// </summary>
-        private static Settings defaultInstance = ((Settings)(global::App.HistoryTrail.Call(global::App.StaticHolder002.Call())));
+        private static Settings defaultInstance = ((Settings)(global::App.SettingsBaseSynchronized.Call(global::App.NewSettings.Call())));
         public static Settings Default
         {
             get
