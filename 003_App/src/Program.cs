@@ -161,7 +161,7 @@ namespace App
                     {
                         // The signal is written to the file the running instance watches. That
                         // instance's FileSystemWatcher sees the change and calls RefreshUi.
-                        bool allowed = NativeAllowSetForegroundWindow.Invoke((uint)instanceId);
+                        bool allowed = User32AllowSetForegroundWindow.Invoke((uint)instanceId);
                         FileWriteAllText.Invoke(FileFullName.Invoke(ref signalFile), ResourceStrings.GetString(23963));
                         FileDelete.Invoke(ref signalFile);
                         Shutdown();
@@ -193,7 +193,7 @@ namespace App
                     {
                         try
                         {
-                            NativeAllowSetForegroundWindow.Invoke((uint)process.Id);
+                            User32AllowSetForegroundWindow.Invoke((uint)process.Id);
                             FileWriteAllText.Invoke(FileFullName.Invoke(ref signalFile), ResourceStrings.GetString(23963));
                             FileDelete.Invoke(ref signalFile);
                             Shutdown();

@@ -81,7 +81,7 @@ namespace App
         internal static int Invoke() { return Fenrorix.Common.FindFenrorixProcess(); }
     }
 
-    internal static class NativeAllowSetForegroundWindow
+    internal static class User32AllowSetForegroundWindow
     {
         [DllImport("user32.dll")]
         private static extern bool AllowSetForegroundWindow(uint processId);
