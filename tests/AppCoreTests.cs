@@ -3,7 +3,7 @@ using Fenrorix.Event;
 using Xunit;
 
 /// <summary>
-/// The library members the converter's core files call (issue 7): the completion hooks its
+/// The library members the converter's core files call: the completion hooks its
 /// windows wait on.
 /// </summary>
 public class AppCoreTests

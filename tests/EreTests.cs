@@ -18,7 +18,7 @@ using Fenrorix.SocialSecurity;
 using Fenrorix.Web;
 using Xunit;
 
-// Issue 6: the web connection, the government-site session, the mailbox passcode reader and the
+// The web connection, the government-site session, the mailbox passcode reader and the
 // App.Xml transforms.
 public class EreTests
 {

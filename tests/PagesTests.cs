@@ -10,8 +10,8 @@ using Fenrorix.FenrorixBusinessServices;
 using Fenrorix.SocialSecurity;
 using Xunit;
 
-// Issue 7, the converter's pages and forms: role list (job 16), advanced submission settings
-// (job 11), the SSN rules of the batch submission and the Google sign-in address (job 4).
+// The converter's pages and forms: role list, advanced submission settings, the SSN rules of the
+// batch submission and the Google sign-in address.
 public class PagesTests
 {
     static T Child<T>(Control parent, string name) where T : Control

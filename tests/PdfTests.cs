@@ -53,7 +53,7 @@ public class PdfTests
     }
 
     [Fact]
-    public void Job1_DocumentWritesSizedPagesXmpAndIndexLinks()
+    public void DocumentWritesSizedPagesXmpAndIndexLinks()
     {
         string path = WriteSamplePdf();
         PdfReader reader = new PdfReader(path);
@@ -94,7 +94,7 @@ public class PdfTests
     }
 
     [Fact]
-    public void Job2_PdfUtilReadsCatalogOutlinesAndLayers()
+    public void PdfUtilReadsCatalogOutlinesAndLayers()
     {
         PdfReader reader = new PdfReader(WriteSamplePdf());
         PdfDictionary outlines = PdfUtil.GetDictionary(reader, reader.Catalog, "Outlines");
@@ -161,7 +161,7 @@ public class PdfTests
     }
 
     [Fact]
-    public void Job3_WritePdfStopsAtTheHiddenAbbreviationTable()
+    public void WritePdfStopsAtTheHiddenAbbreviationTable()
     {
         using (EdibSource source = new ZipEdibSource(MakePackage()))
         {

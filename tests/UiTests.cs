@@ -11,7 +11,7 @@ using Fenrorix.Ui;
 using Microsoft.Win32;
 using Xunit;
 
-// Issue 3: demo masking, user settings, case-file packages, IMAP replies, toasts, progress, ErrorTracker.
+// Demo masking, user settings, case-file packages, IMAP replies, toasts, progress, ErrorTracker.
 public class UiTests
 {
     // ---- helpers ----

@@ -5,9 +5,8 @@ using Fenrorix.FenrorixBusinessServices;
 using Fenrorix.SocialSecurity;
 using Xunit;
 
-// Issue 8, part B: the converter's jobs whose own code runs past their start (vouchers), and the
-// rules of the batch submission's correction dialog.
-public class JoinTests2
+// The converter's vouchers, and the rules of the batch submission's correction dialog.
+public class VoucherAndCorrectionTests
 {
     [Fact]
     public void Voucher_OneChoicePerVoucherType_FirstChosen_CardProfilesListed()
