@@ -111,8 +111,7 @@ namespace Fenrorix
         /// </summary>
         public void RemoveReference()
         {
-            bool flag = (--referenceCount == 0);
-            if (flag)
+            if (--referenceCount == 0)
             {
                 Dispose();
             }
@@ -120,8 +119,7 @@ namespace Fenrorix
 
         public void EnableKeepAlive()
         {
-            bool flag = keepAliveThread == null;
-            if (flag)
+            if (keepAliveThread == null)
             {
                 lock (this)
                 {
@@ -147,8 +145,7 @@ namespace Fenrorix
                 keepAliveDisabled = true;
                 Monitor.PulseAll(this);
             }
-            bool flag = keepAliveThread != null;
-            if (flag)
+            if (keepAliveThread != null)
             {
                 keepAliveThread.Join();
             }
@@ -165,8 +162,7 @@ namespace Fenrorix
                 disposed = true;
                 Monitor.PulseAll(this);
             }
-            bool flag = keepAliveThread != null;
-            if (flag)
+            if (keepAliveThread != null)
             {
                 keepAliveThread.Join();
             }
@@ -183,8 +179,7 @@ namespace Fenrorix
         {
             Fenrorix.Util.Util.StartThread(PropertyNameTable.GetString(6244), delegate
             {
-                bool flag = LoginStateChange != null;
-                if (flag)
+                if (LoginStateChange != null)
                 {
                     LoginStateChange(this, args);
                 }
@@ -201,8 +196,7 @@ namespace Fenrorix
         {
             Fenrorix.Util.Util.StartThread(PropertyNameTable.GetString(6309), delegate
             {
-                bool flag = Expired != null;
-                if (flag)
+                if (Expired != null)
                 {
                     Expired(this, args);
                 }
@@ -219,8 +213,7 @@ namespace Fenrorix
         {
             Fenrorix.Util.Util.StartThread(PropertyNameTable.GetString(6244), delegate
             {
-                bool flag = LoggedOff != null;
-                if (flag)
+                if (LoggedOff != null)
                 {
                     LoggedOff(this, args);
                 }
@@ -254,8 +247,7 @@ namespace Fenrorix
         private void SetLoginState(EreLoginState newState)
         {
             EreLoginState previousState = LoginState;
-            bool flag = previousState == newState;
-            if (!flag)
+            if (previousState != newState)
             {
                 this.LoginState = newState;
                 LoginStateChangeEventArgs loginStateChangeEventArgs = new LoginStateChangeEventArgs();
@@ -294,8 +286,7 @@ namespace Fenrorix
                 {
                     return EreLoginResult.Expired;
                 }
-                bool flag = this.LoginState != EreLoginState.LoggedOff;
-                if (flag)
+                if (this.LoginState != EreLoginState.LoggedOff)
                 {
                     Common.Logger.WriteLine(PropertyNameTable.GetString(6765));
                     throw new InvalidOperationException();
@@ -441,8 +432,7 @@ namespace Fenrorix
         /// </summary>
         private bool InitiateOTPValidationImpl(Fenrorix.Util.Callback<string> statusCallback, int attemptsRemaining = 3)
         {
-            bool flag = this.LoginState != EreLoginState.LoggingIn;
-            if (flag)
+            if (this.LoginState != EreLoginState.LoggingIn)
             {
                 Common.Logger.WriteLine(PropertyNameTable.GetString(8371));
                 throw new InvalidOperationException();
@@ -553,8 +543,7 @@ namespace Fenrorix
         /// </summary>
         public bool InitiateResendOTPImpl(Fenrorix.Util.Callback<string> statusCallback, int attemptsRemaining = 3)
         {
-            bool flag = this.LoginState != EreLoginState.ValidatingOTP;
-            if (flag)
+            if (this.LoginState != EreLoginState.ValidatingOTP)
             {
                 Common.Logger.WriteLine(PropertyNameTable.GetString(8908));
                 throw new InvalidOperationException();
@@ -623,8 +612,7 @@ namespace Fenrorix
             Common.Logger.WriteLine(PropertyNameTable.GetString(8983));
             lock (this)
             {
-                bool flag = this.LoginState != EreLoginState.ValidatingOTP;
-                if (flag)
+                if (this.LoginState != EreLoginState.ValidatingOTP)
                 {
                     Common.Logger.WriteLine(PropertyNameTable.GetString(9044));
                     throw new InvalidOperationException();
@@ -757,8 +745,7 @@ namespace Fenrorix
             foreach (XmlElement xmlElement in optionsElement.SelectElements(PropertyNameTable.GetString(10554)))
             {
                 string text = xmlElement.GetAttribute(PropertyNameTable.GetString(11008));
-                bool flag = text == PropertyNameTable.GetString(11017) || text == PropertyNameTable.GetString(11056) || text == PropertyNameTable.GetString(11101);
-                if (flag)
+                if (text == PropertyNameTable.GetString(11017) || text == PropertyNameTable.GetString(11056) || text == PropertyNameTable.GetString(11101))
                 {
                     return true;
                 }
@@ -793,8 +780,7 @@ namespace Fenrorix
             // duplicate fields.
             foreach (XmlElement xmlElement in optionsElement.SelectElements(PropertyNameTable.GetString(10554)))
             {
-                bool flag = xmlElement.GetAttribute(PropertyNameTable.GetString(11008)) == key;
-                if (flag)
+                if (xmlElement.GetAttribute(PropertyNameTable.GetString(11008)) == key)
                 {
                     fields.Add(new KeyValuePair<string, string>(key, xmlElement.GetAttribute(PropertyNameTable.GetString(10249))));
                 }
@@ -865,8 +851,7 @@ namespace Fenrorix
         {
             caseDocumentIndex = exhibitIndex = null;
             Common.Logger.WriteLine(PropertyNameTable.GetString(11770));
-            bool flag = this.LoginState != EreLoginState.Authenticated;
-            if (flag)
+            if (this.LoginState != EreLoginState.Authenticated)
             {
                 Common.Logger.WriteLine(PropertyNameTable.GetString(11835));
                 throw new InvalidOperationException();
@@ -1102,8 +1087,7 @@ namespace Fenrorix
             XmlDocument xmlDocument = null;
             lock (this)
             {
-                bool flag = this.LoginState != EreLoginState.Authenticated;
-                if (flag)
+                if (this.LoginState != EreLoginState.Authenticated)
                 {
                     Common.Logger.WriteLine(PropertyNameTable.GetString(12454));
                     throw new Exception(PropertyNameTable.GetString(12529));
@@ -1271,8 +1255,7 @@ namespace Fenrorix
             Common.Logger.WriteLine(PropertyNameTable.GetString(13099));
             lock (this)
             {
-                bool flag = this.LoginState == EreLoginState.LoggedOff || this.LoginState == EreLoginState.LoggingOff;
-                if (flag)
+                if (this.LoginState == EreLoginState.LoggedOff || this.LoginState == EreLoginState.LoggingOff)
                 {
                     return;
                 }
@@ -1306,8 +1289,7 @@ namespace Fenrorix
             catch (Exception ex)
             {
                 Common.Logger.Write(ex, false);
-                bool flag2 = xmlDocument != null;
-                if (flag2)
+                if (xmlDocument != null)
                 {
                     Common.Logger.WriteBlock(xmlDocument.OuterXml, "", PropertyNameTable.GetString(7883));
                 }
@@ -1325,8 +1307,7 @@ namespace Fenrorix
                     OnLoginStateChange(finalArgs);
                     // LoggedOff is raised at most once per established session, carrying the
                     // exception that caused the logoff, or null for a plain Logout.
-                    bool flag3 = this.sessionEstablished;
-                    if (flag3)
+                    if (this.sessionEstablished)
                     {
                         LoggedOffEventArgs loggedOffEventArgs = new LoggedOffEventArgs();
                         loggedOffEventArgs.Exception = cause;
@@ -1459,8 +1440,7 @@ namespace Fenrorix
             StringBuilder stringBuilder = new StringBuilder();
             for (int i = 0; i < fields.Count; i++)
             {
-                bool flag = i > 0;
-                if (flag)
+                if (i > 0)
                 {
                     stringBuilder.Append('&');
                 }
