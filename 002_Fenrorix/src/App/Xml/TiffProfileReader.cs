@@ -11,32 +11,32 @@ namespace App.Xml {
         /// first bytes, and any unrecognised marker falls back to the default order.
         /// </summary>
         public static int GetDirectoryCount(Stream stream) {
-            byte[] array = new byte[IntConstants.Get(4288)];
-            StreamRead.Invoke(stream, array, IntConstants.Get(4292), IntConstants.Get(4296));
-            bool littleEndian = (array[IntConstants.Get(4300)] != IntConstants.Get(4304)
+            byte[] header = new byte[IntConstants.Get(4288)];
+            StreamRead.Invoke(stream, header, IntConstants.Get(4292), IntConstants.Get(4296));
+            bool littleEndian = (header[IntConstants.Get(4300)] != IntConstants.Get(4304)
                 ? IntConstants.Get(4316)
-                : array[IntConstants.Get(4308)] == IntConstants.Get(4312) ? 1 : 0) != 0;
-            ushort num = ReadUInt16(stream, littleEndian);
+                : header[IntConstants.Get(4308)] == IntConstants.Get(4312) ? 1 : 0) != 0;
+            ushort magic = ReadUInt16(stream, littleEndian);
             // The magic number after the byte-order mark must match, otherwise the stream is
             // rejected with an exception.
-            if (num != IntConstants.Get(4320)) {
+            if (magic != IntConstants.Get(4320)) {
                 throw NewException.Create(PropertyNameTable.GetString(18357));
             }
-            uint num2 = ReadUInt32(stream, littleEndian);
-            SetStreamPosition.Invoke(stream, num2);
+            uint offset = ReadUInt32(stream, littleEndian);
+            SetStreamPosition.Invoke(stream, offset);
             for (int i = IntConstants.Get(4324); i < IntConstants.Get(4340); i += IntConstants.Get(4336)) {
-                ushort num3 = ReadUInt16(stream, littleEndian);
+                ushort entryCount = ReadUInt16(stream, littleEndian);
                 // The next-offset field follows the entry count and all fixed-size entries. The
                 // uint sum wraps silently if a corrupt count or offset overflows it.
-                uint num4 = num2 + (uint)IntConstants.Get(4328) + ((uint)num3) * (uint)IntConstants.Get(4332);
-                SetStreamPosition.Invoke(stream, num4);
-                num2 = ReadUInt32(stream, littleEndian);
+                uint nextOffsetPosition = offset + (uint)IntConstants.Get(4328) + ((uint)entryCount) * (uint)IntConstants.Get(4332);
+                SetStreamPosition.Invoke(stream, nextOffsetPosition);
+                offset = ReadUInt32(stream, littleEndian);
                 // A zero offset ends the directory chain, so i is the number of directories
                 // walked.
-                if (num2 == 0U) {
+                if (offset == 0U) {
                     return i;
                 }
-                SetStreamPosition.Invoke(stream, num2);
+                SetStreamPosition.Invoke(stream, offset);
             }
             // Reaching the loop bound without a zero offset throws, which stops endless walks
             // through cyclic offset chains.
@@ -51,16 +51,16 @@ namespace App.Xml {
         /// </summary>
         public static byte[] GetEmbeddedProfile(Stream stream, int directoryIndex) {
             try {
-                byte[] array = new byte[IntConstants.Get(4344)];
-                bool flag;
+                byte[] profile = new byte[IntConstants.Get(4344)];
+                bool littleEndian;
                 long headerStart = stream.Position;
-                ReadHeader(stream, out flag);
+                ReadHeader(stream, out littleEndian);
                 stream.Position = headerStart;
                 SeekToDirectory(stream, directoryIndex);
-                uint num = ReadUInt16(stream, flag);
+                uint num = ReadUInt16(stream, littleEndian);
                 Dictionary<ushort, DirectoryEntry> dictionary = new Dictionary<ushort, DirectoryEntry>();
                 for (int i = IntConstants.Get(4348); i < (long)num; i += IntConstants.Get(4352)) {
-                    DirectoryEntry entry = ReadEntry(stream, flag);
+                    DirectoryEntry entry = ReadEntry(stream, littleEndian);
                     // If a tag appears more than once, the later entry overwrites the earlier one.
                     dictionary[entry.Tag] = entry;
                 }
@@ -81,27 +81,27 @@ namespace App.Xml {
                 // The byte length comes from a separate entry when it is present; otherwise a
                 // fixed default is used. A value below the threshold means the length is unknown
                 // and is measured by scanning the data.
-                int num2 = dictionary.ContainsKey((ushort)IntConstants.Get(4372))
+                int length = dictionary.ContainsKey((ushort)IntConstants.Get(4372))
                     ? (int)dictionary[(ushort)IntConstants.Get(4380)].Value
                     : IntConstants.Get(4376);
                 DirectoryEntry dataEntry = dictionary[(ushort)IntConstants.Get(4384)];
                 num = dataEntry.Value;
-                if (num2 < IntConstants.Get(4388)) {
+                if (length < IntConstants.Get(4388)) {
                     SetStreamPosition.Invoke(stream, num);
-                    int num3 = StreamReadByte.Invoke(stream);
+                    int current = StreamReadByte.Invoke(stream);
                     // The scan reads bytes in pairs and counts until the stream ends or the
                     // terminating pair appears. A stream holding a single byte skips the second
                     // read.
-                    int num4 = num3 > IntConstants.Get(4392)
+                    int next = current > IntConstants.Get(4392)
                         ? StreamReadByte.Invoke(stream)
                         : IntConstants.Get(4396);
-                    num2 = IntConstants.Get(4400);
-                    while (num3 >= IntConstants.Get(4408) &&
-                           (num4 >= IntConstants.Get(4412) &&
-                            (num3 != IntConstants.Get(4416) || num4 != IntConstants.Get(4420)))) {
-                        num2 += IntConstants.Get(4404);
-                        num3 = num4;
-                        num4 = StreamReadByte.Invoke(stream);
+                    length = IntConstants.Get(4400);
+                    while (current >= IntConstants.Get(4408) &&
+                           (next >= IntConstants.Get(4412) &&
+                            (current != IntConstants.Get(4416) || next != IntConstants.Get(4420)))) {
+                        length += IntConstants.Get(4404);
+                        current = next;
+                        next = StreamReadByte.Invoke(stream);
                     }
                 }
 
@@ -109,24 +109,24 @@ namespace App.Xml {
                 SetStreamPosition.Invoke(stream, num);
                 // Lengths above the cap return null before any buffer is allocated, so a hostile
                 // count cannot force a huge allocation.
-                if (num2 > IntConstants.Get(4424)) {
+                if (length > IntConstants.Get(4424)) {
                     return null;
                 }
 
-                array = new byte[num2];
-                int num5 = IntConstants.Get(4428);
+                profile = new byte[length];
+                int filled = IntConstants.Get(4428);
                 // Stream reads may return fewer bytes than asked, so keep reading until the buffer
                 // is full. A negative result ends the loop with null.
-                while (num5 < num2) {
-                    int num6 = StreamRead.Invoke(stream, array, num5, num2 - num5);
-                    if (num6 < IntConstants.Get(4432)) {
+                while (filled < length) {
+                    int read = StreamRead.Invoke(stream, profile, filled, length - filled);
+                    if (read < IntConstants.Get(4432)) {
                         return null;
                     }
 
-                    num5 += num6;
+                    filled += read;
                 }
 
-                return array;
+                return profile;
             } catch
             {
                 return null;
@@ -141,22 +141,22 @@ namespace App.Xml {
         }
 
         private static void ReadHeader(Stream stream, out bool littleEndian) {
-            byte[] array = new byte[IntConstants.Get(4436)];
-            int num = StreamRead.Invoke(stream, array, IntConstants.Get(4440), IntConstants.Get(4444));
-            int num2;
-            if (array[IntConstants.Get(4448)] == IntConstants.Get(4452)) {
-                num2 = (array[IntConstants.Get(4456)] == IntConstants.Get(4460) ? 1 : 0);
+            byte[] header = new byte[IntConstants.Get(4436)];
+            int bytesRead = StreamRead.Invoke(stream, header, IntConstants.Get(4440), IntConstants.Get(4444));
+            int littleEndianValue;
+            if (header[IntConstants.Get(4448)] == IntConstants.Get(4452)) {
+                littleEndianValue = (header[IntConstants.Get(4456)] == IntConstants.Get(4460) ? 1 : 0);
             } else {
-                num2 = IntConstants.Get(4464);
+                littleEndianValue = IntConstants.Get(4464);
             }
 
-            littleEndian = num2 != 0;
+            littleEndian = littleEndianValue != 0;
             if (ReadUInt16(stream, littleEndian) != IntConstants.Get(4468)) {
                 throw NewException.Create(PropertyNameTable.GetString(18459));
             }
 
-            uint num3 = ReadUInt32(stream, littleEndian);
-            SetStreamPosition.Invoke(stream, num3);
+            uint offset = ReadUInt32(stream, littleEndian);
+            SetStreamPosition.Invoke(stream, offset);
         }
 
         /// <summary>
@@ -165,23 +165,23 @@ namespace App.Xml {
         /// the first directory.
         /// </summary>
         private static void SeekToDirectory(Stream stream, int directoryIndex) {
-            byte[] array = new byte[IntConstants.Get(4472)];
-            int num = StreamRead.Invoke(stream, array, IntConstants.Get(4476), IntConstants.Get(4480));
-            bool littleEndian = (array[IntConstants.Get(4484)] != IntConstants.Get(4488)
+            byte[] header = new byte[IntConstants.Get(4472)];
+            int bytesRead = StreamRead.Invoke(stream, header, IntConstants.Get(4476), IntConstants.Get(4480));
+            bool littleEndian = (header[IntConstants.Get(4484)] != IntConstants.Get(4488)
                 ? IntConstants.Get(4500)
-                : array[IntConstants.Get(4492)] == IntConstants.Get(4496) ? 1 : 0) != 0;
+                : header[IntConstants.Get(4492)] == IntConstants.Get(4496) ? 1 : 0) != 0;
             if (ReadUInt16(stream, littleEndian) != IntConstants.Get(4504)) {
                 throw NewException.Create(PropertyNameTable.GetString(18459));
             }
 
-            uint num2 = ReadUInt32(stream, littleEndian);
-            SetStreamPosition.Invoke(stream, num2);
+            uint offset = ReadUInt32(stream, littleEndian);
+            SetStreamPosition.Invoke(stream, offset);
             for (int i = IntConstants.Get(4508); i < directoryIndex; i += IntConstants.Get(4520)) {
-                uint num3 = ReadUInt16(stream, littleEndian);
+                uint entryCount = ReadUInt16(stream, littleEndian);
                 SetStreamPosition.Invoke(stream,
-                    (uint)((int)num2 + IntConstants.Get(4512) + (int)num3 * IntConstants.Get(4516)));
-                num2 = ReadUInt32(stream, littleEndian);
-                SetStreamPosition.Invoke(stream, num2);
+                    (uint)((int)offset + IntConstants.Get(4512) + (int)entryCount * IntConstants.Get(4516)));
+                offset = ReadUInt32(stream, littleEndian);
+                SetStreamPosition.Invoke(stream, offset);
             }
         }
 
@@ -202,17 +202,17 @@ namespace App.Xml {
         /// valid value.
         /// </summary>
         private static ushort ReadUInt16(Stream stream, bool littleEndian) {
-            int num = StreamReadByte.Invoke(stream);
-            if (num < IntConstants.Get(4536)) {
+            int first = StreamReadByte.Invoke(stream);
+            if (first < IntConstants.Get(4536)) {
                 throw NewEndOfStreamException.Create();
             }
 
-            int num2 = StreamReadByte.Invoke(stream);
-            if (num2 < IntConstants.Get(4540)) {
+            int second = StreamReadByte.Invoke(stream);
+            if (second < IntConstants.Get(4540)) {
                 throw NewEndOfStreamException.Create();
             }
 
-            return ReadUInt16((byte)num, (byte)num2, littleEndian);
+            return ReadUInt16((byte)first, (byte)second, littleEndian);
         }
 
         private static uint ReadUInt32(byte b0, byte b1, byte b2, byte b3, bool littleEndian) {
@@ -239,27 +239,27 @@ namespace App.Xml {
         }
 
         private static uint ReadUInt32(Stream stream, bool littleEndian) {
-            int num = StreamReadByte.Invoke(stream);
-            if (num < IntConstants.Get(4580)) {
+            int first = StreamReadByte.Invoke(stream);
+            if (first < IntConstants.Get(4580)) {
                 throw NewEndOfStreamException.Create();
             }
 
-            int num2 = StreamReadByte.Invoke(stream);
-            if (num2 < IntConstants.Get(4584)) {
+            int second = StreamReadByte.Invoke(stream);
+            if (second < IntConstants.Get(4584)) {
                 throw NewEndOfStreamException.Create();
             }
 
-            int num3 = StreamReadByte.Invoke(stream);
-            if (num3 < IntConstants.Get(4588)) {
+            int third = StreamReadByte.Invoke(stream);
+            if (third < IntConstants.Get(4588)) {
                 throw NewEndOfStreamException.Create();
             }
 
-            int num4 = StreamReadByte.Invoke(stream);
-            if (num4 < IntConstants.Get(4592)) {
+            int fourth = StreamReadByte.Invoke(stream);
+            if (fourth < IntConstants.Get(4592)) {
                 throw NewEndOfStreamException.Create();
             }
 
-            return ReadUInt32((byte)num, (byte)num2, (byte)num3, (byte)num4, littleEndian);
+            return ReadUInt32((byte)first, (byte)second, (byte)third, (byte)fourth, littleEndian);
         }
 
         private static DirectoryEntry ReadEntry(Stream stream, bool littleEndian) {
