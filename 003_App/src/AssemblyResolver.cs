@@ -63,10 +63,10 @@ namespace App
 		private static string GetResourceName(Assembly assembly)
 		{
 			string text = AssemblyFullName.Call(assembly);
-			int num = StringIndexOf.Call(text, ',');
-			if (num >= 0)
+			int commaIndex = StringIndexOf.Call(text, ',');
+			if (commaIndex >= 0)
 			{
-				text = StringSubstringWithLength.Call(text, 0, num);
+				text = StringSubstringWithLength.Call(text, 0, commaIndex);
 			}
 			return StringFormatOneArgument.Invoke(text, '&');
 		}

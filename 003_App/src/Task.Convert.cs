@@ -371,16 +371,16 @@ namespace App
 
                         System.IO.Stream file = source.OpenStream(path);
 
-                        int num;
+                        int bytesRead;
                         try
                         {
                             // The final Read returns 0, and the Write of zero bytes that follows
                             // has no effect before the loop exits.
                             do
                             {
-                                num = file.Read(buffer, 0, buffer.Length);
-                                output.Write(buffer, 0, num);
-                            } while (num > 0);
+                                bytesRead = file.Read(buffer, 0, buffer.Length);
+                                output.Write(buffer, 0, bytesRead);
+                            } while (bytesRead > 0);
                         }
                         finally
                         {
