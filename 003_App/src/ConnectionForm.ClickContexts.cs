@@ -27,11 +27,11 @@ namespace App {
 					// table threshold.
 					if(ListOfSsnCount.Call(Session.SsnList) > ConstantTable.GetConstant(25316)) {
 
-						MessageBoxShowWithOwnerForm.Invoke(Session.Form, ResourceStrings.GetString(78524));
+						MessageBoxShowWithOwner.Invoke(Session.Form, ResourceStrings.GetString(78524));
 
 					} else {
 
-						MessageBoxShowWithOwnerForm.Invoke(Session.Form, ResourceStrings.GetString(78688));
+						MessageBoxShowWithOwner.Invoke(Session.Form, ResourceStrings.GetString(78688));
 
 					}
 

@@ -57,7 +57,7 @@ namespace App
             FenrorixServicesUpdateConversionUsageNow.Invoke(Program.Services);
             if (FenrorixSettingsIsBetaInstallation.Call())
             {
-                MessageBoxShowWithOwnerForm.Call(this, StringResources.GetString(39537));
+                MessageBoxShowWithOwner.Call(this, StringResources.GetString(39537));
             }
             // If the startup dialog returns anything other than the expected result, the
             // application shuts down from inside the load callback.

@@ -136,7 +136,7 @@ namespace App
             SetControlName.Apply(caBox, ResourceStrings.GetString(40285));
             SetControlSize.Apply(caBox, new System.Drawing.Size(ConstantTable.GetConstant(17492), ConstantTable.GetConstant(17496)));
             SetPictureBoxSizeMode.Apply(caBox, (System.Windows.Forms.PictureBoxSizeMode)ConstantTable.GetConstant(17500));
-            SetPictureBoxTabIndex.Apply(caBox, ConstantTable.GetConstant(17504));
+            SetControlTabIndex.Apply(caBox, ConstantTable.GetConstant(17504));
             SetPictureBoxTabStop.Apply(caBox, 0 != ConstantTable.GetConstant(17508));
             // 
             // PasscodePage
@@ -199,7 +199,7 @@ namespace App
             }
             // The rejection message is shown only after the finally block, and only when the page
             // was not cancelled.
-            DialogResult ab = MessageBoxShowWithOwnerWindow.Invoke( this, ResourceStrings.GetString(45409) );
+            DialogResult ab = MessageBoxShowWithOwner.Invoke( this, ResourceStrings.GetString(45409) );
         }
 
         private void OnPasscodeError()
@@ -215,7 +215,7 @@ namespace App
             {
                 if (x) MonitorExit.Invoke( this );
             }
-            DialogResult ab = MessageBoxShowWithOwnerWindow.Invoke( this, ResourceStrings.GetString(45224) );
+            DialogResult ab = MessageBoxShowWithOwner.Invoke( this, ResourceStrings.GetString(45224) );
 
         }
     }

@@ -474,9 +474,9 @@ namespace App
 
     internal static class MessageBoxShowWithOwner
     {
-        internal static void Call(IWin32Window owner, string text) { MessageBox.Show(owner, text); }
-        internal static void Invoke(IWin32Window owner, string text) { MessageBox.Show(owner, text); }
-        internal static void InvokeVirtual(IWin32Window owner, string text) { MessageBox.Show(owner, text); }
+        internal static DialogResult Call(IWin32Window owner, string text) { return MessageBox.Show(owner, text); }
+        internal static DialogResult Invoke(IWin32Window owner, string text) { return MessageBox.Show(owner, text); }
+        internal static DialogResult InvokeVirtual(IWin32Window owner, string text) { return MessageBox.Show(owner, text); }
     }
 
     internal static class LoginForm2SelectedOption

@@ -19,11 +19,6 @@ namespace App
         public static void Invoke(Form form, FormStartPosition value) { form.StartPosition = value; }
     }
 
-    internal static class MessageBoxShowWithOwnerWindow
-    {
-        public static DialogResult Invoke(IWin32Window owner, string text) { return MessageBox.Show(owner, text); }
-    }
-
     internal static class ResourcesPasscodeBanner
     {
         public static Image Invoke() { return Properties.Resources.PasscodeBanner; }
@@ -69,11 +64,6 @@ namespace App
     internal static class SetToolStripItemAutoSize
     {
         public static void Invoke(ToolStripItem item, bool value) { item.AutoSize = value; }
-    }
-
-    internal static class SetPictureBoxTabIndex
-    {
-        public static void Apply(PictureBox box, int value) { box.TabIndex = value; }
     }
 
     internal static class SetControlName
@@ -544,12 +534,6 @@ namespace App
     internal static class SsnToString
     {
         public static string Call(Fenrorix.SocialSecurity.Ssn ssn) { return ssn.ToString(); }
-    }
-
-    internal static class MessageBoxShowWithOwnerForm
-    {
-        public static void Invoke(Form owner, string text) { MessageBox.Show(owner, text); }
-        public static void Call(Form owner, string text) { Invoke(owner, text); }
     }
 
     internal static class ListOfSsnCount
