@@ -48,16 +48,7 @@ namespace App
             this.Wizard.SetWizardButtons((WizardButtons)IntConstants.GetConstant(18116));
 
             // Fill empty controls with the values stored for the document.
-            if (this.authorBox.Text.Trim() == "")
-                this.authorBox.Text = this.document.Store.Author;
-            if (this.bodyBox.Text.Trim() == "")
-                this.bodyBox.Text = this.document.Store.Body;
-            if (this.headerBox.Text.Trim() == "")
-                this.headerBox.Text = this.document.Store.Header;
-            if (this.notesBox.Text.Trim() == "")
-                this.notesBox.Text = this.document.Store.Notes;
-            if (this.footerBox.Text.Trim() == "")
-                this.footerBox.Text = this.document.Store.Footer;
+            this.FillEmptyBoxes();
 
             // The base call comes after the boxes are filled.
             base.OnSetActive(e);
@@ -73,6 +64,14 @@ namespace App
             this.ValidateProject();
 
             // Like OnSetActive, only empty boxes are filled, so typed values are kept.
+            this.FillEmptyBoxes();
+        }
+
+        /// <summary>
+        /// Fills the empty boxes with the values stored for the document.
+        /// </summary>
+        private void FillEmptyBoxes()
+        {
             if (this.authorBox.Text.Trim() == "")
                 this.authorBox.Text = this.document.Store.Author;
             if (this.bodyBox.Text.Trim() == "")
