@@ -76,10 +76,11 @@ namespace Fenrorix
             EreConnection ereConnection = new EreConnection();
 
             EreConnection = ereConnection;
+            EreLoginResult loginResult = EreLoginResult.ServerError;
 
             try
             {
-                return ereConnection.Login(username, password, null);
+                return loginResult = ereConnection.Login(username, password, null);
             }
             catch (Exception ex)
             {
@@ -88,9 +89,8 @@ namespace Fenrorix
             }  
             finally
             {
-                // The session is logged off unless a completed Connect has marked it connected, so
-                // a later Connect on this instance starts from a logged-off session.
-                if (!_connected)
+                // A failed sign-in is logged off; a successful one stays signed in for Connect.
+                if (!_connected && loginResult != EreLoginResult.Success)
                 {
                     try
                     {
