@@ -338,7 +338,8 @@ public class UiTests
         public bool Complete { get; set; }
         public bool Cancelled { get; set; }
         public Exception Error { get; set; }
-        public void Cancel() { Cancelled = true; Raise(); }
+        public bool Cancelable = true;
+        public void Cancel() { Cancelled = Cancelable; Raise(); }
         public event ProgressOperationEventHandler ProgressChanged;
         ProgressWizardPageOperationEventHandler wizardHandler;
         event ProgressWizardPageOperationEventHandler IProgressWizardPageOperation.ProgressChanged
@@ -398,6 +399,17 @@ public class UiTests
             Assert.Equal(ProgressBarStyle.Marquee, Child<ProgressBar>(dialog, "m_progress").Style);
             Assert.Equal(DialogResult.OK, ShowDialog(dialog, delegate { ThreadPool.QueueUserWorkItem(_ => task.Done()); }));
         }
+
+        // A task already done when the dialog is made raises nothing more, yet the dialog closes.
+        task = new Fenrorix.Event.Task("convert", false);
+        task.Done();
+        using (var dialog = new ProgressDialog(task, "Converting", "Please wait"))
+        using (var giveUp = new System.Windows.Forms.Timer { Interval = 2000 })
+        {
+            giveUp.Tick += delegate { giveUp.Stop(); dialog.DialogResult = DialogResult.Ignore; };
+            giveUp.Start();
+            Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+        }
     }
 
     [Fact]
@@ -421,6 +433,11 @@ public class UiTests
             op.Raise();
             Pump(() => bar.Value == 500);
             Assert.False(next.Enabled);
+            // Back while an operation that cannot be cancelled runs leaves the page where it is.
+            op.Cancelable = false;
+            for (int i = 0; i < 2; i++)
+                Buttons(sheet).Single(b => b.Text == "< &Back").PerformClick();
+            Assert.True(page.Visible);
             op.Complete = true;
             op.Raise();
             Pump(() => next.Enabled);

@@ -66,10 +66,9 @@ namespace Fenrorix.Ui
 			m_active = true;
 
 			m_subscribed = true;
-			// A null sender only refreshes the bar: every closing branch in OnProgress requires a
-			// non-null sender, so this first call can never end the dialog even if the operation
-			// has already finished.
-			m_progressHandler ( null, null );
+			// The operation is the sender, so an operation that has already finished closes the
+			// dialog once it is shown.
+			m_progressHandler ( m_operation, null );
 		}
 
 		void CleanUp ( )
