@@ -152,17 +152,16 @@ namespace Fenrorix.Ui
         {
             if (m_bIsProgressing)
             {
-                m_bIsProgressing = false;
-
                 // If we are still processing, we must cancel the operation as if
                 // the user clicked CANCEL
                 m_op.Cancel();
                 if (m_op.Cancelled)
                 {
                     // normal behavior
+                    m_bIsProgressing = false;
                     base.OnWizardBack(e);
                 }
-                else if (m_op.Complete)
+                else
                 {
                     // Disallow the back button
                     e.Cancel = true;
