@@ -208,10 +208,8 @@ namespace App
 		void RegistrationPage_SetActive(object sender, 
 			CancelEventArgs e)
 		{
-			DisplaySummary();
-
-			// DisplaySummary runs first, so it shows the Store as it was before this assignment.
 			document.Store = userCreationPage.Model;
+			DisplaySummary();
 		}
 
 		protected override void Dispose(bool disposing)
