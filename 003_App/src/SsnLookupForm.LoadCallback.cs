@@ -54,6 +54,7 @@ namespace App
                     {
                         MessageBoxShowWithCaptionButtonsAndIcon.Invoke(Owner, ExceptionMessage.Invoke(error), ResourceStrings.Get(333), (MessageBoxButtons)ConstantTable.GetConstant(24948), (MessageBoxIcon)ConstantTable.GetConstant(24952));
                         SsnLookupFormClose.Invoke(Owner);
+                        return;
                     }
                     else
                     {
@@ -92,8 +93,8 @@ namespace App
                             error = ExceptionInnerException.Call(error);
                         }
                     }
-                    // User exceptions and web exceptions both arrive here, and so does any other
-                    // exception type. For a web exception, details holds the description built
+                    // Web exceptions arrive here, and so does any other exception type that is
+                    // not a user exception. For a web exception, details holds the description built
                     // from the original exception; otherwise it stays null.
                     ShowErrorDialog.Invoke(Owner, BuildInfo.AssemblyVersion, ResourceStrings.Get(74833), ResourceStrings.Get(333), error, details);
                     SsnLookupFormClose.Invoke(Owner);
