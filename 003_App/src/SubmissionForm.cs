@@ -256,6 +256,8 @@ namespace App
 					// pairings.Count.
 					++pagesDone ;
 				}
+				// A cancelled packet is not written with documents missing.
+				if ( cancelled ) return ;
 				UpdateProgress();
 				File outputPdf = new File( outputFolder, StringResources.Get( 12949 ) ) ;
 				pagesTotal = IntConstants.GetConstant( 3852 ) ;
@@ -365,7 +367,9 @@ namespace App
 
 		private void SubmissionForm_FormClosing( object sender, FormClosingEventArgs e )
 		{
-			RequestCancel() ;
+			if ( !closed ) RequestCancel() ;
+			// The form stays open when the user declines to cancel.
+			e.Cancel = !closed ;
 		}
 
 		private void CloseForm()
@@ -377,8 +381,7 @@ namespace App
 				FenrorixSettings.ClosePdfUpdateDialogWhenFinished = checkCloseWhenDone.Checked ;
 				FenrorixSettings.Save() ;
 			}
-			// Close raises FormClosing, which calls RequestCancel and then CloseForm again. The
-			// closed flag makes that second pass a no-op.
+			// Close raises FormClosing, which asks nothing more once the closed flag is set.
 			if ( !closed )
 			{
 				closed = true ;
