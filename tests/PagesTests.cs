@@ -64,8 +64,8 @@ public class PagesTests
             {
                 form.Show();
                 Assert.Equal(999m, Child<NumericUpDown>(form, "numericUpDownSsnSubmissionMax").Value);
-                Assert.False(Child<CheckBox>(form, "checkBoxLimitSsnSubmissionErrors").Checked);
-                Assert.False(Child<NumericUpDown>(form, "numericUpDownSsnSubmissionMax").Enabled);
+                Assert.True(Child<CheckBox>(form, "checkBoxLimitSsnSubmissionErrors").Checked);
+                Assert.True(Child<NumericUpDown>(form, "numericUpDownSsnSubmissionMax").Enabled);
                 Assert.True(Child<CheckBox>(form, "checkBoxSsnSubmissionReport").Checked);
                 TextBox name = Child<TextBox>(form, "textBoxPdfFilename");
                 Assert.False(name.Enabled);

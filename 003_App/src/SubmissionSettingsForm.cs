@@ -17,7 +17,7 @@ namespace App
 
             textBoxPdfFilename.Text = (pdfFilenameForSsnCommandLine) ? @"PDF signed by signature pad." : settings.PdfSavePattern;
 
-            checkBoxLimitSsnSubmissionErrors.Checked = (settings.AllowedSubmissionErrorCount >= short.MaxValue);
+            checkBoxLimitSsnSubmissionErrors.Checked = (settings.AllowedSubmissionErrorCount < short.MaxValue);
             // NumericUpDown throws if Value is set above Maximum, so stored counts above 999 are
             // clamped to 999 for display.
             numericUpDownSsnSubmissionMax.Value = Math.Min(settings.AllowedSubmissionErrorCount, 999);
