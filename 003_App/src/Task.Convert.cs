@@ -220,9 +220,14 @@ namespace App
                                 cancelled = false;
                             }
                         }));
-                        // Returning here without calling CompleteCurrent leaves _current set, so
-                        // the worker stays blocked and no later queued item is processed.
-                        if (cancelled) return;
+                        // A cancelled folder choice cancels this item and frees the worker for
+                        // the next queued one.
+                        if (cancelled)
+                        {
+                            item.Status = Tier.Cancelled;
+                            CompleteCurrent();
+                            return;
+                        }
                     }
 
                     string baseName = Fenrorix.Common.Convert.ToString(index.Source);
