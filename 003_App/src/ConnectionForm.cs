@@ -86,6 +86,7 @@ namespace App {
             context.Form = this;
             context.Connection = connection;
             ConnectionForm lockTarget = this;
+            Fenrorix.EreConnection previous = null;
             bool lockTaken = ConstantTable.GetConstant(10700) != 0;
             try {
                 // The lockTaken flag is set by reference, so the finally block releases the lock
@@ -97,18 +98,22 @@ namespace App {
                 if (ReferenceEquals(context.Connection, this.connection)) {
                     return;
                 }
+                previous = this.connection;
                 this.connection = context.Connection;
             } finally {
                 if (lockTaken) MonitorExit.Call(lockTarget);
             }
+            // The replaced connection no longer reports its log-off to this form.
+            if (!ReferenceEquals(previous, null))
+                previous.LoggedOff -= new System.EventHandler<Fenrorix.LoggedOffEventArgs>(OnLoggedOff);
             // This runs outside the lock, so the subscription and the UI work happen without
             // holding it.
             if (ReferenceEquals(context.Connection, null)) {
                 loginPending = ConstantTable.GetConstant(10704) != 0;
                 ScheduleUiRefresh();
             } else {
-                // OnLoggedOff is subscribed to each new connection here. Nothing in this method
-                // unsubscribes the previous connection.
+                // OnLoggedOff is subscribed to each new connection here; the previous one was
+                // unsubscribed above.
                 AddEreConnectionLoggedOffHandler.Invoke(context.Connection, new System.EventHandler<Fenrorix.LoggedOffEventArgs>(OnLoggedOff));
                 helpLauncher.Connection = context.Connection;
                 // The connection's UI changes are handed to an invoke helper instead of being

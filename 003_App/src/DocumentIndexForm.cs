@@ -178,6 +178,7 @@ namespace App
         /// </summary>
         private void OnConnectionChanged(System.Object sender, ConnectionEventArgs args)
         {
+            if (connection != null) connection.LoggedOff -= new System.EventHandler<Fenrorix.LoggedOffEventArgs>(OnLoggedOff);
             connection = args.Connection;
             if (connection == null)
             {

@@ -280,6 +280,7 @@ namespace App {
         /// <param name="sender">The session.</param>
         /// <param name="e">The event's payload.</param>
         private void OnConnectionChanged(object sender, ConnectionEventArgs e) {
+            if (connection != null) connection.LoggedOff -= new System.EventHandler<Fenrorix.LoggedOffEventArgs>(OnLoggedOff);
             connection = e.Connection;
             if (connection == null) {
                 isConnected = IntConstants.GetConstant(4488) != 0;
@@ -288,9 +289,8 @@ namespace App {
             }
 
             isConnected = ((int)connection.LoginState == IntConstants.GetConstant(4492));
-            // Each connection that arrives here gets its own LoggedOff subscription. A later
-            // connection change does not remove the handler from the previous connection, so an
-            // older connection can still clear isConnected when it logs off.
+            // Each connection that arrives here gets its own LoggedOff subscription, and the
+            // previous connection's subscription is removed above.
             connection.LoggedOff += new System.EventHandler<Fenrorix.LoggedOffEventArgs>(OnLoggedOff);
             RefreshControls();
         }
