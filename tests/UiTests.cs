@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -327,6 +328,16 @@ public class UiTests
             // An error has nothing to view or save.
             Assert.False(Child<LinkLabel>(error, "_viewPdfLinkLabel").Visible);
             Assert.False(Child<LinkLabel>(error, "_saveAsLinkLabel").Visible);
+
+            // The pointer rests on the window, then leaves it straight from a link: the fade resumes.
+            MethodInfo enter = typeof(Control).GetMethod("OnMouseEnter", BindingFlags.Instance | BindingFlags.NonPublic);
+            MethodInfo leave = typeof(Control).GetMethod("OnMouseLeave", BindingFlags.Instance | BindingFlags.NonPublic);
+            FieldInfo hovering = typeof(Fenrorix.Ui.ToastWindow).GetField("_isMouseHovering", BindingFlags.Instance | BindingFlags.NonPublic);
+            enter.Invoke(toast, new object[] { EventArgs.Empty });
+            Assert.True((bool)hovering.GetValue(toast));
+            Cursor.Position = new Point(toast.Left - 50, toast.Top - 50);
+            leave.Invoke(Child<LinkLabel>(toast, "_closeLinkLabel"), new object[] { EventArgs.Empty });
+            Assert.False((bool)hovering.GetValue(toast));
         }
     }
 

@@ -379,6 +379,9 @@ namespace Fenrorix.Ui
             this.Load += new System.EventHandler(this.ToastWindow_Load);
             this.MouseEnter += new System.EventHandler(this.ShowToastWindow_MouseEnter);
             this.MouseLeave += new System.EventHandler(ShowToastWindow_MouseLeave);
+            // The pointer can leave the window straight from a label, which then gets the event.
+            foreach (System.Windows.Forms.Control child in this.Controls)
+                child.MouseLeave += new System.EventHandler(ShowToastWindow_MouseLeave);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
