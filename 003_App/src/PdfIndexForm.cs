@@ -332,13 +332,15 @@ namespace App
 			else
 			{
 				// When the writer may still be running, it is told to cancel and its thread is
-				// aborted. closeRequested also lets any event already queued close the form.
+				// aborted and waited for, so the controller is closed only once no worker uses
+				// it. closeRequested also lets any event already queued close the form.
 				if ((finished ? IntConstants.GetConstant(8084) : ((cancelled ? 1 : 0) == IntConstants.GetConstant(8080) ? 1 : 0)) != 0)
 				{
 					closeRequested = IntConstants.GetConstant(8088) != 0;
 					e.Cancel = IntConstants.GetConstant(8092) != 0;
 					pdfWriter.CancelWrite();
 					workerThread.Abort();
+					workerThread.Join();
 				}
 				controller.Close();
 				base.Close();
