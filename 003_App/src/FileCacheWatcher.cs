@@ -68,7 +68,7 @@ namespace App
 
 		/// <summary>
 		/// Re-queues a changed file only if it is still waiting, so files never reported as created
-		/// are ignored. This adds a second entry for the file.
+		/// are ignored. The file's entry moves to the end of the queue, so it is converted once.
 		/// </summary>
 		void watcher_Changed (object sender, FileSystemEventArgs eventArgs)
 		{
@@ -76,6 +76,7 @@ namespace App
 			bool post = false;
 			lock (watchedEdibPacFiles) {
 				if (watchedEdibPacFiles.Contains (edibPacFile)) {
+					watchedEdibPacFiles.Remove (edibPacFile);
 					watchedEdibPacFiles.AddLast (edibPacFile);
 					post = true;
 				}
