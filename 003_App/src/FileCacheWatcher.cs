@@ -75,8 +75,7 @@ namespace App
 			File edibPacFile = new File (eventArgs.FullPath);
 			bool post = false;
 			lock (watchedEdibPacFiles) {
-				if (watchedEdibPacFiles.Contains (edibPacFile)) {
-					watchedEdibPacFiles.Remove (edibPacFile);
+				if (watchedEdibPacFiles.Remove (edibPacFile)) {
 					watchedEdibPacFiles.AddLast (edibPacFile);
 					post = true;
 				}
